@@ -1,6 +1,4 @@
-using Facebook.Unity;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Each field stays null until it is assigned.

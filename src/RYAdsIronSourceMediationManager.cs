@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Almevia;
+using Remy;
 using System;
 
 public class RYAdsIronSourceMediationManager:MonoBehaviour {
@@ -113,11 +113,11 @@ public class RYAdsIronSourceMediationManager:MonoBehaviour {
 	/// video.
 	/// </summary>
 	public bool isInterestitialAdsAvailable(AdsDisplayArea adsDisplayArea){
-		if (adsDisplayArea == Almevia.AdsDisplayArea.eInterestitialInChefScreen) {
+		if (adsDisplayArea == Remy.AdsDisplayArea.eInterestitialInChefScreen) {
 			levelRange = RYConfigManager.SharedInstance ().GetAdsDisplayDetails(AdsDisplayInfo.eLevelRangeForChefScreenAds);
-		} else if (adsDisplayArea == Almevia.AdsDisplayArea.eInterestitialInIAPScreen) {
+		} else if (adsDisplayArea == Remy.AdsDisplayArea.eInterestitialInIAPScreen) {
 			levelRange = RYConfigManager.SharedInstance ().GetAdsDisplayDetails(AdsDisplayInfo.eLevelRangeForIapAds);
-		} else if (adsDisplayArea == Almevia.AdsDisplayArea.eInterestitialInLevelCompleteScreen) {
+		} else if (adsDisplayArea == Remy.AdsDisplayArea.eInterestitialInLevelCompleteScreen) {
 			levelRange = RYConfigManager.SharedInstance ().GetAdsDisplayDetails(AdsDisplayInfo.eLevelRangeForLevelCompleteAds);
 		}
 
@@ -678,6 +678,10 @@ public class RYAdsIronSourceMediationManager:MonoBehaviour {
 		AdDisplayOverHandler = null;
 		CompletionHandler = onCompletionHandler;
 		AdDisplayOverHandler = onAdsDisplayOver;
+		if (IronSource.Agent.isRewardedVideoAvailable ()) {
+			IronSource.Agent.showRewardedVideo (placementName);
+			return;
+		}
 		CompletionHandler(false, false);
 		AdDisplayOverHandler(false);
 		Debug.Log ("dbg--视频观看失败");

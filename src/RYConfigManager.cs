@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using Remy;
+using UnityEngine;
+
+/// <summary>
+/// The game's config, read from the Config table in Resources.
+/// </summary>
+public class RYConfigManager
+{
+    static RYConfigManager mGlobalRef;
+
+    readonly Dictionary<string, object> mConfig;
+
+    RYConfigManager()
+    {
+        mConfig = (Dictionary<string, object>)RYUtilities.DeserializeJson(Resources.Load<TextAsset>("Config").text);
+    }
+
+    public static RYConfigManager SharedInstance()
+    {
+        if (mGlobalRef == null)
+        {
+            mGlobalRef = new RYConfigManager();
+        }
+        return mGlobalRef;
+    }
+
+    /// <summary>
+    /// The ads config entry: for a level range, a dictionary of band starting levels, each with its
+    /// "Count" per day and "TimeDurationBetweenAds" in minutes; null when the config has none.
+    /// </summary>
+    public object GetAdsDisplayDetails(AdsDisplayInfo adsDisplayInfo)
+    {
+        return GetEntry("AdsDisplayDetails", adsDisplayInfo.ToString());
+    }
+
+    public int GetAdsRequiredLevel(AdsType adsType)
+    {
+        return Convert.ToInt32(GetEntry("AdsRequiredLevel", adsType.ToString()));
+    }
+
+    object GetEntry(string section, string key)
+    {
+        object table, value;
+        Dictionary<string, object> entries = mConfig.TryGetValue(section, out table) ? table as Dictionary<string, object> : null;
+        return entries != null && entries.TryGetValue(key, out value) ? value : null;
+    }
+}

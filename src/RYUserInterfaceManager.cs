@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using DG.Tweening;
+using Remy.UserInterface;
+using UnityEngine;
+
+/// <summary>
+/// Keeps the stack of open screens on the first scene's root object. Each screen is a child object
+/// named after its state; a later child shows over an earlier one.
+/// </summary>
+public class RYUserInterfaceManager : MonoBehaviour
+{
+    const float kDialogueAnimationTime = 0.25f;
+
+    static RYUserInterfaceManager mGlobalRef;
+
+    // The screen classes that this code holds, by state; any other state shows as a plain RYUserInterface.
+    static readonly Dictionary<UserInterfaceStates, Type> mScreenTypes = new Dictionary<UserInterfaceStates, Type>();
+
+    readonly List<RYUserInterface> mScreens = new List<RYUserInterface>();
+
+    public RYUserInterface CURRENT_UI
+    {
+        get { return mScreens.Count > 0 ? mScreens[mScreens.Count - 1] : null; }
+    }
+
+    public static RYUserInterfaceManager SharedInstance()
+    {
+        return mGlobalRef;
+    }
+
+    void Awake()
+    {
+        mGlobalRef = this;
+    }
+
+    void Start()
+    {
+        DisplayUserInterface(UserInterfaceStates.LevelMap);
+    }
+
+    public void DisplayUserInterface(UserInterfaceStates state, object data = null)
+    {
+        Type screenType;
+        if (!mScreenTypes.TryGetValue(state, out screenType))
+        {
+            screenType = typeof(RYUserInterface);
+        }
+
+        GameObject screenObject = new GameObject(state.ToString());
+        screenObject.transform.SetParent(transform);
+        RYUserInterface screen = (RYUserInterface)screenObject.AddComponent(screenType);
+        screen.UI_STATE = state;
+        mScreens.Add(screen);
+
+        screen.UpdateDetails(data);
+        screen.OnDialogueEntryAnimationStarted();
+        screen.transform.localScale = Vector3.zero;
+        screen.transform.DOScale(Vector3.one, kDialogueAnimationTime).OnComplete(screen.OnDialogueEntryAnimationCompleted);
+    }
+
+    /// <summary>
+    /// The topmost open screen of that state, or null.
+    /// </summary>
+    public RYUserInterface GetAnyUSerInterfaceInHierarchy(UserInterfaceStates state)
+    {
+        for (int i = mScreens.Count - 1; i >= 0; i--)
+        {
+            if (mScreens[i].UI_STATE == state)
+            {
+                return mScreens[i];
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Closes the top screen. When its exit animation is over it is destroyed and the screen below
+    /// gets its close data through OnPopUpClosed.
+    /// </summary>
+    public void ExitAndReturn()
+    {
+        RYUserInterface screen = CURRENT_UI;
+        if (screen == null)
+        {
+            return;
+        }
+
+        mScreens.Remove(screen);
+        screen.OnDialogueExitAnimationStarted();
+        screen.transform.DOScale(Vector3.zero, kDialogueAnimationTime).OnComplete(() =>
+        {
+            screen.OnDialogueExitAnimationCompleted();
+            Destroy(screen.gameObject);
+            if (CURRENT_UI != null)
+            {
+                CURRENT_UI.OnPopUpClosed(screen.GetPopUpCloseCallbackData());
+            }
+        });
+    }
+}

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+using UnityEngine;
+
+public static class RYUtilities
+{
+    public static void LogText(string text)
+    {
+        Debug.Log(text);
+    }
+
+    /// <summary>
+    /// Reads JSON text into dictionaries (in their key order), lists, strings, bools, longs and doubles.
+    /// </summary>
+    public static object DeserializeJson(string json)
+    {
+        using (JsonDocument document = JsonDocument.Parse(json))
+        {
+            return FromJson(document.RootElement);
+        }
+    }
+
+    static object FromJson(JsonElement element)
+    {
+        switch (element.ValueKind)
+        {
+            case JsonValueKind.Object:
+                Dictionary<string, object> dictionary = new Dictionary<string, object>();
+                foreach (JsonProperty property in element.EnumerateObject())
+                {
+                    dictionary[property.Name] = FromJson(property.Value);
+                }
+                return dictionary;
+            case JsonValueKind.Array:
+                return element.EnumerateArray().Select(FromJson).ToList();
+            case JsonValueKind.String:
+                return element.GetString();
+            case JsonValueKind.Number:
+                long integer;
+                return element.TryGetInt64(out integer) ? integer : (object)element.GetDouble();
+            case JsonValueKind.True:
+            case JsonValueKind.False:
+                return element.GetBoolean();
+        }
+        return null;
+    }
+}

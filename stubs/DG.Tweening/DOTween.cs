@@ -1,0 +1,83 @@
+// Stand-in for DOTween (DG.Tweening): a tween moves its value from start to end over its duration
+// on the simulated clock (linear ease) and then calls OnComplete; a tween whose target is destroyed
+// is dropped.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.StandIn;
+
+namespace DG.Tweening
+{
+    public delegate void TweenCallback();
+
+    public class Tween
+    {
+        internal object mTarget;
+        internal float mDuration;
+        internal float mElapsed;
+        internal System.Action<float> mApply;
+        internal TweenCallback mOnComplete;
+        internal bool mStarted;
+        internal System.Action mOnStart;
+
+        internal void Update(float deltaTime)
+        {
+            if (!mStarted) { mStarted = true; mOnStart?.Invoke(); }
+            mElapsed += deltaTime;
+            float t = mDuration <= 0f ? 1f : Mathf01(mElapsed / mDuration);
+            mApply(t);
+            if (t < 1f) return;
+            DOTween.sTweens.Remove(this);
+            mOnComplete?.Invoke();
+        }
+
+        static float Mathf01(float t) { return t < 0f ? 0f : t > 1f ? 1f : t; }
+    }
+
+    public class Tweener : Tween { }
+
+    public static class DOTween
+    {
+        internal static readonly List<Tween> sTweens = new List<Tween>();
+
+        static DOTween()
+        {
+            Runtime.FrameUpdate += () =>
+            {
+                foreach (Tween t in sTweens.ToList())
+                {
+                    if (t.mTarget is Object o && o == null) sTweens.Remove(t);
+                    else if (sTweens.Contains(t)) t.Update(Time.deltaTime);
+                }
+            };
+            Runtime.Resetting += () => sTweens.Clear();
+        }
+
+        internal static Tweener To(object target, System.Func<Vector3> getter, System.Action<Vector3> setter, Vector3 endValue, float duration)
+        {
+            Tweener tween = new Tweener { mTarget = target, mDuration = duration };
+            Vector3 start = default(Vector3);
+            tween.mOnStart = () => start = getter();
+            tween.mApply = t => setter(Vector3.LerpUnclamped(start, endValue, t));
+            sTweens.Add(tween);
+            return tween;
+        }
+    }
+
+    public static class ShortcutExtensions
+    {
+        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
+        {
+            return DOTween.To(target, () => target.localScale, v => target.localScale = v, endValue, duration);
+        }
+    }
+
+    public static class TweenSettingsExtensions
+    {
+        public static T OnComplete<T>(this T tween, TweenCallback action) where T : Tween
+        {
+            tween.mOnComplete = action;
+            return tween;
+        }
+    }
+}

@@ -1,0 +1,151 @@
+// Stand-in for UnityEngine.Object, GameObject, Component, Behaviour and Transform: a real hierarchy,
+// the life cycle messages, and Unity's null for destroyed objects.
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using UnityEngine.StandIn;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        internal bool mDestroyed;
+        string mName;
+
+        public virtual string name { get { return mName; } set { mName = value; } }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = ReferenceEquals(a, null) || a.mDestroyed;
+            bool bNull = ReferenceEquals(b, null) || b.mDestroyed;
+            if (aNull || bNull) return aNull && bNull;
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+
+        public static implicit operator bool(Object o) { return o != null; }
+
+        public override bool Equals(object other) { return other is Object o ? this == o : other == null && mDestroyed; }
+
+        public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
+
+        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+
+        public static void Destroy(Object obj) { Runtime.Destroy(obj); }
+
+        public static void DontDestroyOnLoad(Object target) { }
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> mComponents = new List<Component>();
+        bool mActiveSelf = true;
+
+        public GameObject() : this("New Game Object") { }
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            Transform t = new Transform();
+            t.gameObject = this;
+            mComponents.Add(t);
+            Runtime.AddRoot(this);
+        }
+
+        public Transform transform { get { return (Transform)mComponents[0]; } }
+
+        public GameObject gameObject { get { return this; } }
+
+        public bool activeSelf { get { return mActiveSelf; } }
+
+        public bool activeInHierarchy
+        {
+            get { return mActiveSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (value == mActiveSelf) return;
+            Runtime.ChangeActivation(this, () => mActiveSelf = value);
+        }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+
+        public Component AddComponent(Type componentType) { return Runtime.AddComponent(this, componentType, new Stack<Type>()); }
+
+        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in mComponents)
+                if (type.IsInstanceOfType(c) && !c.mDestroyed) return c;
+            return null;
+        }
+    }
+
+    public class Component : Object
+    {
+        public GameObject gameObject { get; internal set; }
+
+        public Transform transform { get { return gameObject.transform; } }
+
+        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+
+        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+    }
+
+    public class Behaviour : Component
+    {
+        bool mEnabled = true;
+        internal bool mAwoken;
+        internal bool mStarted;
+
+        public bool enabled
+        {
+            get { return mEnabled; }
+            set
+            {
+                if (value == mEnabled) return;
+                bool wasLive = isActiveAndEnabled;
+                mEnabled = value;
+                if (mAwoken && wasLive != isActiveAndEnabled) Runtime.Send(this, value ? "OnEnable" : "OnDisable");
+            }
+        }
+
+        public bool isActiveAndEnabled { get { return mEnabled && gameObject.activeInHierarchy; } }
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        public Coroutine StartCoroutine(System.Collections.IEnumerator routine) { return Runtime.StartCoroutine(this, routine); }
+
+        public Coroutine StartCoroutine(string methodName)
+        {
+            return StartCoroutine((System.Collections.IEnumerator)Runtime.Send(this, methodName));
+        }
+    }
+
+    public class Transform : Component
+    {
+        internal readonly List<Transform> mChildren = new List<Transform>();
+
+        public Transform parent { get; private set; }
+
+        public Vector3 localScale { get; set; } = Vector3.one;
+
+        public int childCount { get { return mChildren.Count; } }
+
+        public Transform GetChild(int index) { return mChildren[index]; }
+
+        public void SetParent(Transform newParent)
+        {
+            Runtime.ChangeActivation(gameObject, () =>
+            {
+                if (parent != null) parent.mChildren.Remove(this); else Runtime.RemoveRoot(gameObject);
+                parent = newParent;
+                if (parent != null) parent.mChildren.Add(this); else Runtime.AddRoot(gameObject);
+            });
+        }
+    }
+}

@@ -1,0 +1,80 @@
+// Stand-in for UnityEngine's small types: Vector3, Time, Debug, the yield instructions,
+// SerializeField and Application.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.StandIn;
+
+namespace UnityEngine
+{
+    public struct Vector3
+    {
+        public float x, y, z;
+
+        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+
+        public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
+
+        public static Vector3 one { get { return new Vector3(1, 1, 1); } }
+
+        public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t)
+        {
+            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
+        }
+
+        public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
+    }
+
+    public static class Time
+    {
+        public static float time { get { return Runtime.Time; } }
+
+        public static float deltaTime { get { return Runtime.FrameSeconds; } }
+
+        public static int frameCount { get { return Runtime.sFrame; } }
+
+        public static float realtimeSinceStartup { get { return Runtime.Time; } }
+    }
+
+    public static class Debug
+    {
+        /// <summary>Prints the line with the simulated time at which it was logged.</summary>
+        public static void Log(object message) { Console.WriteLine("[{0,7:F2}] {1}", Runtime.Time, message); }
+    }
+
+    public class YieldInstruction { }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float mSeconds;
+
+        public WaitForSeconds(float seconds) { mSeconds = seconds; }
+    }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal readonly MonoBehaviour mOwner;
+        internal readonly Stack<IEnumerator> mStack = new Stack<IEnumerator>();
+        internal Func<bool> mReady;
+        internal bool mEndOfFrame;
+        internal bool mDone;
+
+        internal Coroutine(MonoBehaviour owner) { mOwner = owner; }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class SerializeField : Attribute { }
+
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public static class Application
+    {
+        /// <summary>The player's working folder, where PlayerPrefs are kept.</summary>
+        public static string persistentDataPath { get; internal set; } = Environment.CurrentDirectory;
+
+        public static NetworkReachability internetReachability
+        {
+            get { return Runtime.Offline ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; }
+        }
+    }
+}
