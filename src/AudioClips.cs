@@ -5,4 +5,5 @@ public enum AudioClips
 {
     sx_level_complete_purplerays_01,
     sx_level_complete_stars_01,
+    sx_ui_default_tap_01,
 }

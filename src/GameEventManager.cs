@@ -5,15 +5,27 @@ public class GameEventManager
 {
     public delegate void GameEvent();
 
+    public delegate void GameEventInt(int value);
+
     public static GameEventManager Instance { get; } = new GameEventManager();
 
     public event GameEvent EventBackAnimationFinish;
+
+    public event GameEventInt EventAchievementClaimed;
 
     public void onEventBackAnimationFinish()
     {
         if (EventBackAnimationFinish != null)
         {
             EventBackAnimationFinish();
+        }
+    }
+
+    public void onEventAchievementClaimed(int achievementId)
+    {
+        if (EventAchievementClaimed != null)
+        {
+            EventAchievementClaimed(achievementId);
         }
     }
 }

@@ -1,10 +1,7 @@
 using DeltaDNA;
-using Facebook.Unity;
-using GameDataEditor;
 using ZaldaLia.ClanSystem;
 using Remy;
 using Remy.UserInterface;
-using Stores;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ public class RYConfigManager
 
     RYConfigManager()
     {
-        mConfig = (Dictionary<string, object>)RYUtilities.DeserializeJson(Resources.Load<TextAsset>("Config").text);
+        mConfig = RYUtilities.LoadTable("Config");
     }
 
     public static RYConfigManager SharedInstance()
@@ -40,7 +40,24 @@ public class RYConfigManager
         return Convert.ToInt32(GetEntry("AdsRequiredLevel", adsType.ToString()));
     }
 
-    object GetEntry(string section, string key)
+    /// <summary>
+    /// The attempts allowed at a level: the table's value for it, or its default; with
+    /// isCustomLimitApplied, the RobinHood custom limit where one is set.
+    /// </summary>
+    public int getMaxAttemptsForLevel(int level, bool isCustomLimitApplied)
+    {
+        int customMaxAttempts = RYRobinHoodConfigManager.SharedInstance().currentCustomMaxAttempts();
+        if (isCustomLimitApplied && customMaxAttempts >= 0)
+        {
+            return customMaxAttempts;
+        }
+        return Convert.ToInt32(GetEntry("MaxAttemptsForLevel", level.ToString()) ?? GetEntry("MaxAttemptsForLevel", "Default"));
+    }
+
+    /// <summary>
+    /// An entry of a section of the Config table, or null.
+    /// </summary>
+    public object GetEntry(string section, string key)
     {
         object table, value;
         Dictionary<string, object> entries = mConfig.TryGetValue(section, out table) ? table as Dictionary<string, object> : null;

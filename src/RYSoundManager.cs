@@ -17,9 +17,7 @@ public class RYSoundManager : MonoBehaviour
     {
         if (mGlobalRef == null)
         {
-            GameObject go = new GameObject("RYSoundManager");
-            go.transform.SetParent(RYUtilityManagerController.GetController().transform);
-            mGlobalRef = go.AddComponent<RYSoundManager>();
+            mGlobalRef = RYUtilityManagerController.AddManager<RYSoundManager>();
         }
         return mGlobalRef;
     }

@@ -15,9 +15,16 @@ public class RYUserInterfaceManager : MonoBehaviour
     static RYUserInterfaceManager mGlobalRef;
 
     // The screen classes that this code holds, by state; any other state shows as a plain RYUserInterface.
-    static readonly Dictionary<UserInterfaceStates, Type> mScreenTypes = new Dictionary<UserInterfaceStates, Type>();
+    static readonly Dictionary<UserInterfaceStates, Type> mScreenTypes = new Dictionary<UserInterfaceStates, Type>
+    {
+        { UserInterfaceStates.AchievementsAutoOpen, typeof(RYUIScreenAchievements) },
+    };
 
     readonly List<RYUserInterface> mScreens = new List<RYUserInterface>();
+
+    readonly Queue<AchievedPanelDataStruct> mPendingAchievements = new Queue<AchievedPanelDataStruct>();
+
+    RYAchievementPanel mAchievementPanel;
 
     public RYUserInterface CURRENT_UI
     {
@@ -36,6 +43,7 @@ public class RYUserInterfaceManager : MonoBehaviour
 
     void Start()
     {
+        RYAnalyticsEventManager.SharedInstance().TriggerSessionstartEvent();
         DisplayUserInterface(UserInterfaceStates.LevelMap);
     }
 
@@ -97,5 +105,35 @@ public class RYUserInterfaceManager : MonoBehaviour
                 CURRENT_UI.OnPopUpClosed(screen.GetPopUpCloseCallbackData());
             }
         });
+    }
+
+    /// <summary>
+    /// Announces a reached achievement stage with the banner, after any banner already showing.
+    /// </summary>
+    public void ShowAchievementPanel(AchievedPanelDataStruct achievementData)
+    {
+        mPendingAchievements.Enqueue(achievementData);
+        if (mAchievementPanel == null)
+        {
+            ShowNextAchievementPanel();
+        }
+    }
+
+    public void RemovedAchievementPanel()
+    {
+        mAchievementPanel = null;
+        ShowNextAchievementPanel();
+    }
+
+    void ShowNextAchievementPanel()
+    {
+        if (mPendingAchievements.Count == 0)
+        {
+            return;
+        }
+        GameObject panel = new GameObject("RYAchievementPanel", typeof(RectTransform));
+        panel.transform.SetParent(transform);
+        mAchievementPanel = panel.AddComponent<RYAchievementPanel>();
+        mAchievementPanel.InitPanel(mPendingAchievements.Dequeue());
     }
 }

@@ -11,6 +11,40 @@ public static class RYUtilities
     }
 
     /// <summary>
+    /// Pairs up an analytics event's parameters given as name, value, name, value...
+    /// </summary>
+    public static Dictionary<string, object> ToParameters(object[] namesAndValues)
+    {
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
+        for (int i = 0; i + 1 < namesAndValues.Length; i += 2)
+        {
+            parameters[(string)namesAndValues[i]] = namesAndValues[i + 1];
+        }
+        return parameters;
+    }
+
+    /// <summary>
+    /// Whether the screen is a tall one (2:1 or taller), as on an iPhone X.
+    /// </summary>
+    public static bool IsDeviceIPhoneX()
+    {
+        return Screen.height >= 2 * Screen.width;
+    }
+
+    public static bool IsHighDisplayAndroidDevice()
+    {
+        return Screen.height >= 2 * Screen.width;
+    }
+
+    /// <summary>
+    /// Reads a data table from Resources.
+    /// </summary>
+    public static Dictionary<string, object> LoadTable(string name)
+    {
+        return (Dictionary<string, object>)DeserializeJson(Resources.Load<TextAsset>(name).text);
+    }
+
+    /// <summary>
     /// Reads JSON text into dictionaries (in their key order), lists, strings, bools, longs and doubles.
     /// </summary>
     public static object DeserializeJson(string json)

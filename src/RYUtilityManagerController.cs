@@ -16,4 +16,14 @@ public static class RYUtilityManagerController
         }
         return mController;
     }
+
+    /// <summary>
+    /// Creates a manager's object, named after its class, on the controller.
+    /// </summary>
+    public static T AddManager<T>() where T : Component
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.transform.SetParent(GetController().transform);
+        return go.AddComponent<T>();
+    }
 }

@@ -1,19 +1,27 @@
 // Stand-in for DOTween (DG.Tweening): a tween moves its value from start to end over its duration
-// on the simulated clock (linear ease) and then calls OnComplete; a tween whose target is destroyed
+// on the simulated clock (every ease linear), after its delay, and then calls OnComplete; a tween whose target is destroyed
 // is dropped.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.StandIn;
 
+namespace DG.Tweening.Core
+{
+    public delegate void DOSetter<in T>(T pNewValue);
+}
+
 namespace DG.Tweening
 {
     public delegate void TweenCallback();
+
+    public enum Ease { Linear }
 
     public class Tween
     {
         internal object mTarget;
         internal float mDuration;
+        internal float mDelay;
         internal float mElapsed;
         internal System.Action<float> mApply;
         internal TweenCallback mOnComplete;
@@ -22,8 +30,14 @@ namespace DG.Tweening
 
         internal void Update(float deltaTime)
         {
-            if (!mStarted) { mStarted = true; mOnStart?.Invoke(); }
             mElapsed += deltaTime;
+            if (!mStarted)
+            {
+                if (mElapsed < mDelay) return;
+                mStarted = true;
+                mElapsed -= mDelay;
+                mOnStart?.Invoke();
+            }
             float t = mDuration <= 0f ? 1f : Mathf01(mElapsed / mDuration);
             mApply(t);
             if (t < 1f) return;
@@ -53,12 +67,20 @@ namespace DG.Tweening
             Runtime.Resetting += () => sTweens.Clear();
         }
 
+        public static Tweener To(Core.DOSetter<float> setter, float startValue, float endValue, float duration)
+        {
+            return Add(setter.Target, () => { }, t => setter(startValue + (endValue - startValue) * t), duration);
+        }
+
         internal static Tweener To(object target, System.Func<Vector3> getter, System.Action<Vector3> setter, Vector3 endValue, float duration)
         {
-            Tweener tween = new Tweener { mTarget = target, mDuration = duration };
             Vector3 start = default(Vector3);
-            tween.mOnStart = () => start = getter();
-            tween.mApply = t => setter(Vector3.LerpUnclamped(start, endValue, t));
+            return Add(target, () => start = getter(), t => setter(Vector3.LerpUnclamped(start, endValue, t)), duration);
+        }
+
+        static Tweener Add(object target, System.Action onStart, System.Action<float> apply, float duration)
+        {
+            Tweener tween = new Tweener { mTarget = target, mDuration = duration, mOnStart = onStart, mApply = apply };
             sTweens.Add(tween);
             return tween;
         }
@@ -70,6 +92,12 @@ namespace DG.Tweening
         {
             return DOTween.To(target, () => target.localScale, v => target.localScale = v, endValue, duration);
         }
+
+        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
+        {
+            return DOTween.To(target, () => target.localPosition, v => target.localPosition = v,
+                new Vector3(target.localPosition.x, endValue, target.localPosition.z), duration);
+        }
     }
 
     public static class TweenSettingsExtensions
@@ -77,6 +105,18 @@ namespace DG.Tweening
         public static T OnComplete<T>(this T tween, TweenCallback action) where T : Tween
         {
             tween.mOnComplete = action;
+            return tween;
+        }
+
+        public static T SetDelay<T>(this T tween, float delay) where T : Tween
+        {
+            tween.mDelay = delay;
+            return tween;
+        }
+
+        /// <summary>Every ease runs linearly in the stand-in.</summary>
+        public static T SetEase<T>(this T tween, Ease ease) where T : Tween
+        {
             return tween;
         }
     }

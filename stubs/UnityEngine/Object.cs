@@ -44,6 +44,11 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
+        public GameObject(string name, params Type[] components) : this(name)
+        {
+            foreach (Type t in components) AddComponent(t);
+        }
+
         public GameObject(string name)
         {
             this.name = name;
@@ -130,9 +135,11 @@ namespace UnityEngine
     {
         internal readonly List<Transform> mChildren = new List<Transform>();
 
-        public Transform parent { get; private set; }
+        public Transform parent { get; internal set; }
 
         public Vector3 localScale { get; set; } = Vector3.one;
+
+        public Vector3 localPosition { get; set; }
 
         public int childCount { get { return mChildren.Count; } }
 
@@ -147,5 +154,10 @@ namespace UnityEngine
                 if (parent != null) parent.mChildren.Add(this); else Runtime.AddRoot(gameObject);
             });
         }
+    }
+
+    /// <summary>The transform of a UI object; adding it to a GameObject replaces its Transform, as in Unity.</summary>
+    public class RectTransform : Transform
+    {
     }
 }

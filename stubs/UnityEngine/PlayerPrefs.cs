@@ -42,6 +42,10 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Values[key] = value; }
 
+        public static float GetFloat(string key, float defaultValue = 0f) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
+
+        public static void SetFloat(string key, float value) { Values[key] = value; }
+
         public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 
         public static void SetString(string key, string value) { Values[key] = value; }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Resources: a TextAsset reads the data file copied to Resources/ beside
-// the game; any other asset is a blank placeholder.
+// the game; any other asset (Sprite, Material, AudioClip) is a blank placeholder.
 using System.IO;
 
 namespace UnityEngine
@@ -8,6 +8,10 @@ namespace UnityEngine
     {
         public string text { get; internal set; }
     }
+
+    public class Sprite : Object { }
+
+    public class Material : Object { }
 
     public static class Resources
     {

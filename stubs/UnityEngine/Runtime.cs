@@ -122,7 +122,17 @@ namespace UnityEngine.StandIn
 
         internal static Component AddComponent(GameObject go, Type type, Stack<Type> path)
         {
-            if (type == typeof(Transform)) return go.transform;
+            if (type == typeof(Transform) || (type == typeof(RectTransform) && go.transform is RectTransform)) return go.transform;
+            if (type == typeof(RectTransform))
+            {
+                Transform old = go.transform;
+                RectTransform rect = new RectTransform { gameObject = go, parent = old.parent, localScale = old.localScale, localPosition = old.localPosition };
+                rect.mChildren.AddRange(old.mChildren);
+                foreach (Transform child in rect.mChildren) child.parent = rect;
+                if (old.parent != null) old.parent.mChildren[old.parent.mChildren.IndexOf(old)] = rect;
+                go.mComponents[0] = rect;
+                return rect;
+            }
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = go;
             go.mComponents.Add(c);

@@ -65,6 +65,14 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
 
+    /// <summary>The player's screen: a 16:9 phone in portrait.</summary>
+    public static class Screen
+    {
+        public static int width { get { return 1080; } }
+
+        public static int height { get { return 1920; } }
+    }
+
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
     public static class Application

@@ -1,0 +1,53 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum eResponseStatus
+{
+    Success,
+    Failure,
+}
+
+public class RYServerResponse
+{
+    public eResponseStatus m_status;
+}
+
+/// <summary>
+/// The game's requests to its server. Each answer comes back on a later frame; without a network
+/// every request fails.
+/// </summary>
+public class RYServerInterface : MonoBehaviour
+{
+    static RYServerInterface mGlobalRef;
+
+    public static RYServerInterface SharedInstance()
+    {
+        if (mGlobalRef == null)
+        {
+            mGlobalRef = RYUtilityManagerController.AddManager<RYServerInterface>();
+        }
+        return mGlobalRef;
+    }
+
+    /// <summary>
+    /// Tells the server the player's deltaDNA user id, with the number of this attempt.
+    /// </summary>
+    public void SendDDNAIDtoServer(string ddnaUserID, int attemptCount, Action<RYServerResponse> onResponse)
+    {
+        Dictionary<string, object> request = new Dictionary<string, object> { { "ddnaUserID", ddnaUserID }, { "attempt", attemptCount } };
+        StartCoroutine(Post("user/ddnaid", request, onResponse));
+    }
+
+    IEnumerator Post(string path, Dictionary<string, object> request, Action<RYServerResponse> onResponse)
+    {
+        yield return null;
+        RYServerResponse response = new RYServerResponse { m_status = eResponseStatus.Failure };
+        if (Application.internetReachability != NetworkReachability.NotReachable && (string)GameServer.Post(path, request)["status"] == "success")
+        {
+            response.m_status = eResponseStatus.Success;
+        }
+        onResponse(response);
+    }
+}

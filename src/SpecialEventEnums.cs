@@ -1,0 +1,12 @@
+public enum SpecialEventParam
+{
+    eEventName,
+    eEventtype,
+    eHeartType,
+}
+
+public enum SpecialEventType
+{
+    CoinRush,
+    e2D_Event,
+}

@@ -1,0 +1,10 @@
+// Stand-in for TextMesh Pro's UI label: it holds its text (the player's `screen` prints it).
+using UnityEngine;
+
+namespace TMPro
+{
+    public class TextMeshProUGUI : MonoBehaviour
+    {
+        public string text { get; set; }
+    }
+}
