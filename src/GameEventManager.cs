@@ -13,6 +13,10 @@ public class GameEventManager
 
     public event GameEventInt EventAchievementClaimed;
 
+    public event GameEvent EventOfferPackShow;
+
+    public event GameEventInt EventForcedTutorialClicked;
+
     public void onEventBackAnimationFinish()
     {
         if (EventBackAnimationFinish != null)
@@ -26,6 +30,22 @@ public class GameEventManager
         if (EventAchievementClaimed != null)
         {
             EventAchievementClaimed(achievementId);
+        }
+    }
+
+    public void onEventOfferPackShow()
+    {
+        if (EventOfferPackShow != null)
+        {
+            EventOfferPackShow();
+        }
+    }
+
+    public void onEventForcedTutorialClicked(int tutorialId)
+    {
+        if (EventForcedTutorialClicked != null)
+        {
+            EventForcedTutorialClicked(tutorialId);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Remy;
 using UnityEngine;
 
@@ -38,6 +39,62 @@ public class RYConfigManager
     public int GetAdsRequiredLevel(AdsType adsType)
     {
         return Convert.ToInt32(GetEntry("AdsRequiredLevel", adsType.ToString()));
+    }
+
+    public static string bg78UpdateAlertCheck = "bg78UpdateAlertCheck";
+
+    public static int AfterSweedishLevelLaunch
+    {
+        get { return SharedInstance().GetLevel("AfterSweedishLevelLaunch"); }
+    }
+
+    public int MaximumLevelLaunchInaGameplay { get { return GetLevel("MaximumLevelLaunchInaGameplay"); } }
+
+    public int BackgroundCorrectionNeededLevelNo { get { return GetLevel("BackgroundCorrectionNeededLevelNo"); } }
+
+    public int CookieBoosterUnlockLevel { get { return GetLevel("CookieBoosterUnlockLevel"); } }
+
+    public int FrostingBoosterUnlockLevel { get { return GetLevel("FrostingBoosterUnlockLevel"); } }
+
+    public int CurryBoosterUnlockLevel { get { return GetLevel("CurryBoosterUnlockLevel"); } }
+
+    public int EnvelopeBoosterUnlockLevel { get { return GetLevel("EnvelopeBoosterUnlockLevel"); } }
+
+    public int CandyOrbBoosterUnlockLevel { get { return GetLevel("CandyOrbBoosterUnlockLevel"); } }
+
+    public int MeltingBoosterUnlockLevel { get { return GetLevel("MeltingBoosterUnlockLevel"); } }
+
+    public int GetFbLevelMapLoginstartLevel() { return GetLevel("FbLevelMapLoginStartLevel"); }
+
+    public int getAutoPopUpstartLevel() { return GetLevel("AutoPopUpStartLevel"); }
+
+    /// <summary>
+    /// The version below which an upgraded player is told of the new version.
+    /// </summary>
+    public float OLD_VERSION_NUMBER
+    {
+        get { return Convert.ToSingle(GetEntry("Version", "OldVersionNumber")); }
+    }
+
+    /// <summary>
+    /// How many times a day the join-crew offer may show.
+    /// </summary>
+    public int GetCrewDisplayLimit()
+    {
+        return Convert.ToInt32(GetEntry("Crew", "DisplayLimitPerDay"));
+    }
+
+    /// <summary>
+    /// For each JoinCrew offer, whether it may show.
+    /// </summary>
+    public List<bool> GetCrewDisplayDetails()
+    {
+        return ((List<object>)GetEntry("Crew", "DisplayDetails")).Select(Convert.ToBoolean).ToList();
+    }
+
+    int GetLevel(string name)
+    {
+        return Convert.ToInt32(GetEntry("Levels", name));
     }
 
     /// <summary>

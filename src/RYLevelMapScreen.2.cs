@@ -1,30 +1,12 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic;
 using System;
 using Remy;
-using Remy.FBSocial;
 using Remy.UserInterface;
 using Remy.Social.Api;
-using Remy.SpecialEventsTest;
-using Remy.Utilities;
 using UnityEngine.UI;
-using Remy.Booster;
-using Remy.Tutorial;
-using Firebase.Messaging;
-using Remy.ChefRoulette;
-using UnityEngine.Networking;
-using Remy.Controls;
-using Remy.Controls.Config;
-using Random = UnityEngine.Random;
-using Remy.Map.Spotlight;
-using Remy.PropkitRoulette;
-using Remy.Event.Route;
-using Proyecto26;
 using Firebase.Analytics;
-using Remy.EvtLb_Card;
-using Remy.CustomButtonTray;
 
 public partial class RYLevelMapScreen : RYUserInterface
 {
@@ -88,7 +70,7 @@ public partial class RYLevelMapScreen : RYUserInterface
 				break;
 
 			case NextDialogueEnums.eRobinhoodFreeCreditRewards:
-				RYUtilities.LogText("RYLevelMapScreeen : PrePointerChecks : eFreeCreditRewards");
+				RYUtilities.LogText("RYLevelMapScreeen : PrePointerChecks : eRobinhoodFreeCreditRewards");
 				this.mNxtDialogue++;
 				StartCoroutine(CheckForRobinhoodFreeCreditRewards());
 				break;

@@ -22,6 +22,13 @@ public class RYServerInterface : MonoBehaviour
 {
     static RYServerInterface mGlobalRef;
 
+    bool mIsNetworkReachable = true;
+
+    /// <summary>
+    /// Raised with the new state when the network comes or goes.
+    /// </summary>
+    public event Action<bool> OnNetworkNotifier;
+
     public static RYServerInterface SharedInstance()
     {
         if (mGlobalRef == null)
@@ -29,6 +36,19 @@ public class RYServerInterface : MonoBehaviour
             mGlobalRef = RYUtilityManagerController.AddManager<RYServerInterface>();
         }
         return mGlobalRef;
+    }
+
+    void Update()
+    {
+        bool isReachable = Application.internetReachability != NetworkReachability.NotReachable;
+        if (isReachable != mIsNetworkReachable)
+        {
+            mIsNetworkReachable = isReachable;
+            if (OnNetworkNotifier != null)
+            {
+                OnNetworkNotifier(isReachable);
+            }
+        }
     }
 
     /// <summary>

@@ -99,4 +99,193 @@ public class RYUserConfigManager
     {
         return PlayerPrefs.GetInt("ChefUpgradeLevel_" + chef, 1);
     }
+
+    public int GetChefEvolveLevel(ChefType chef)
+    {
+        return PlayerPrefs.GetInt("ChefEvolveLevel_" + chef, 1);
+    }
+
+    /// <summary>
+    /// The chef's next two upgrade levels.
+    /// </summary>
+    public List<int> GetChefNextUpgradeLevel(ChefType chef)
+    {
+        return new List<int> { GetChefUpgradeLevel(chef) + 1, GetChefUpgradeLevel(chef) + 2 };
+    }
+
+    /// <summary>
+    /// Whether the chef was shown to the player once.
+    /// </summary>
+    public bool GetChefDisplayForOneTime(int chefId)
+    {
+        return PlayerPrefs.GetInt("ChefDisplayedOnce_" + chefId, 0) == 1;
+    }
+
+    /// <summary>
+    /// The chef box (the HUD's bottom panel) shows once the player has a chef.
+    /// </summary>
+    public bool CanShowChefBox()
+    {
+        return RYChefDetailManager.SharedInstance().GetAllChefIds().Exists(RYChefDetailManager.SharedInstance().IsCharacterUnlocked);
+    }
+
+    /// <summary>
+    /// The chefs that are launched and still to be presented to the player, kept as "3,4".
+    /// </summary>
+    public List<object> GetChefForLaunchDisplay()
+    {
+        string chefs = PlayerPrefs.GetString("ChefForLaunchDisplay", "");
+        return chefs.Length == 0 ? new List<object>() : chefs.Split(',').Select(id => (object)int.Parse(id)).ToList();
+    }
+
+    /// <summary>
+    /// Takes a presented chef off the launch list.
+    /// </summary>
+    public void SaveChefForLaunchDisplay(int chefId, bool isDisplayed)
+    {
+        List<object> chefs = GetChefForLaunchDisplay();
+        if (isDisplayed)
+        {
+            chefs.Remove(chefId);
+        }
+        PlayerPrefs.SetString("ChefForLaunchDisplay", string.Join(",", chefs));
+    }
+
+    public int GetTotalInboxItemCount(NewInboxItemType itemType)
+    {
+        return PlayerPrefs.GetInt("InboxItemCount_" + itemType, 0);
+    }
+
+    public bool PlayerPrefs_HasKey(string key)
+    {
+        return PlayerPrefs.HasKey(key);
+    }
+
+    public int getRandomSeed()
+    {
+        return PlayerPrefs.GetInt("RandomSeed", 0);
+    }
+
+    public int getReplaySeed()
+    {
+        return PlayerPrefs.GetInt("ReplaySeed", 0);
+    }
+
+    /// <summary>
+    /// Keeps the join-crew snapshot (level count, random seed, replay seed), or forgets it for null.
+    /// </summary>
+    public void SaveJoinCrewScreenDisplayDetails(List<object> details)
+    {
+        if (details == null)
+        {
+            PlayerPrefs.DeleteKey("JoinCrew_NextDisplayLevel");
+        }
+        else
+        {
+            PlayerPrefs.SetString("JoinCrew_NextDisplayLevel", string.Join(",", details));
+        }
+    }
+
+    /// <summary>
+    /// Whether the player is back at the level count and seeds of the join-crew snapshot.
+    /// </summary>
+    public bool IsCurrentLevelMatchSavedDisplayDetails()
+    {
+        return PlayerPrefs.GetString("JoinCrew_NextDisplayLevel", "") == string.Join(",", LevelProgress.Count, getRandomSeed(), getReplaySeed());
+    }
+
+    public bool IsAppleWatchRewarded()
+    {
+        return PlayerPrefs.GetInt("AppleWatchRewarded", 0) == 1;
+    }
+
+    public enum ForgotPasswordUserSatisfaction
+    {
+        eNotAnsweredYet,
+        eSatisfied,
+        eNotSatisfied,
+    }
+
+    public ForgotPasswordUserSatisfaction Satisfaction
+    {
+        get { return (ForgotPasswordUserSatisfaction)PlayerPrefs.GetInt("UserSatisfaction", 0); }
+    }
+
+    public string NAME
+    {
+        get { return PlayerPrefs.GetString("UserName", ""); }
+    }
+
+    /// <summary>
+    /// A player who has completed a level is not new.
+    /// </summary>
+    public bool IS_NOT_A_NEW_USER
+    {
+        get { return LevelProgress.Count > 0; }
+    }
+
+    public int NUM_TIMES_ROUND_DONE
+    {
+        get { return PlayerPrefs.GetInt("NumTimesRoundDone", 0); }
+    }
+
+    public bool IS_VERSION_UPGRADED
+    {
+        get { return PlayerPrefs.GetInt("IsVersionUpgraded", 0) == 1; }
+        set { PlayerPrefs.SetInt("IsVersionUpgraded", value ? 1 : 0); }
+    }
+
+    public bool IS_CREW_TEAM_UP_SEEN
+    {
+        get { return PlayerPrefs.GetInt("CrewTeamUpSeen", 0) == 1; }
+    }
+
+    public bool ASKED_LOGIN_AT_SWEDISH_UNLOCK
+    {
+        get { return PlayerPrefs.GetInt("AskedLoginAtSwedishUnlock", 0) == 1; }
+        set { PlayerPrefs.SetInt("AskedLoginAtSwedishUnlock", value ? 1 : 0); }
+    }
+
+    public int NEWWORLD_UNLOCK_DIALOGUE_STATUS
+    {
+        get { return PlayerPrefs.GetInt("NewWorldUnlockDialogueStatus", 0); }
+        set { PlayerPrefs.SetInt("NewWorldUnlockDialogueStatus", value); }
+    }
+
+    /// <summary>
+    /// The world whose levels were launched while the player was in it, or null.
+    /// </summary>
+    public string WORLD_LAUNCHED_WITHIN
+    {
+        get { return PlayerPrefs.HasKey("WorldLaunchedWithin") ? PlayerPrefs.GetString("WorldLaunchedWithin") : null; }
+    }
+
+    /// <summary>
+    /// The booster whose unlock screen shows next.
+    /// </summary>
+    public BoosterItemTypes UNLOCK_BOOSTERTYPE
+    {
+        get { return (BoosterItemTypes)PlayerPrefs.GetInt("UnlockBoosterType", 0); }
+        set { PlayerPrefs.SetInt("UnlockBoosterType", (int)value); }
+    }
+
+    public bool WON_LEVEL_OBJECTIVE_CUPCAKE
+    {
+        get { return PlayerPrefs.GetInt("WonLevelObjective_Cupcake", 0) == 1; }
+    }
+
+    public bool WON_LEVEL_OBJECTIVE_FROSTING
+    {
+        get { return PlayerPrefs.GetInt("WonLevelObjective_Frosting", 0) == 1; }
+    }
+
+    public bool WON_LEVEL_OBJECTIVE_CURRY
+    {
+        get { return PlayerPrefs.GetInt("WonLevelObjective_Curry", 0) == 1; }
+    }
+
+    public bool WON_LEVEL_OBJECTIVE_CURRENT
+    {
+        get { return PlayerPrefs.GetInt("WonLevelObjective_Current", 0) == 1; }
+    }
 }

@@ -17,6 +17,7 @@ public class RYUserInterfaceManager : MonoBehaviour
     // The screen classes that this code holds, by state; any other state shows as a plain RYUserInterface.
     static readonly Dictionary<UserInterfaceStates, Type> mScreenTypes = new Dictionary<UserInterfaceStates, Type>
     {
+        { UserInterfaceStates.LevelMap, typeof(RYLevelMapScreen) },
         { UserInterfaceStates.AchievementsAutoOpen, typeof(RYUIScreenAchievements) },
     };
 
@@ -25,6 +26,23 @@ public class RYUserInterfaceManager : MonoBehaviour
     readonly Queue<AchievedPanelDataStruct> mPendingAchievements = new Queue<AchievedPanelDataStruct>();
 
     RYAchievementPanel mAchievementPanel;
+
+    public RYUITutorials mTutorials;
+
+    public RYSimpleDialogue mSimpleDialogue;
+
+    public GameObject FireTestPopUpPanel { get; set; }
+
+    public bool BOOSTER_NEW_UNLOCK_DIALOGUE { get; set; }
+
+    public bool CATALOG_IN_VIEW { get; set; }
+
+    public bool IS_MULTIPLAYER_GAME_PAUSED { get; set; }
+
+    /// <summary>
+    /// How many tutorial hands are showing.
+    /// </summary>
+    public int TUTORIAL_HANDS_AVAILABLE { get; set; }
 
     public RYUserInterface CURRENT_UI
     {
@@ -65,6 +83,22 @@ public class RYUserInterfaceManager : MonoBehaviour
         screen.OnDialogueEntryAnimationStarted();
         screen.transform.localScale = Vector3.zero;
         screen.transform.DOScale(Vector3.one, kDialogueAnimationTime).OnComplete(screen.OnDialogueEntryAnimationCompleted);
+    }
+
+    /// <summary>
+    /// Whether the state shows as a plain RYUserInterface, its screen not being in this code.
+    /// </summary>
+    public bool IsPlainScreen(UserInterfaceStates state)
+    {
+        return !mScreenTypes.ContainsKey(state);
+    }
+
+    /// <summary>
+    /// Asks the clan system for the crew's claim messages; without a crew there are none.
+    /// </summary>
+    public void GetClaimMessgesForCrew()
+    {
+        ZaldaLia.ClanSystem.ClanManager.Instance.GetClaimMessages();
     }
 
     /// <summary>

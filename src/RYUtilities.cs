@@ -5,6 +5,11 @@ using UnityEngine;
 
 public static class RYUtilities
 {
+    /// <summary>
+    /// Whether the device is a low-end one, which gets no HUD animations.
+    /// </summary>
+    public static bool IS_LOW_END { get; set; }
+
     public static void LogText(string text)
     {
         Debug.Log(text);

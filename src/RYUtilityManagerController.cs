@@ -18,6 +18,19 @@ public static class RYUtilityManagerController
     }
 
     /// <summary>
+    /// Welcomes back a player who has been away for a week or more, and records this visit.
+    /// </summary>
+    public static void CheckForWelcomeBack()
+    {
+        long lastVisit;
+        if (long.TryParse(PlayerPrefs.GetString("LastVisitDate", ""), out lastVisit) && System.DateTime.Now.Subtract(System.DateTime.FromBinary(lastVisit)).TotalDays >= 7)
+        {
+            RYUtilities.LogText("RYUtilityManagerController--welcome back");
+        }
+        PlayerPrefs.SetString("LastVisitDate", System.DateTime.Now.ToBinary().ToString());
+    }
+
+    /// <summary>
     /// Creates a manager's object, named after its class, on the controller.
     /// </summary>
     public static T AddManager<T>() where T : Component

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -18,7 +19,20 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Console.SetOut(mLog);
+        Restart(() => { });
+    }
+
+    /// <summary>
+    /// Starts afresh, as a new launch of the game (no manager kept from before), with the player's data that prepare sets in PlayerPrefs.
+    /// </summary>
+    protected static void Restart(Action prepare)
+    {
         Runtime.Reset();
+        foreach (Type type in typeof(RYUserInterfaceManager).Assembly.GetTypes())
+        {
+            type.GetField("mGlobalRef", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, null);
+        }
+        prepare();
         new GameObject("RYUserInterfaceManager").AddComponent<RYUserInterfaceManager>();
         Runtime.Step();
     }

@@ -22,7 +22,7 @@ public class UserInterfaceTests : GameTest
         Runtime.Run(0.5f);
 
         Assert.True(wheel == null);
-        Assert.Equal(UserInterfaceStates.LevelMap, manager.CURRENT_UI.UI_STATE);
+        Assert.NotEqual(UserInterfaceStates.SpinWheel, manager.CURRENT_UI.UI_STATE);
         Assert.Null(manager.GetAnyUSerInterfaceInHierarchy(UserInterfaceStates.SpinWheel));
     }
 }

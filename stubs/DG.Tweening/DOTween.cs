@@ -15,7 +15,9 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Linear }
+    public delegate void TweenCallback<in T>(T value);
+
+    public enum Ease { Linear, OutElastic }
 
     public class Tween
     {
@@ -86,11 +88,36 @@ namespace DG.Tweening
         }
     }
 
+    public static class DOVirtual
+    {
+        public static Tweener Float(float from, float to, float duration, TweenCallback<float> onVirtualUpdate)
+        {
+            return DOTween.To(v => onVirtualUpdate(v), from, to, duration);
+        }
+    }
+
     public static class ShortcutExtensions
     {
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
         {
             return DOTween.To(target, () => target.localScale, v => target.localScale = v, endValue, duration);
+        }
+
+        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
+        {
+            return DOTween.To(target, () => target.position, v => target.position = v, endValue, duration);
+        }
+
+        /// <summary>Kills the tweens of this target; with complete, they jump to their end first.</summary>
+        public static int DOKill(this Component target, bool complete = false)
+        {
+            List<Tween> tweens = DOTween.sTweens.Where(t => t.mTarget == (object)target).ToList();
+            foreach (Tween t in tweens)
+            {
+                DOTween.sTweens.Remove(t);
+                if (complete) { t.mApply(1f); t.mOnComplete?.Invoke(); }
+            }
+            return tweens.Count;
         }
 
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
@@ -105,6 +132,13 @@ namespace DG.Tweening
         public static T OnComplete<T>(this T tween, TweenCallback action) where T : Tween
         {
             tween.mOnComplete = action;
+            return tween;
+        }
+
+        public static T OnStart<T>(this T tween, TweenCallback action) where T : Tween
+        {
+            System.Action capture = tween.mOnStart;
+            tween.mOnStart = () => { capture?.Invoke(); action(); };
             return tween;
         }
 

@@ -6,5 +6,7 @@ namespace TMPro
     public class TextMeshProUGUI : MonoBehaviour
     {
         public string text { get; set; }
+
+        public Color color { get; set; }
     }
 }

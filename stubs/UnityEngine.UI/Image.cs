@@ -4,6 +4,8 @@ namespace UnityEngine.UI
     public class Graphic : MonoBehaviour
     {
         public Material material { get; set; }
+
+        public bool raycastTarget { get; set; } = true;
     }
 
     public class Image : Graphic

@@ -127,8 +127,12 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine((System.Collections.IEnumerator)Runtime.Send(this, methodName));
+            Coroutine coroutine = StartCoroutine((System.Collections.IEnumerator)Runtime.Send(this, methodName));
+            if (coroutine != null) coroutine.mMethodName = methodName;
+            return coroutine;
         }
+
+        public void StopCoroutine(string methodName) { Runtime.StopCoroutines(this, methodName); }
     }
 
     public class Transform : Component
@@ -140,6 +144,24 @@ namespace UnityEngine
         public Vector3 localScale { get; set; } = Vector3.one;
 
         public Vector3 localPosition { get; set; }
+
+        /// <summary>The position in the world: the parents' positions added up (nothing is rotated or scaled).</summary>
+        public Vector3 position
+        {
+            get { Vector3 p = parent == null ? Vector3.zero : parent.position; return new Vector3(p.x + localPosition.x, p.y + localPosition.y, p.z + localPosition.z); }
+            set { Vector3 p = parent == null ? Vector3.zero : parent.position; localPosition = new Vector3(value.x - p.x, value.y - p.y, value.z - p.z); }
+        }
+
+        public int GetSiblingIndex() { return parent == null ? Runtime.RootIndex(gameObject) : parent.mChildren.IndexOf(this); }
+
+        public void SetSiblingIndex(int index)
+        {
+            if (parent == null) return;
+            parent.mChildren.Remove(this);
+            parent.mChildren.Insert(Math.Min(index, parent.mChildren.Count), this);
+        }
+
+        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         public int childCount { get { return mChildren.Count; } }
 

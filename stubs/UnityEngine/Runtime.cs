@@ -97,6 +97,8 @@ namespace UnityEngine.StandIn
 
         internal static void RemoveRoot(GameObject go) { sRoots.Remove(go); }
 
+        internal static int RootIndex(GameObject go) { return sRoots.IndexOf(go); }
+
         internal static void After(int frames, Action action) { sScheduled.Add(new KeyValuePair<int, Action>(sFrame + frames, action)); }
 
         static void Guard(Action action)
@@ -213,11 +215,17 @@ namespace UnityEngine.StandIn
             return c;
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner, string methodName)
+        {
+            foreach (Coroutine c in sCoroutines.Where(c => c.mOwner == owner && c.mMethodName == methodName)) c.mDone = true;
+        }
+
         static void ResumeCoroutines(bool endOfFrame)
         {
             foreach (Coroutine c in sCoroutines.ToList())
             {
                 if (c.mOwner.mDestroyed || !c.mOwner.gameObject.activeInHierarchy) c.mDone = true;
+                else if (c.mDone) { }
                 else if (c.mEndOfFrame == endOfFrame && c.mReady()) Advance(c);
                 if (c.mDone) sCoroutines.Remove(c);
             }

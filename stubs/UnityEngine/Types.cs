@@ -25,6 +25,13 @@ namespace UnityEngine
         public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
     }
 
+    public struct Color
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+    }
+
     public static class Time
     {
         public static float time { get { return Runtime.Time; } }
@@ -40,6 +47,8 @@ namespace UnityEngine
     {
         /// <summary>Prints the line with the simulated time at which it was logged.</summary>
         public static void Log(object message) { Console.WriteLine("[{0,7:F2}] {1}", Runtime.Time, message); }
+
+        public static void LogError(object message) { Log("Error: " + message); }
     }
 
     public class YieldInstruction { }
@@ -58,6 +67,7 @@ namespace UnityEngine
         internal Func<bool> mReady;
         internal bool mEndOfFrame;
         internal bool mDone;
+        internal string mMethodName;
 
         internal Coroutine(MonoBehaviour owner) { mOwner = owner; }
     }

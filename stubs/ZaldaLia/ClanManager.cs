@@ -7,6 +7,12 @@ namespace ZaldaLia.ClanSystem
         public static ClanManager Instance { get; } = new ClanManager();
 
         public string PlayerID { get { return string.Empty; } }
+
+        public ClanInfoAdvanced GetCurrentClanDetails() { return null; }
+
+        public void JoinAcknowledgement() { }
+
+        public void GetClaimMessages() { }
     }
 
     public class ClanInfoAdvanced

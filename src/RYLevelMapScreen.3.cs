@@ -1,0 +1,380 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Remy;
+using Remy.UserInterface;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The level map's main body: its HUD, its flags and the steps of the pre-pointer chain that the
+/// other two parts call. Showing the map resets and plays the HUD's animation, plays the current
+/// city's title and starts the chain at its first step.
+/// </summary>
+public partial class RYLevelMapScreen : RYUserInterface
+{
+	/// <summary>
+	/// The pre-pointer chain's steps, in the order of the PrePointerChecks switch; eNone ends it.
+	/// </summary>
+	public enum NextDialogueEnums
+	{
+		eRateUs,
+		eDailyLogin,
+		eVersionUpgrade,
+		eReferralRewards,
+		eFreeCreditNotification,
+		eFreeCreditRewards,
+		eRobinhoodFreeCreditRewards,
+		eAchievementsAutoOpen,
+		ePushNotification,
+		eSpecialoffers,
+		eAutoChefUpgrade,
+		eFacebookLogin,
+		eFriendBeaten,
+		eEnterName,
+		eCrewLetsTeamUp,
+		eJoinAChefCrew,
+		eSpinwheelAutoOpen,
+		eNewGameAlert,
+		eSpecialChefUnlock,
+		eSpecialSingleChefUnlock,
+		eGiftTutorial,
+		eSpecialEvent,
+		eBoosterUnlock,
+		eAfter220Level,
+		eSubscriptionExpire,
+		eSubscriptionDialyLoginGold,
+		eChefTutorialCheck,
+		eNewWorldUnlock,
+		eDeeplinkRewardDialogue,
+		eGameSyncDialogue,
+		ePromotionalInAppCreditItems,
+		eTeamSelectionFromWorldUnlock,
+		eJournalDayComplete,
+		eNone,
+	}
+
+	static RYLevelMapScreen mGlobalRef;
+
+	// The HUD.
+	public GameObject starButton;
+	public GameObject GoldButton;
+	public GameObject HeartButton;
+	public GameObject MeButton;
+	public GameObject SettingButton;
+	public GameObject AchivementButton;
+	public GameObject FBMsgButton;
+	public GameObject FBButton;
+	public GameObject FBButtonSpine;
+	public GameObject SupportButton;
+	public GameObject SpecialOfferButton;
+	public GameObject mSpecialEventButton;
+	public GameObject m_JournalButton;
+	public GameObject mSpinButton;
+	public GameObject mNativeAdsButton;
+	public GameObject m_subscriptionButton;
+	public GameObject mBadgeChest;
+	public GameObject mBottomPanel;
+	public GameObject mBottomBGPanel;
+	public GameObject mExclamationMark;
+	public GameObject mProgressButton;
+	public GameObject mExtraLevelButton;
+	public TextMeshProUGUI m_CityTitleText;
+	public TextMeshProUGUI mAchievementCountText;
+	public TextMeshProUGUI mFbMsgCountText;
+	public Image mEventBlocker;
+
+	Vector3 m_CityTitleTextPos;
+	Transform mButtonParent;
+	int mButtonIndex;
+	long lastAdOpendDate;
+	int prevMsgCount;
+
+	bool isAnimating;
+	bool isNameAnimating;
+	bool shouldEnableInbox;
+	bool isSpecialEventIconDisplay;
+	bool isJournalIconDisplay;
+	bool isSpinButtonRequired;
+	bool canUpdateInterTimer;
+	bool canUpdateIndiviTimer;
+	bool m_isHelpUIFromTutorials;
+	bool m_roundRobinShown;
+
+	NextDialogueEnums mNxtDialogue;
+	bool m_prePointerCheckExecuting;
+	bool m_isPrepointerPauseCalled;
+	bool m_isDoneUpdatingLevelPointer;
+	bool m_isMoreLevelsIndication;
+	bool m_fromSpecialEventAutoOpen;
+	bool m_simpleDialogueClosePressed;
+	bool m_isSpecialEventAssetBundleDownloadError;
+	bool m_isSyncDialogueFromPrePoiCheck;
+
+	public static RYLevelMapScreen SharedInstance()
+	{
+		return mGlobalRef;
+	}
+
+	void Awake()
+	{
+		mGlobalRef = this;
+		m_CityTitleTextPos = m_CityTitleText.transform.position;
+	}
+
+	void OnEnable()
+	{
+		GameEventManager.Instance.EventForcedTutorialClicked += OnForcedtutClicked;
+	}
+
+	void OnDisable()
+	{
+		GameEventManager.Instance.EventForcedTutorialClicked -= OnForcedtutClicked;
+	}
+
+	/// <summary>
+	/// A new visit of the map starts the chain from its first step.
+	/// </summary>
+	public override void OnDialogueEntryAnimationStarted()
+	{
+		ResetAnimation();
+		StartAnimation();
+		EventPlayCityNameAnim(CurrentCityTitle());
+		mNxtDialogue = NextDialogueEnums.eRateUs;
+		m_isDoneUpdatingLevelPointer = false;
+		PrePointerChecks();
+	}
+
+	/// <summary>
+	/// A screen that the chain opened and that this code does not hold shows as a plain
+	/// RYUserInterface; its close lets the chain go on, as that screen's own close would.
+	/// </summary>
+	public override void OnPopUpClosed(UserInterfaceCommunicationData inData)
+	{
+		base.OnPopUpClosed(inData);
+		UpdateAchievementCount();
+		if (m_prePointerCheckExecuting && RYUserInterfaceManager.SharedInstance().IsPlainScreen(inData.mSourceState))
+		{
+			PrePointerChecks();
+		}
+	}
+
+	/// <summary>
+	/// The localised title of the world that holds the level to play next.
+	/// </summary>
+	string CurrentCityTitle()
+	{
+		List<object> startLevels = (List<object>)RYConfigManager.SharedInstance().GetEntry("Worlds", "StartLevels");
+		List<object> titles = (List<object>)RYConfigManager.SharedInstance().GetEntry("Worlds", "Titles");
+		int level = RYUserConfigManager.SharedInstance().LevelProgress.Count + 1;
+		int world = startLevels.FindLastIndex(start => Convert.ToInt32(start) <= level);
+		return RYLocalizationManager.SharedInstance().getLocalizedString((string)titles[Math.Max(world, 0)]);
+	}
+
+	/// <summary>
+	/// Decides which of the map's feature icons show.
+	/// </summary>
+	void CustomDataCheck()
+	{
+		isSpecialEventIconDisplay = RYSpecialEventDetailManager.SharedInstance().GetDataFromParam(SpecialEventParam.eEventName) != null;
+		isJournalIconDisplay = RYJournalConfigManager.SharedInstance().GetNumberOfTasks(RYJournalManager.SharedInstance().JOURNAL_DAY) > 0;
+		isSpinButtonRequired = RYDailySpinManager.SharedInstance().IsSpinAvailableToday();
+	}
+
+	/// <summary>
+	/// Back online, the attribution that could not reach the server is sent again.
+	/// </summary>
+	void NetworkConnectionStatus(bool isNetworkAvailable)
+	{
+		if (isNetworkAvailable)
+		{
+			RYAnalyticsEventManager.SharedInstance().SetAttributionDataWhenOnline();
+		}
+	}
+
+	IEnumerator InterTournamentCheck()
+	{
+		while (canUpdateInterTimer && RYTournmentManager.Instance != null)
+		{
+			yield return new WaitForSeconds(60f);
+			RYTournmentManager.Instance.FetchUpdatedTournamentDetails();
+		}
+	}
+
+	IEnumerator IndividualTournamentCheck()
+	{
+		while (canUpdateIndiviTimer && RYIndividualTournamentManager.Instance != null)
+		{
+			yield return new WaitForSeconds(60f);
+			RYIndividualTournamentManager.Instance.FetchUpdatedTournamentDetails();
+		}
+	}
+
+	/// <summary>
+	/// The badge chest and the crew icon's notification belong to a crew; without one they hide.
+	/// </summary>
+	void CheckForBadgeChest()
+	{
+		mBadgeChest.SetActive(Remy.Social.Api.ApiUtility.CrewData != null && Remy.Social.Api.ApiUtility.CrewData.Count > 0);
+	}
+
+	void CheckForCrewIconNotification()
+	{
+		FBMsgButton.SetActive(Remy.Social.Api.ApiUtility.CrewData != null && Remy.Social.Api.ApiUtility.CrewData.Count > 0);
+	}
+
+	/// <summary>
+	/// The achievements button's badge: how many achievement stages wait to be claimed.
+	/// </summary>
+	void UpdateAchievementCount()
+	{
+		int claimable = 0;
+		foreach (AchievementId achievementId in RYAchievementDetailManager.SharedInstance().GetAchievementIds())
+		{
+			AchievedAndClaimedStruct counts = RYAchievementManager.SharedInstance().GetAchievedAndClaimedCount(achievementId);
+			claimable += counts.AchievedCountPerAchievement - counts.ClaimedCountPerAchievement;
+		}
+		mAchievementCountText.text = claimable.ToString();
+	}
+
+	/// <summary>
+	/// The inbox badge: the lives that friends sent.
+	/// </summary>
+	void UpdateFbMsgCount()
+	{
+		int count = RYUserConfigManager.SharedInstance().GetTotalInboxItemCount(NewInboxItemType.eHearts);
+		if (count != prevMsgCount)
+		{
+			prevMsgCount = count;
+			mFbMsgCountText.text = count.ToString();
+		}
+	}
+
+	void SetUpSpecialOfferSpine()
+	{
+		SpecialOfferButton.SetActive(true);
+	}
+
+	public void HideSpecialOfferIcon()
+	{
+		SpecialOfferButton.SetActive(false);
+	}
+
+	/// <summary>
+	/// Starts the spin button's timer: the next free spin is due tomorrow.
+	/// </summary>
+	public void SetTargetTime()
+	{
+		PlayerPrefs.SetString("SpinWheelTargetTime", DateTime.Now.Date.AddDays(1).ToBinary().ToString());
+	}
+
+	IEnumerator CheckForDailyLogin()
+	{
+		yield return null;
+		PrePointerChecks();
+	}
+
+	IEnumerator CheckForOfferPacks()
+	{
+		yield return null;
+		PrePointerChecks();
+	}
+
+	/// <summary>
+	/// The game was not opened from a link that carries a reward, so there is none to show.
+	/// </summary>
+	void CheckForDeeplinkRewardDialogue()
+	{
+		PrePointerChecks();
+	}
+
+	/// <summary>
+	/// Tells the player when the terms of service changed since they accepted them (a new player
+	/// accepts the current ones). From the chain, the dialogue's close lets the chain go on.
+	/// </summary>
+	bool CanDisplaySyncDialogue(bool isFromPrePointerCheck)
+	{
+		int currentVersion = Convert.ToInt32(RYConfigManager.SharedInstance().GetEntry("Version", "TermsOfServiceVersion"));
+		if (!PlayerPrefs.HasKey("TermsOfServiceAccepted"))
+		{
+			PlayerPrefs.SetInt("TermsOfServiceAccepted", currentVersion);
+		}
+		bool isChanged = PlayerPrefs.GetInt("TermsOfServiceAccepted") < currentVersion;
+		m_isSyncDialogueFromPrePoiCheck = isChanged && isFromPrePointerCheck;
+		if (isChanged)
+		{
+			PlayerPrefs.SetInt("TermsOfServiceAccepted", currentVersion);
+			RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(new Dictionary<string, object>
+			{
+				{ "alert_type", AlertTypes.eTOSChangeAlert },
+				{ "title", "tos_change_title" },
+				{ "desc", "tos_change_desc" },
+				{ "close_callback", (Action<int>)OnSimpleDialogueClosed },
+				{ "close_button_callback", (Action)SimpleDialogueCloseButtonPressed },
+			});
+		}
+		else if (isFromPrePointerCheck)
+		{
+			PrePointerChecks();
+		}
+		return isChanged;
+	}
+
+	IEnumerator DisplayPromotionalIAPDialogue()
+	{
+		yield return null;
+		PrePointerChecks();
+	}
+
+	/// <summary>
+	/// The team is chosen after a world unlock only when a new world opens at the next level.
+	/// </summary>
+	void TeamSelectionFromWorldUnlock()
+	{
+		if (RYWorldUnlocker.SharedInstance().Get_New_WorldUnlock_Status() && RYTutorialManager.SharedInstance().IsAllTutorialsCompleted)
+		{
+			RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.TeamSelectionInGameplay);
+		}
+		else
+		{
+			PrePointerChecks();
+		}
+	}
+
+	IEnumerator JournalAutoOpenCheck()
+	{
+		yield return null;
+		PrePointerChecks();
+	}
+
+	/// <summary>
+	/// The pointer rests on the level to play: the map takes taps again.
+	/// </summary>
+	void PointerMoveCompleted()
+	{
+		mEventBlocker.raycastTarget = false;
+		RYUtilities.LogText("RYLevelMapScreeen : PointerMoveCompleted");
+	}
+
+	void ExecuteTutorial(float delay)
+	{
+		StartCoroutine(DisplayTutorialAfter(delay));
+	}
+
+	IEnumerator DisplayTutorialAfter(float delay)
+	{
+		yield return new WaitForSeconds(delay);
+		RYTutorialManager.SharedInstance().DisplayTheCurrentTutorial();
+	}
+
+	void OnInternetConnected()
+	{
+		RYUtilities.LogText("RYLevelMapScreeen : OnInternetConnected : no invitation to send");
+	}
+
+	public void OnClickSpecialEventButton()
+	{
+		RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.SpecialEventScreen);
+	}
+}

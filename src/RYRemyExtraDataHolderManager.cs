@@ -1,0 +1,18 @@
+/// <summary>
+/// Flags that screens hand on to each other.
+/// </summary>
+public class RYRemyExtraDataHolderManager
+{
+    static RYRemyExtraDataHolderManager mGlobalRef;
+
+    public static RYRemyExtraDataHolderManager SharedInstance()
+    {
+        if (mGlobalRef == null)
+        {
+            mGlobalRef = new RYRemyExtraDataHolderManager();
+        }
+        return mGlobalRef;
+    }
+
+    public bool CONTINUE_BUTTON_NOT_REQUIRED { get; set; }
+}
