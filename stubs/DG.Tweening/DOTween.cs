@@ -1,8 +1,11 @@
 // Stand-in for DOTween (DG.Tweening): a tween moves its value from start to end over its duration
-// on the simulated clock (every ease linear), after its delay, and then calls OnComplete; a tween whose target is destroyed
-// is dropped.
+// on the simulated clock (every ease linear), after its delay, honouring From, relative ends and
+// loops (an infinite loop never completes), and calls OnStart and OnComplete; a tween whose
+// target is destroyed is dropped.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using TMPro;
 using UnityEngine;
 using UnityEngine.StandIn;
 
@@ -17,7 +20,13 @@ namespace DG.Tweening
 
     public delegate void TweenCallback<in T>(T value);
 
-    public enum Ease { Linear, OutElastic }
+    public enum Ease { Linear, OutElastic, OutBack }
+
+    public enum LoopType { Restart, Yoyo }
+
+    public enum RotateMode { Fast }
+
+    public enum PathType { Linear, CatmullRom }
 
     public class Tween
     {
@@ -25,10 +34,16 @@ namespace DG.Tweening
         internal float mDuration;
         internal float mDelay;
         internal float mElapsed;
-        internal System.Action<float> mApply;
-        internal TweenCallback mOnComplete;
+        internal int mLoops = 1;
+        internal int mLoopsDone;
+        internal LoopType mLoopType;
+        internal bool mFrom;
+        internal bool mRelative;
         internal bool mStarted;
-        internal System.Action mOnStart;
+        internal Func<Tween, Action<float>> mSetup;
+        internal Action<float> mApply;
+        internal Action mOnStart;
+        internal TweenCallback mOnComplete;
 
         internal void Update(float deltaTime)
         {
@@ -38,16 +53,29 @@ namespace DG.Tweening
                 if (mElapsed < mDelay) return;
                 mStarted = true;
                 mElapsed -= mDelay;
+                mApply = mSetup(this);
                 mOnStart?.Invoke();
             }
-            float t = mDuration <= 0f ? 1f : Mathf01(mElapsed / mDuration);
-            mApply(t);
+            float t = mDuration <= 0f ? 1f : mElapsed / mDuration;
+            while (t >= 1f && mDuration > 0f && (mLoops < 0 || mLoopsDone + 1 < mLoops))
+            {
+                mLoopsDone++;
+                mElapsed -= mDuration;
+                t -= 1f;
+            }
+            float p = Math.Min(t, 1f);
+            mApply(mLoopType == LoopType.Yoyo && mLoopsDone % 2 == 1 ? 1f - p : p);
             if (t < 1f) return;
             DOTween.sTweens.Remove(this);
             mOnComplete?.Invoke();
         }
 
-        static float Mathf01(float t) { return t < 0f ? 0f : t > 1f ? 1f : t; }
+        internal void Finish()
+        {
+            if (mApply == null) mApply = mSetup(this);
+            mApply(1f);
+            mOnComplete?.Invoke();
+        }
     }
 
     public class Tweener : Tween { }
@@ -62,7 +90,7 @@ namespace DG.Tweening
             {
                 foreach (Tween t in sTweens.ToList())
                 {
-                    if (t.mTarget is Object o && o == null) sTweens.Remove(t);
+                    if (t.mTarget is UnityEngine.Object o && o == null) sTweens.Remove(t);
                     else if (sTweens.Contains(t)) t.Update(Time.deltaTime);
                 }
             };
@@ -71,18 +99,32 @@ namespace DG.Tweening
 
         public static Tweener To(Core.DOSetter<float> setter, float startValue, float endValue, float duration)
         {
-            return Add(setter.Target, () => { }, t => setter(startValue + (endValue - startValue) * t), duration);
+            return Add(setter.Target, duration, tween => t => setter(startValue + (endValue - startValue) * t));
         }
 
-        internal static Tweener To(object target, System.Func<Vector3> getter, System.Action<Vector3> setter, Vector3 endValue, float duration)
+        internal static Tweener To(object target, Func<Vector3> getter, Action<Vector3> setter, Vector3 endValue, float duration)
         {
-            Vector3 start = default(Vector3);
-            return Add(target, () => start = getter(), t => setter(Vector3.LerpUnclamped(start, endValue, t)), duration);
+            return Add(target, duration, tween =>
+            {
+                Vector3 start = getter(), end = tween.mRelative ? start + endValue : endValue;
+                if (tween.mFrom) { Vector3 swap = start; start = end; end = swap; }
+                return t => setter(Vector3.LerpUnclamped(start, end, t));
+            });
         }
 
-        static Tweener Add(object target, System.Action onStart, System.Action<float> apply, float duration)
+        internal static Tweener To(object target, Func<float> getter, Action<float> setter, float endValue, float duration)
         {
-            Tweener tween = new Tweener { mTarget = target, mDuration = duration, mOnStart = onStart, mApply = apply };
+            return Add(target, duration, tween =>
+            {
+                float start = getter(), end = endValue;
+                if (tween.mFrom) { float swap = start; start = end; end = swap; }
+                return t => setter(start + (end - start) * t);
+            });
+        }
+
+        internal static Tweener Add(object target, float duration, Func<Tween, Action<float>> setup)
+        {
+            Tweener tween = new Tweener { mTarget = target, mDuration = duration, mSetup = setup };
             sTweens.Add(tween);
             return tween;
         }
@@ -108,6 +150,37 @@ namespace DG.Tweening
             return DOTween.To(target, () => target.position, v => target.position = v, endValue, duration);
         }
 
+        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
+        {
+            return DOTween.To(target, () => target.localPosition, v => target.localPosition = v,
+                new Vector3(target.localPosition.x, endValue, target.localPosition.z), duration);
+        }
+
+        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
+        {
+            return DOTween.To(target, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, duration);
+        }
+
+        /// <summary>The scale swings out by punch and back to where it was.</summary>
+        public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato)
+        {
+            return DOTween.Add(target, duration, tween =>
+            {
+                Vector3 start = target.localScale;
+                return t => target.localScale = start + punch * (float)Math.Sin(Math.PI * t);
+            });
+        }
+
+        public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
+        {
+            return DOTween.To(target, () => target.alpha, v => target.alpha = v, endValue, duration);
+        }
+
+        public static Tweener DOFade(this TextMeshProUGUI target, float endValue, float duration)
+        {
+            return DOTween.To(target, () => target.alpha, v => target.alpha = v, endValue, duration);
+        }
+
         /// <summary>Kills the tweens of this target; with complete, they jump to their end first.</summary>
         public static int DOKill(this Component target, bool complete = false)
         {
@@ -115,15 +188,9 @@ namespace DG.Tweening
             foreach (Tween t in tweens)
             {
                 DOTween.sTweens.Remove(t);
-                if (complete) { t.mApply(1f); t.mOnComplete?.Invoke(); }
+                if (complete) t.Finish();
             }
             return tweens.Count;
-        }
-
-        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
-        {
-            return DOTween.To(target, () => target.localPosition, v => target.localPosition = v,
-                new Vector3(target.localPosition.x, endValue, target.localPosition.z), duration);
         }
     }
 
@@ -137,8 +204,7 @@ namespace DG.Tweening
 
         public static T OnStart<T>(this T tween, TweenCallback action) where T : Tween
         {
-            System.Action capture = tween.mOnStart;
-            tween.mOnStart = () => { capture?.Invoke(); action(); };
+            tween.mOnStart = () => action();
             return tween;
         }
 
@@ -151,6 +217,26 @@ namespace DG.Tweening
         /// <summary>Every ease runs linearly in the stand-in.</summary>
         public static T SetEase<T>(this T tween, Ease ease) where T : Tween
         {
+            return tween;
+        }
+
+        public static T SetLoops<T>(this T tween, int loops, LoopType loopType = LoopType.Restart) where T : Tween
+        {
+            tween.mLoops = loops;
+            tween.mLoopType = loopType;
+            return tween;
+        }
+
+        public static T SetRelative<T>(this T tween) where T : Tween
+        {
+            tween.mRelative = true;
+            return tween;
+        }
+
+        /// <summary>The tween runs from the given end value back to the current one.</summary>
+        public static T From<T>(this T tween) where T : Tween
+        {
+            tween.mFrom = true;
             return tween;
         }
     }

@@ -8,5 +8,7 @@ namespace TMPro
         public string text { get; set; }
 
         public Color color { get; set; }
+
+        public float alpha { get; set; } = 1f;
     }
 }

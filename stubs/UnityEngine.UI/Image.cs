@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.UI's Graphic and Image: they hold what is set on them; nothing is drawn.
+// Stand-in for UnityEngine.UI's Graphic, Image, Text, Button and GridLayoutGroup: they hold what is
+// set on them; nothing is drawn or laid out.
 namespace UnityEngine.UI
 {
     public class Graphic : MonoBehaviour
@@ -6,6 +7,21 @@ namespace UnityEngine.UI
         public Material material { get; set; }
 
         public bool raycastTarget { get; set; } = true;
+    }
+
+    public class Text : Graphic
+    {
+        public string text { get; set; }
+    }
+
+    public class Button : MonoBehaviour
+    {
+        public bool interactable { get; set; } = true;
+    }
+
+    public class GridLayoutGroup : MonoBehaviour
+    {
+        public int constraintCount { get; set; }
     }
 
     public class Image : Graphic

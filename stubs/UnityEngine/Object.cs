@@ -35,6 +35,10 @@ namespace UnityEngine
         public static void Destroy(Object obj) { Runtime.Destroy(obj); }
 
         public static void DontDestroyOnLoad(Object target) { }
+
+        public static GameObject Instantiate(GameObject original) { return Runtime.Instantiate(original, null); }
+
+        public static GameObject Instantiate(GameObject original, Transform parent) { return Runtime.Instantiate(original, parent); }
     }
 
     public sealed class GameObject : Object
@@ -80,6 +84,19 @@ namespace UnityEngine
         public Component AddComponent(Type componentType) { return Runtime.AddComponent(this, componentType, new Stack<Type>()); }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+
+        /// <summary>The first live GameObject of that name, in hierarchy order.</summary>
+        public static GameObject Find(string name)
+        {
+            foreach (GameObject go in Runtime.AllObjects()) if (go.name == name && go.activeInHierarchy) return go;
+            return null;
+        }
+
+        /// <summary>Calls the method of that name on every behaviour of this object.</summary>
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (Component c in Runtime.Components(this)) Runtime.Send(c, methodName, value);
+        }
 
         public Component GetComponent(Type type)
         {
@@ -167,6 +184,10 @@ namespace UnityEngine
 
         public Transform GetChild(int index) { return mChildren[index]; }
 
+        public void SetParent(Transform newParent, bool worldPositionStays) { SetParent(newParent); }
+
+        public Vector3 localEulerAngles { get; set; }
+
         public void SetParent(Transform newParent)
         {
             Runtime.ChangeActivation(gameObject, () =>
@@ -181,5 +202,23 @@ namespace UnityEngine
     /// <summary>The transform of a UI object; adding it to a GameObject replaces its Transform, as in Unity.</summary>
     public class RectTransform : Transform
     {
+        public Rect rect { get; set; } = new Rect { height = 1000f };
+
+        public Vector2 offsetMin { get; set; }
+
+        public Vector2 offsetMax { get; set; }
+    }
+
+    /// <summary>Stand-in for a particle system: nothing is drawn.</summary>
+    public class ParticleSystem : Component
+    {
+        public void Play() { }
+    }
+
+    public class CanvasGroup : Component
+    {
+        public float alpha { get; set; } = 1f;
+
+        public bool interactable { get; set; } = true;
     }
 }

@@ -122,6 +122,23 @@ namespace UnityEngine.StandIn
             return null;
         }
 
+        /// <summary>A new object with the same components, filled the same way, with the original's plain field values copied.</summary>
+        internal static GameObject Instantiate(GameObject original, Transform parent)
+        {
+            GameObject copy = new GameObject(original.name + "(Clone)");
+            if (parent != null) copy.transform.SetParent(parent);
+            copy.transform.localScale = original.transform.localScale;
+            foreach (Component c in original.mComponents.Where(c => !(c is Transform) || c is RectTransform))
+            {
+                Component made = AddComponent(copy, c.GetType(), new Stack<Type>());
+                for (Type t = c.GetType(); t != null && t.Assembly != typeof(Runtime).Assembly; t = t.BaseType)
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (f.FieldType.IsValueType || f.FieldType == typeof(string)) f.SetValue(made, f.GetValue(c));
+            }
+            copy.SetActive(original.activeSelf);
+            return copy;
+        }
+
         internal static Component AddComponent(GameObject go, Type type, Stack<Type> path)
         {
             if (type == typeof(Transform) || (type == typeof(RectTransform) && go.transform is RectTransform)) return go.transform;

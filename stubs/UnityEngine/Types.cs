@@ -17,12 +17,43 @@ namespace UnityEngine
 
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 
+        public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+
+        public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+
         public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t)
         {
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
 
         public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
+    }
+
+    public struct Vector2
+    {
+        public float x, y;
+
+        public Vector2(float x, float y) { this.x = x; this.y = y; }
+    }
+
+    public struct Rect
+    {
+        public float height { get; set; }
+    }
+
+    public static class Random
+    {
+        static readonly System.Random sRandom = new System.Random();
+
+        public static int Range(int minInclusive, int maxExclusive) { return sRandom.Next(minInclusive, maxExclusive); }
+
+        public static float Range(float minInclusive, float maxInclusive) { return minInclusive + (float)sRandom.NextDouble() * (maxInclusive - minInclusive); }
+    }
+
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public sealed class HeaderAttribute : Attribute
+    {
+        public HeaderAttribute(string header) { }
     }
 
     public struct Color
