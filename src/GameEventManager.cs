@@ -15,6 +15,11 @@ public class GameEventManager
 
     public event GameEvent EventOfferPackShow;
 
+    /// <summary>
+    /// Raised when the store has started and knows its prices.
+    /// </summary>
+    public event GameEvent EventInappInitialized;
+
     public event GameEventInt EventForcedTutorialClicked;
 
     public void onEventBackAnimationFinish()

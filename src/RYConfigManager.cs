@@ -92,6 +92,14 @@ public class RYConfigManager
         return ((List<object>)GetEntry("Crew", "DisplayDetails")).Select(Convert.ToBoolean).ToList();
     }
 
+    /// <summary>
+    /// Seconds before the daily login claims a normal day by itself.
+    /// </summary>
+    public float GetDailyLoginAutoCollectTime()
+    {
+        return Convert.ToSingle(GetEntry("DailyLogin", "AutoCollectTime"));
+    }
+
     int GetLevel(string name)
     {
         return Convert.ToInt32(GetEntry("Levels", name));

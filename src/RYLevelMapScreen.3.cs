@@ -269,10 +269,40 @@ public partial class RYLevelMapScreen : RYUserInterface
 		PlayerPrefs.SetString("SpinWheelTargetTime", DateTime.Now.Date.AddDays(1).ToBinary().ToString());
 	}
 
+	/// <summary>
+	/// Shows the daily login when today's reward is not yet claimed: a new player starts with the
+	/// intro at day 1, a player back on the next day gets the day after the last claimed one, and a
+	/// player who missed a day gets the missed panel, which can regain the streak at that day.
+	/// </summary>
 	IEnumerator CheckForDailyLogin()
 	{
 		yield return null;
-		PrePointerChecks();
+		DateTime today = DateTime.Now.Date;
+		DateTime? lastClaim = RYUserConfigManager.SharedInstance().GetDailyLoginLastClaimDate();
+		if (lastClaim == today)
+		{
+			PrePointerChecks();
+			yield break;
+		}
+		int savedDayIndex = RYUserConfigManager.SharedInstance().GetCurrentDailyLoginIndex();
+		int maxDays = RYDailyLoginConfig.SharedInstance().GetMaxNumberOfDays();
+		int curDayIndex = Math.Min(savedDayIndex + 1, maxDays - 1);
+		bool hasMissed = lastClaim != null && (today - lastClaim.Value).Days > 1;
+		if (!hasMissed)
+		{
+			// The screen's claim reads the day on offer from here (on the last day, to start a new cycle).
+			RYUserConfigManager.SharedInstance().SetPrevDailyLoginIndex(savedDayIndex);
+			RYUserConfigManager.SharedInstance().SetCurrentDailyLoginIndex(curDayIndex);
+		}
+		Dictionary<string, object> dailyLoginData = new Dictionary<string, object>
+		{
+			{ "curDayIndex", curDayIndex },
+			{ "dateTime", today },
+			{ "hasMissed", hasMissed },
+			{ "savedDayIndex", savedDayIndex },
+			{ "regainNextOnly", curDayIndex },
+		};
+		RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.DailyLogin, dailyLoginData);
 	}
 
 	IEnumerator CheckForOfferPacks()

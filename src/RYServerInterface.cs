@@ -38,6 +38,15 @@ public class RYServerInterface : MonoBehaviour
         return mGlobalRef;
     }
 
+    /// <summary>
+    /// Tells the callback, on the next frame, whether the internet can be reached.
+    /// </summary>
+    public IEnumerator CheckForInternet(Action<bool> onChecked)
+    {
+        yield return null;
+        onChecked(Application.internetReachability != NetworkReachability.NotReachable);
+    }
+
     void Update()
     {
         bool isReachable = Application.internetReachability != NetworkReachability.NotReachable;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Plays the sound effects, one AudioSource a clip, unless the sound setting in PlayerPrefs is off,
-/// and the background music on its own source.
+/// and the background music on its own source, unless the music setting is off.
 /// </summary>
 public class RYSoundManager : MonoBehaviour
 {
@@ -42,6 +42,27 @@ public class RYSoundManager : MonoBehaviour
         source.volume = volume;
         source.pitch = pitch;
         source.PlayDelayed(delay);
+    }
+
+    public bool IsSFXPlaying(AudioClips clip)
+    {
+        AudioSource source;
+        return mSFXSources.TryGetValue(clip, out source) && source.isPlaying;
+    }
+
+    /// <summary>
+    /// Plays the background music unless the music setting in PlayerPrefs is off.
+    /// </summary>
+    public void PlayBGMusic(AudioClips clip, bool isLooping, float delay, float volume)
+    {
+        if (PlayerPrefs.GetInt("music_enabled", 1) == 0)
+        {
+            return;
+        }
+        mBGMusicSource.clip = Resources.Load<AudioClip>("Sounds/" + clip);
+        mBGMusicSource.loop = isLooping;
+        mBGMusicSource.volume = volume;
+        mBGMusicSource.PlayDelayed(delay);
     }
 
     public void StopAllBGMusic()

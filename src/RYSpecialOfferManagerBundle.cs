@@ -3,6 +3,11 @@
 /// </summary>
 public class RYSpecialOfferManagerBundle
 {
+    public enum OfferType
+    {
+        eNone,
+    }
+
     static RYSpecialOfferManagerBundle mGlobalRef;
 
     public static RYSpecialOfferManagerBundle SharedInstance()

@@ -15,7 +15,7 @@ using UnityEngine.UI;
 /// today's reward. It also runs the first-time intro and the missed-streak flow, where the player
 /// can start over or regain the streak by ad or purchase.
 /// </summary>
-public class RYUIScreenDailyLogin : RYUserInterface
+public partial class RYUIScreenDailyLogin : RYUserInterface
 {
 	[SerializeField]
 	private GameObject mCellPrefab;
@@ -336,6 +336,10 @@ public class RYUIScreenDailyLogin : RYUserInterface
 		int maxNumberOfDays = RYDailyLoginConfig.SharedInstance().GetMaxNumberOfDays();
 		// Up to 5 days fit in 2 grid columns. More days use 3.
 		mCommonCellGrid.constraintCount = ((maxNumberOfDays <= 5) ? 2 : 3);
+		foreach (RYDailyLoginCell oldCell in mCellList)
+		{
+			UnityEngine.Object.Destroy(oldCell.gameObject);
+		}
 		mCellList = new List<RYDailyLoginCell>();
 		// The prefabs are enabled only while cloning, so the clones start active. They are
 		// disabled again at the end so the templates stay hidden.

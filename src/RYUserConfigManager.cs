@@ -288,4 +288,103 @@ public class RYUserConfigManager
     {
         get { return PlayerPrefs.GetInt("WonLevelObjective_Current", 0) == 1; }
     }
+
+    public RewardClaimStatus GetLoginRewardClaimStatusForDay(int day)
+    {
+        return (RewardClaimStatus)PlayerPrefs.GetInt("DailyLogin_ClaimStatus_" + day, 0);
+    }
+
+    public void SetLoginRewardClaimStatusForDay(int day, RewardClaimStatus status)
+    {
+        PlayerPrefs.SetInt("DailyLogin_ClaimStatus_" + day, (int)status);
+    }
+
+    public bool IsDailyLoginIntroDone()
+    {
+        return PlayerPrefs.GetInt("DailyLogin_IntroDone", 0) == 1;
+    }
+
+    public void SetDailyLoginIntroDone(bool inIntroDone)
+    {
+        PlayerPrefs.SetInt("DailyLogin_IntroDone", inIntroDone ? 1 : 0);
+    }
+
+    /// <summary>
+    /// How the days before today were completed, when a missed streak was regained.
+    /// </summary>
+    public DailyLoginDayCompleteType GetDayCompleteType()
+    {
+        return (DailyLoginDayCompleteType)PlayerPrefs.GetInt("DailyLogin_DayCompleteType", 0);
+    }
+
+    public void SetDayCompleteType(DailyLoginDayCompleteType completeType)
+    {
+        PlayerPrefs.SetInt("DailyLogin_DayCompleteType", (int)completeType);
+    }
+
+    public void ClearDayCompleteType()
+    {
+        PlayerPrefs.DeleteKey("DailyLogin_DayCompleteType");
+    }
+
+    public int GetDailyLoginCycle()
+    {
+        return PlayerPrefs.GetInt("DailyLogin_Cycle", 1);
+    }
+
+    public void SetDailyLoginCycle(int cycle)
+    {
+        PlayerPrefs.SetInt("DailyLogin_Cycle", cycle);
+    }
+
+    /// <summary>
+    /// The day of the cycle last claimed, -1 before the cycle's first day.
+    /// </summary>
+    public int GetCurrentDailyLoginIndex()
+    {
+        return PlayerPrefs.GetInt("DailyLogin_CurrentIndex", -1);
+    }
+
+    public void SetCurrentDailyLoginIndex(int index)
+    {
+        PlayerPrefs.SetInt("DailyLogin_CurrentIndex", index);
+    }
+
+    public void SetPrevDailyLoginIndex(int index)
+    {
+        PlayerPrefs.SetInt("DailyLogin_PrevIndex", index);
+    }
+
+    /// <summary>
+    /// The date the current streak started from.
+    /// </summary>
+    public void SetDailyLoginSavedDate(string date)
+    {
+        PlayerPrefs.SetString("DailyLogin_SavedDate", date);
+    }
+
+    /// <summary>
+    /// Records today as the day of the last claim (yyyy-MM-dd), or forgets it.
+    /// </summary>
+    public void SetDailyLoginClaimedForToday(bool inIsClaimed)
+    {
+        if (inIsClaimed)
+        {
+            PlayerPrefs.SetString("DailyLogin_LastClaimDate", DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
+        }
+        else
+        {
+            PlayerPrefs.DeleteKey("DailyLogin_LastClaimDate");
+        }
+    }
+
+    /// <summary>
+    /// The day of the last daily login claim, or null before the first.
+    /// </summary>
+    public DateTime? GetDailyLoginLastClaimDate()
+    {
+        DateTime date;
+        return DateTime.TryParseExact(PlayerPrefs.GetString("DailyLogin_LastClaimDate", ""), "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture,
+            System.Globalization.DateTimeStyles.None, out date) ? date : (DateTime?)null;
+    }
 }

@@ -19,6 +19,7 @@ public class RYUserInterfaceManager : MonoBehaviour
     {
         { UserInterfaceStates.LevelMap, typeof(RYLevelMapScreen) },
         { UserInterfaceStates.AchievementsAutoOpen, typeof(RYUIScreenAchievements) },
+        { UserInterfaceStates.DailyLogin, typeof(RYUIScreenDailyLogin) },
     };
 
     readonly List<RYUserInterface> mScreens = new List<RYUserInterface>();

@@ -17,6 +17,7 @@ namespace Remy.UserInterface
         ChefJournal,
         ChefLevelUpScreen,
         CrewTeamUp_Screen,
+        DailyLogin,
         DailyLoginGold,
         FBAskForLives,
         FBLoginLevelMap,

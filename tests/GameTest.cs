@@ -19,7 +19,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Console.SetOut(mLog);
-        Restart(() => { });
+        Restart(ClaimedToday);
     }
 
     /// <summary>
@@ -38,6 +38,14 @@ public abstract class GameTest : IDisposable
     }
 
     protected string Log { get { return mLog.ToString(); } }
+
+    /// <summary>
+    /// A player who has claimed today's daily login, so that nothing stops the level map's chain there.
+    /// </summary>
+    protected static void ClaimedToday()
+    {
+        PlayerPrefs.SetString("DailyLogin_LastClaimDate", DateTime.Now.ToString("yyyy-MM-dd"));
+    }
 
     protected static void SetLevel(int level)
     {

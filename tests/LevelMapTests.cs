@@ -108,6 +108,7 @@ public class LevelMapTests : GameTest
     {
         Restart(() =>
         {
+            ClaimedToday();
             PlayerPrefs.SetString("UserName", "Remy");
             SetLevel(41);
         });

@@ -116,7 +116,8 @@ static class Program
             foreach (Component c in Runtime.Components(go))
             {
                 PropertyInfo text = c.GetType().GetProperty("text", typeof(string));
-                if (text != null && c is Behaviour b && b.enabled) Console.WriteLine("  " + go.name + ": " + text.GetValue(c));
+                string value = text == null ? null : (string)text.GetValue(c);
+                if (!string.IsNullOrEmpty(value) && c is Behaviour b && b.enabled) Console.WriteLine("  " + go.name + ": " + value);
             }
         }
     }

@@ -152,6 +152,8 @@ namespace UnityEngine.StandIn
                 go.mComponents[0] = rect;
                 return rect;
             }
+            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (go.GetComponent(required.mType) == null) AddComponent(go, required.mType, path);
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = go;
             go.mComponents.Add(c);

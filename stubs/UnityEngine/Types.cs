@@ -106,6 +106,15 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
 
+    /// <summary>AddComponent adds the required component first, as Unity does.</summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        internal readonly Type mType;
+
+        public RequireComponent(Type requiredComponent) { mType = requiredComponent; }
+    }
+
     /// <summary>The player's screen: a 16:9 phone in portrait.</summary>
     public static class Screen
     {
