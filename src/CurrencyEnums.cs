@@ -13,7 +13,7 @@ namespace Remy
     }
 
     /// <summary>
-    /// The spin wheel's prizes. Analytics codes them by these int values (81 to 88).
+    /// The spin wheel's prizes, by item number (the SpinWheel table's keys); analytics codes 81 to 88.
     /// </summary>
     public enum SpinRewards
     {
@@ -26,9 +26,9 @@ namespace Remy
         eSwapper = 87,
         eColorBlaster = 88,
         eGiftBoxCombo = 89,
-        eBoosterPile = 90,
-        eCommonGold = 91,
-        eMagicBowl = 92,
+        eMagicBowl = 90,
+        eBoosterPile = 91,
+        eCommonGold = 92,
     }
 }
 

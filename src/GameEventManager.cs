@@ -7,6 +7,8 @@ public class GameEventManager
 
     public delegate void GameEventInt(int value);
 
+    public delegate void GameEventBool(bool value);
+
     public static GameEventManager Instance { get; } = new GameEventManager();
 
     public event GameEvent EventBackAnimationFinish;
@@ -14,6 +16,11 @@ public class GameEventManager
     public event GameEventInt EventAchievementClaimed;
 
     public event GameEvent EventOfferPackShow;
+
+    /// <summary>
+    /// Raised with true when the subscription info shows over the screens, false when it goes.
+    /// </summary>
+    public event GameEventBool SubscriptionInfoUIEnable;
 
     /// <summary>
     /// Raised when the store has started and knows its prices.

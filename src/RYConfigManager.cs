@@ -13,6 +13,8 @@ public class RYConfigManager
 
     readonly Dictionary<string, object> mConfig;
 
+    readonly Dictionary<string, object> mSpinWheel = RYUtilities.LoadTable("SpinWheel");
+
     RYConfigManager()
     {
         mConfig = RYUtilities.LoadTable("Config");
@@ -98,6 +100,56 @@ public class RYConfigManager
     public float GetDailyLoginAutoCollectTime()
     {
         return Convert.ToSingle(GetEntry("DailyLogin", "AutoCollectTime"));
+    }
+
+    /// <summary>
+    /// The SpinWheel table's entry: a number for the settings, the wheel's item numbers
+    /// (List&lt;int&gt;), the items by number (Dictionary&lt;int, object&gt; of SpinObjects), or the
+    /// jackpot and combo lists (List&lt;object&gt; of item number to count).
+    /// </summary>
+    public object GetIngredientsForSpinWheel(SpinWheelConfig key)
+    {
+        object value = mSpinWheel[key.ToString()];
+        switch (key)
+        {
+            case SpinWheelConfig.eSpinWheelItemNumber:
+                return ((List<object>)value).Select(Convert.ToInt32).ToList();
+            case SpinWheelConfig.eSpinWheelItems:
+                return ((Dictionary<string, object>)value).ToDictionary(item => int.Parse(item.Key), item => (object)ToSpinObjects(item.Value));
+        }
+        return value;
+    }
+
+    /// <summary>
+    /// The amount that the wheel's item gives.
+    /// </summary>
+    public object GetSpinWheelContentDetails(Remy.SpinRewards reward, ContentsOfSpinItems content)
+    {
+        return ToSpinObjects(((Dictionary<string, object>)mSpinWheel["eSpinWheelItems"])[((int)reward).ToString()]).mItemCount;
+    }
+
+    /// <summary>
+    /// The amount of a booster that the booster pile gives.
+    /// </summary>
+    public object GetSpinWheelBoosterPileItemDetails(Remy.SpinRewards reward, ContentsOfSpinItems content)
+    {
+        return ((Dictionary<string, object>)mSpinWheel["BoosterPile"])[((int)reward).ToString()];
+    }
+
+    public int GetSpinTurnInWhichMagicBowlCanBeCredited()
+    {
+        return Convert.ToInt32(mSpinWheel["MagicBowlTurn"]);
+    }
+
+    public int GetSpinTurnToIgnoreAfterMagicBowl()
+    {
+        return Convert.ToInt32(mSpinWheel["TurnsToIgnoreAfterMagicBowl"]);
+    }
+
+    static SpinObjects ToSpinObjects(object row)
+    {
+        Dictionary<string, object> item = (Dictionary<string, object>)row;
+        return new SpinObjects { mProbability = item["Probability"], mSpinCount = item["SpinCount"], mItemCount = item["ItemCount"] };
     }
 
     int GetLevel(string name)

@@ -21,6 +21,11 @@ public class RYSubscriptionManager
 
     public SubscriptionInfo CURRENT_SBCPTN_INFO { get; set; }
 
+    public bool IS_SUBCRIPTION_ACTIVE
+    {
+        get { return IS_SUSBCRIPTION_AVAILABLE(); }
+    }
+
     public bool IS_SUSBCRIPTION_AVAILABLE()
     {
         return CURRENT_SBCPTN_INFO != null;

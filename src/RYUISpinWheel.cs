@@ -8,7 +8,7 @@ using Remy;
 using Remy.UserInterface;
 using TMPro;
 
-public class RYUISpinWheel : RYUserInterface
+public partial class RYUISpinWheel : RYUserInterface
 {
     [SerializeField]
     private ParticleSystem confittiLeft;

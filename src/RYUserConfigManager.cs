@@ -37,7 +37,7 @@ public class RYUserConfigManager
         return long.Parse(PlayerPrefs.GetString("UserBalance_" + currencyType, "0"));
     }
 
-    public void SetUserBalance(CurrencyType currencyType, long balance, bool isUpdateUI)
+    public void SetUserBalance(CurrencyType currencyType, long balance, bool isUpdateUI = true)
     {
         PlayerPrefs.SetString("UserBalance_" + currencyType, balance.ToString());
     }
@@ -386,5 +386,80 @@ public class RYUserConfigManager
         DateTime date;
         return DateTime.TryParseExact(PlayerPrefs.GetString("DailyLogin_LastClaimDate", ""), "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture,
             System.Globalization.DateTimeStyles.None, out date) ? date : (DateTime?)null;
+    }
+
+    public int GetUserInGameBoosterCount(VirtualPurchaseItems booster)
+    {
+        return PlayerPrefs.GetInt("BoosterCount_" + booster, 0);
+    }
+
+    public void SetUserInGameBoosterCount(VirtualPurchaseItems booster, int count, bool isUpdateUI = true)
+    {
+        PlayerPrefs.SetInt("BoosterCount_" + booster, count);
+    }
+
+    /// <summary>
+    /// Spins stopped on the wheel (free and paid); GetTotalSpinButtonCount also counts ad spins.
+    /// </summary>
+    public int GetStopButtonCount() { return PlayerPrefs.GetInt("SpinWheel_StopCount", 0); }
+
+    public void SetStopButtonCount(int count) { PlayerPrefs.SetInt("SpinWheel_StopCount", count); }
+
+    public int GetTotalSpinButtonCount() { return PlayerPrefs.GetInt("SpinWheel_TotalCount", 0); }
+
+    public void SetTotalSpinButtonCount(int count) { PlayerPrefs.SetInt("SpinWheel_TotalCount", count); }
+
+    public int GetFreeSpinCount() { return PlayerPrefs.GetInt("SpinWheel_FreeCount", 0); }
+
+    public void SetFreeSpinCount(int count) { PlayerPrefs.SetInt("SpinWheel_FreeCount", count); }
+
+    public int GetGoldStopButtonCount() { return PlayerPrefs.GetInt("SpinWheel_GoldCount", 0); }
+
+    public void SetGoldStopButtonCount(int count) { PlayerPrefs.SetInt("SpinWheel_GoldCount", count); }
+
+    /// <summary>
+    /// Whether the churned player's one jackpot was given.
+    /// </summary>
+    public bool GetJackpotFlag() { return PlayerPrefs.GetInt("SpinWheel_JackpotFlag", 0) == 1; }
+
+    public void SetJackpotFlag(bool isGiven) { PlayerPrefs.SetInt("SpinWheel_JackpotFlag", isGiven ? 1 : 0); }
+
+    /// <summary>
+    /// The prize of the previous spin, so that the wheel does not give it twice in a row.
+    /// </summary>
+    public int GetPreviousItemValue() { return PlayerPrefs.GetInt("SpinWheel_PreviousItem", 0); }
+
+    public void SetPreviousItemValue(int itemNumber) { PlayerPrefs.SetInt("SpinWheel_PreviousItem", itemNumber); }
+
+    public int GetIgnoreBoosterPileTillTurn() { return PlayerPrefs.GetInt("SpinWheel_IgnoreBoosterPileTill", 0); }
+
+    public void SetIgnoreBoosterPileTillTurn(int turn) { PlayerPrefs.SetInt("SpinWheel_IgnoreBoosterPileTill", turn); }
+
+    public int GetTotalItemsCollectedSoFarFromSpinWheel(SpinRewards reward) { return PlayerPrefs.GetInt("SpinWheel_Collected_" + reward, 0); }
+
+    public void SetTotalItemsCollectedSoFarFromSpinWheel(SpinRewards reward, int count) { PlayerPrefs.SetInt("SpinWheel_Collected_" + reward, count); }
+
+    /// <summary>
+    /// How often the player has spent gold there.
+    /// </summary>
+    public void SetGoldSinkTimesAtLocation(GoldSinkLocation location)
+    {
+        PlayerPrefs.SetInt("GoldSinkTimes_" + location, PlayerPrefs.GetInt("GoldSinkTimes_" + location, 0) + 1);
+    }
+
+    /// <summary>
+    /// The date (in ticks) from which the spin wheel's timer runs.
+    /// </summary>
+    public void SetFirstTappedDate(long ticks)
+    {
+        PlayerPrefs.SetString("SpinWheel_FirstTappedDate", ticks.ToString());
+    }
+
+    /// <summary>
+    /// The churn class that the churn model gave the player.
+    /// </summary>
+    public RYUserChurnType GetUserChurType(bool isCurrent)
+    {
+        return (RYUserChurnType)PlayerPrefs.GetInt("UserChurnType", 0);
     }
 }

@@ -54,7 +54,7 @@ namespace Remy.UserInterface
 
         public virtual void OnBackButtonClick()
         {
-            RYUserInterfaceManager.SharedInstance().ExitAndReturn();
+            RYUserInterfaceManager.SharedInstance().ExitAndReturn(this);
         }
 
         public virtual void OnPopUpClosed(UserInterfaceCommunicationData inData)

@@ -20,6 +20,7 @@ public class RYUserInterfaceManager : MonoBehaviour
         { UserInterfaceStates.LevelMap, typeof(RYLevelMapScreen) },
         { UserInterfaceStates.AchievementsAutoOpen, typeof(RYUIScreenAchievements) },
         { UserInterfaceStates.DailyLogin, typeof(RYUIScreenDailyLogin) },
+        { UserInterfaceStates.SpinWheel, typeof(RYUISpinWheel) },
     };
 
     readonly List<RYUserInterface> mScreens = new List<RYUserInterface>();
@@ -118,13 +119,13 @@ public class RYUserInterfaceManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Closes the top screen. When its exit animation is over it is destroyed and the screen below
-    /// gets its close data through OnPopUpClosed.
+    /// Closes the screen (by default the top one). When its exit animation is over it is destroyed
+    /// and the screen then on top gets its close data through OnPopUpClosed.
     /// </summary>
-    public void ExitAndReturn()
+    public void ExitAndReturn(RYUserInterface screen = null)
     {
-        RYUserInterface screen = CURRENT_UI;
-        if (screen == null)
+        screen = screen ?? CURRENT_UI;
+        if (screen == null || !mScreens.Contains(screen))
         {
             return;
         }

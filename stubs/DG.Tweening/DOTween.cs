@@ -20,11 +20,11 @@ namespace DG.Tweening
 
     public delegate void TweenCallback<in T>(T value);
 
-    public enum Ease { Linear, OutElastic, OutBack }
+    public enum Ease { Linear, OutElastic, OutBack, OutExpo }
 
     public enum LoopType { Restart, Yoyo }
 
-    public enum RotateMode { Fast }
+    public enum RotateMode { Fast, FastBeyond360 }
 
     public enum PathType { Linear, CatmullRom }
 
@@ -44,6 +44,9 @@ namespace DG.Tweening
         internal Action<float> mApply;
         internal Action mOnStart;
         internal TweenCallback mOnComplete;
+        internal object mId;
+        internal float mDistance;
+        internal bool mSpeedBased;
 
         internal void Update(float deltaTime)
         {
@@ -51,12 +54,13 @@ namespace DG.Tweening
             if (!mStarted)
             {
                 if (mElapsed < mDelay) return;
+                mApply = mSetup(this);
                 mStarted = true;
                 mElapsed -= mDelay;
-                mApply = mSetup(this);
                 mOnStart?.Invoke();
+                if (mSpeedBased) mDuration = mDistance / Math.Max(mDuration, 0.0001f);
             }
-            float t = mDuration <= 0f ? 1f : mElapsed / mDuration;
+            float t = mDuration <= 0f ? 1f : mElapsed / mDuration + 0.0001f;
             while (t >= 1f && mDuration > 0f && (mLoops < 0 || mLoopsDone + 1 < mLoops))
             {
                 mLoopsDone++;
@@ -108,6 +112,7 @@ namespace DG.Tweening
             {
                 Vector3 start = getter(), end = tween.mRelative ? start + endValue : endValue;
                 if (tween.mFrom) { Vector3 swap = start; start = end; end = swap; }
+                tween.mDistance = (float)Math.Sqrt((end.x - start.x) * (end.x - start.x) + (end.y - start.y) * (end.y - start.y) + (end.z - start.z) * (end.z - start.z));
                 return t => setter(Vector3.LerpUnclamped(start, end, t));
             });
         }
@@ -120,6 +125,18 @@ namespace DG.Tweening
                 if (tween.mFrom) { float swap = start; start = end; end = swap; }
                 return t => setter(start + (end - start) * t);
             });
+        }
+
+        /// <summary>Kills the tweens with this id or target; with complete, they jump to their end first.</summary>
+        public static int Kill(object targetOrId, bool complete = false)
+        {
+            List<Tween> tweens = sTweens.Where(t => Equals(t.mId, targetOrId) || t.mTarget == targetOrId).ToList();
+            foreach (Tween t in tweens)
+            {
+                sTweens.Remove(t);
+                if (complete) t.Finish();
+            }
+            return tweens.Count;
         }
 
         internal static Tweener Add(object target, float duration, Func<Tween, Action<float>> setup)
@@ -162,6 +179,11 @@ namespace DG.Tweening
         }
 
         /// <summary>The scale swings out by punch and back to where it was.</summary>
+        public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
+        {
+            return DOTween.To(target, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, duration);
+        }
+
         public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato)
         {
             return DOTween.Add(target, duration, tween =>
@@ -218,6 +240,29 @@ namespace DG.Tweening
         public static T SetEase<T>(this T tween, Ease ease) where T : Tween
         {
             return tween;
+        }
+
+        public static T SetEase<T>(this T tween, Ease ease, float amplitude, float period) where T : Tween
+        {
+            return tween;
+        }
+
+        public static T SetId<T>(this T tween, object id) where T : Tween
+        {
+            tween.mId = id;
+            return tween;
+        }
+
+        /// <summary>The duration given is a speed, in units a second.</summary>
+        public static T SetSpeedBased<T>(this T tween) where T : Tween
+        {
+            tween.mSpeedBased = true;
+            return tween;
+        }
+
+        public static T OnPlay<T>(this T tween, TweenCallback action) where T : Tween
+        {
+            return tween.OnStart(action);
         }
 
         public static T SetLoops<T>(this T tween, int loops, LoopType loopType = LoopType.Restart) where T : Tween

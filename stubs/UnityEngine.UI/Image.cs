@@ -6,6 +6,8 @@ namespace UnityEngine.UI
     {
         public Material material { get; set; }
 
+        public Color color { get; set; }
+
         public bool raycastTarget { get; set; } = true;
     }
 

@@ -150,6 +150,9 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(string methodName) { Runtime.StopCoroutines(this, methodName); }
+
+        /// <summary>Calls the method by name after time seconds, then every repeatRate seconds.</summary>
+        public void InvokeRepeating(string methodName, float time, float repeatRate) { Runtime.StartCoroutine(this, Runtime.Repeat(this, methodName, time, repeatRate)); }
     }
 
     public class Transform : Component
@@ -188,6 +191,10 @@ namespace UnityEngine
 
         public Vector3 localEulerAngles { get; set; }
 
+        public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
+
+        public Quaternion localRotation { get { return new Quaternion { eulerAngles = localEulerAngles }; } }
+
         public void SetParent(Transform newParent)
         {
             Runtime.ChangeActivation(gameObject, () =>
@@ -213,6 +220,20 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public void Play() { }
+
+        public void Stop() { }
+    }
+
+    public class Renderer : Component
+    {
+        public int sortingOrder { get; set; }
+    }
+
+    public class ParticleSystemRenderer : Renderer { }
+
+    public class Canvas : Behaviour
+    {
+        public int sortingOrder { get; set; }
     }
 
     public class CanvasGroup : Component

@@ -234,6 +234,16 @@ namespace UnityEngine.StandIn
             return c;
         }
 
+        internal static IEnumerator Repeat(MonoBehaviour owner, string methodName, float time, float repeatRate)
+        {
+            yield return new WaitForSeconds(time);
+            while (true)
+            {
+                Send(owner, methodName);
+                yield return new WaitForSeconds(repeatRate);
+            }
+        }
+
         internal static void StopCoroutines(MonoBehaviour owner, string methodName)
         {
             foreach (Coroutine c in sCoroutines.Where(c => c.mOwner == owner && c.mMethodName == methodName)) c.mDone = true;

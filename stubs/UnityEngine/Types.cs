@@ -48,12 +48,24 @@ namespace UnityEngine
         public static int Range(int minInclusive, int maxExclusive) { return sRandom.Next(minInclusive, maxExclusive); }
 
         public static float Range(float minInclusive, float maxInclusive) { return minInclusive + (float)sRandom.NextDouble() * (maxInclusive - minInclusive); }
+
+        public static float value { get { return (float)sRandom.NextDouble(); } }
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class HeaderAttribute : Attribute
     {
         public HeaderAttribute(string header) { }
+    }
+
+    public struct Quaternion
+    {
+        public Vector3 eulerAngles { get; set; }
+    }
+
+    public static class Mathf
+    {
+        public static int RoundToInt(float f) { return (int)Math.Round(f); }
     }
 
     public struct Color

@@ -1,0 +1,37 @@
+using Remy;
+using UnityEngine;
+
+/// <summary>
+/// The sprites and colours that cells and wheels show, from Resources (blank placeholders here).
+/// </summary>
+public class RYCellDisplayManager
+{
+    static RYCellDisplayManager mGlobalRef;
+
+    public static RYCellDisplayManager SharedInstance()
+    {
+        if (mGlobalRef == null)
+        {
+            mGlobalRef = new RYCellDisplayManager();
+        }
+        return mGlobalRef;
+    }
+
+    public Sprite getSpriteForSpinReward(SpinRewards reward)
+    {
+        return Resources.Load<Sprite>("SpinRewards/" + reward);
+    }
+
+    public Sprite GetSubscriptionItemSprite()
+    {
+        return Resources.Load<Sprite>("Subscription/item");
+    }
+
+    /// <summary>
+    /// The subscribers' gold, or grey for everybody else.
+    /// </summary>
+    public Color GetSubscriptionIconColor()
+    {
+        return RYSubscriptionManager.SharedInstance().IS_SUBCRIPTION_ACTIVE ? new Color(1f, 0.84f, 0f, 1f) : new Color(0.5f, 0.5f, 0.5f, 1f);
+    }
+}
