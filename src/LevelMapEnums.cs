@@ -79,6 +79,7 @@ public enum TutorialHandAnimElements
 {
     eNone,
     eLevelMapMeButton,
+    eJournalButton,
 }
 
 namespace Remy.CandyBlastCore

@@ -22,6 +22,31 @@ public class RYCellDisplayManager
         return Resources.Load<Sprite>("SpinRewards/" + reward);
     }
 
+    public Sprite getCookNewRecipeSprite(int recipeId, JournalTaskType taskType)
+    {
+        return Resources.Load<Sprite>("Recipes/" + recipeId);
+    }
+
+    public Sprite getChefDiscoverSprite(ChefType chef)
+    {
+        return Resources.Load<Sprite>("Chefs/discover_" + chef);
+    }
+
+    public Sprite getChefUpgradeSprite(ChefType chef)
+    {
+        return Resources.Load<Sprite>("Chefs/upgrade_" + chef);
+    }
+
+    public Sprite getWorldUnlockSprite(int level)
+    {
+        return Resources.Load<Sprite>("Worlds/" + level);
+    }
+
+    public Sprite getJournalTaskSpriteinGeneral(JournalTaskType taskType)
+    {
+        return Resources.Load<Sprite>("JournalTasks/" + taskType);
+    }
+
     public Sprite GetSubscriptionItemSprite()
     {
         return Resources.Load<Sprite>("Subscription/item");

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -26,11 +27,25 @@ public class RYJournalConfigManager
 
     public int GetNumberOfTasks(int day)
     {
-        return mDays.ContainsKey(day.ToString()) ? GetTasks(day).Count : 0;
+        return IsDayPresent(day) ? GetTasks(day).Count : 0;
+    }
+
+    public bool IsDayPresent(int day)
+    {
+        return mDays.ContainsKey(day.ToString());
     }
 
     /// <summary>
-    /// A task of the day: its "Target" and "Description" (a localisation key).
+    /// The stars that the day pays once all its tasks are done.
+    /// </summary>
+    public int GetDayStars(int day)
+    {
+        return Convert.ToInt32(((Dictionary<string, object>)mDays[day.ToString()])["Stars"]);
+    }
+
+    /// <summary>
+    /// A task of the day: its "Type", "Target", "Description" (a localisation key) and the id it
+    /// is about ("Id": a recipe, chef or world level).
     /// </summary>
     public Dictionary<string, object> GetTask(int day, int index)
     {

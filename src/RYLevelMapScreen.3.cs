@@ -372,10 +372,21 @@ public partial class RYLevelMapScreen : RYUserInterface
 		}
 	}
 
+	/// <summary>
+	/// Opens the journal by itself when its day is completed and not yet collected.
+	/// </summary>
 	IEnumerator JournalAutoOpenCheck()
 	{
 		yield return null;
-		PrePointerChecks();
+		if (RYJournalManager.SharedInstance().IsDayCleared())
+		{
+			RYJournalManager.SharedInstance().JOURNAL_AUTO_OPENED = true;
+			RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.ChefJournal);
+		}
+		else
+		{
+			PrePointerChecks();
+		}
 	}
 
 	/// <summary>

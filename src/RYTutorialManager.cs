@@ -1,17 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Remy.UserInterface;
 using UnityEngine;
 
 /// <summary>
-/// The tutorials, from the Tutorials table in Resources: each has the level it belongs to and its
-/// text. Completed tutorials are kept in PlayerPrefs; the current one shows on the tutorial overlay.
+/// The tutorials, from the Tutorials table in Resources: each has the screen and level it belongs to
+/// and its text. Completed tutorials are kept in PlayerPrefs; the current one shows on the tutorial overlay.
 /// </summary>
 public class RYTutorialManager
 {
     static RYTutorialManager mGlobalRef;
 
     readonly Dictionary<string, object> mTutorials = RYUtilities.LoadTable("Tutorials");
+
+    string mScreen;
+
+    int mLevel;
 
     public TutorialsClass CURRENT_TUTORIAL { get; private set; }
 
@@ -47,14 +52,24 @@ public class RYTutorialManager
     }
 
     /// <summary>
-    /// Makes the first tutorial of the current level that is not completed the current one.
+    /// Makes the level map's first tutorial of the current level that is not completed the current one.
     /// </summary>
     public void CheckForTutorialForThisTurn()
     {
         if (CURRENT_TUTORIAL == null)
         {
-            CURRENT_TUTORIAL = NextTutorial(null);
+            InitiateTutorialForLevel(UserInterfaceStates.LevelMap, RYUserConfigManager.SharedInstance().LevelProgress.Count + 1);
         }
+    }
+
+    /// <summary>
+    /// Makes the screen's first tutorial of the level that is not completed the current one.
+    /// </summary>
+    public void InitiateTutorialForLevel(UserInterfaceStates screen, int level)
+    {
+        mScreen = screen.ToString();
+        mLevel = level;
+        CURRENT_TUTORIAL = NextTutorial(null);
     }
 
     public void DisplayTheCurrentTutorial()
@@ -65,7 +80,7 @@ public class RYTutorialManager
         }
         TUTORIAL_IN_VIEW = true;
         TUTORIALSHOWNINSESSION.Add(CURRENT_TUTORIAL);
-        string text = (string)((Dictionary<string, object>)mTutorials[CURRENT_TUTORIAL.TUTORIAL_ID.ToString()])["Text"];
+        string text = (string)Tutorial(CURRENT_TUTORIAL.TUTORIAL_ID.ToString())["Text"];
         RYUserInterfaceManager.SharedInstance().mTutorials.ShowTutorial(RYLocalizationManager.SharedInstance().getLocalizedString(text));
     }
 
@@ -96,6 +111,11 @@ public class RYTutorialManager
         RYUserInterfaceManager.SharedInstance().mTutorials.CloseTutorials();
     }
 
+    Dictionary<string, object> Tutorial(string tutorialId)
+    {
+        return (Dictionary<string, object>)mTutorials[tutorialId];
+    }
+
     bool IsCompleted(string tutorialId)
     {
         return PlayerPrefs.GetInt("TutorialCompleted_" + tutorialId, 0) == 1;
@@ -103,9 +123,8 @@ public class RYTutorialManager
 
     TutorialsClass NextTutorial(string afterId)
     {
-        int level = RYUserConfigManager.SharedInstance().LevelProgress.Count + 1;
         string next = mTutorials.Keys.SkipWhile(id => afterId != null && id != afterId).Skip(afterId == null ? 0 : 1)
-            .FirstOrDefault(id => !IsCompleted(id) && Convert.ToInt32(((Dictionary<string, object>)mTutorials[id])["Level"]) == level);
+            .FirstOrDefault(id => !IsCompleted(id) && (string)Tutorial(id)["Screen"] == mScreen && Convert.ToInt32(Tutorial(id)["Level"]) == mLevel);
         return next == null ? null : new TutorialsClass { TUTORIAL_ID = Convert.ToInt32(next) };
     }
 }

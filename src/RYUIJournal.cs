@@ -8,7 +8,7 @@ using TextFx;
 using UnityEngine.UI;
 #endregion
 
-public class RYUIJournal : Remy.UserInterface.RYUserInterface
+public partial class RYUIJournal : Remy.UserInterface.RYUserInterface
 {
 	#region Color Tags
 
@@ -440,7 +440,7 @@ public class RYUIJournal : Remy.UserInterface.RYUserInterface
 
 	private void UpdateJournal(int inStarCount)
 	{
-		RYAnalyticsEventManager.SharedInstance().JournalDaysEvent(string.Format("{0}_{1}", "journal_completed_day_", RYJournalManager.SharedInstance().JOURNAL_DAY));
+		RYAnalyticsEventManager.SharedInstance().JournalDaysEvent(string.Format("{0}{1}", "journal_completed_day_", RYJournalManager.SharedInstance().JOURNAL_DAY));
 		RYUserConfigManager.SharedInstance().SetUserBalance(Remy.CurrencyType.eStars, inStarCount, true);
 		// The pending reward is cleared once it has been paid out. A later read of 0 or less shows
 		// kDefaultStarCount instead.

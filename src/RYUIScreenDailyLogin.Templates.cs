@@ -9,13 +9,13 @@ public partial class RYUIScreenDailyLogin
 {
 	void Awake()
 	{
-		PlaceIn(mWatchAd.transform, mWatchAdText);
-		PlaceIn(mPerformIAP.transform, mPerformIapText);
-		PlaceIn(mMissedPanel.transform, mMissedTitle, mMissedDesc1, mMissedDesc2, mMissedDesc, mWatchAd, mPerformIAP, mLoadingImage.transform);
-		PlaceIn(mOnClickContinuePanel.transform, mMissedContinueCanvasGroup, mMissedContinue, mStartOverText);
-		PlaceIn(mIntroPanel.transform, mIntroDesc, mIntroBannerText, mIntroMask);
-		PlaceIn(mOnClikIntroContinuePanel.transform, mIntroContinueCanvasGroup, mIntroContinue);
-		PlaceIn(mTopRewardBar.transform, mTopRewardBarImage, mTopRewardBarCount);
+		RYUtilities.PlaceIn(mWatchAd.transform, mWatchAdText);
+		RYUtilities.PlaceIn(mPerformIAP.transform, mPerformIapText);
+		RYUtilities.PlaceIn(mMissedPanel.transform, mMissedTitle, mMissedDesc1, mMissedDesc2, mMissedDesc, mWatchAd, mPerformIAP, mLoadingImage.transform);
+		RYUtilities.PlaceIn(mOnClickContinuePanel.transform, mMissedContinueCanvasGroup, mMissedContinue, mStartOverText);
+		RYUtilities.PlaceIn(mIntroPanel.transform, mIntroDesc, mIntroBannerText, mIntroMask);
+		RYUtilities.PlaceIn(mOnClikIntroContinuePanel.transform, mIntroContinueCanvasGroup, mIntroContinue);
+		RYUtilities.PlaceIn(mTopRewardBar.transform, mTopRewardBarImage, mTopRewardBarCount);
 		foreach (GameObject template in new[] { mCellPrefab, mGiantCellPrefab })
 		{
 			if (template.GetComponent<RYDailyLoginCell>() == null)
@@ -28,14 +28,6 @@ public partial class RYUIScreenDailyLogin
 			mOnClikIntroContinuePanel, mTopRewardBar, mMissedPanel.gameObject, mIntroPanel.gameObject, mLoadingImage })
 		{
 			panel.SetActive(false);
-		}
-	}
-
-	static void PlaceIn(Transform panel, params Component[] parts)
-	{
-		foreach (Component part in parts)
-		{
-			part.transform.SetParent(panel);
 		}
 	}
 }

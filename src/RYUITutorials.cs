@@ -22,6 +22,7 @@ public class RYUITutorials : MonoBehaviour
     {
         gameObject.SetActive(true);
         transform.SetAsLastSibling();
+        m_TutorialText.gameObject.SetActive(true);
         m_TutorialText.text = text;
         m_Hand.SetActive(false);
     }
@@ -37,6 +38,17 @@ public class RYUITutorials : MonoBehaviour
                 onHandAnimationComplete();
             }
         });
+    }
+
+    /// <summary>
+    /// Runs a command on the overlay; hiding the dialogue and chef hides the tutorial's text.
+    /// </summary>
+    public void UpdateDetails(object data)
+    {
+        if (((TutorialUIRelatedData)data).mCommand == TutorialScreenCommand.eHideTutorialDialogueCharChef)
+        {
+            m_TutorialText.gameObject.SetActive(false);
+        }
     }
 
     public void CloseTutorials()

@@ -462,4 +462,25 @@ public class RYUserConfigManager
     {
         return (RYUserChurnType)PlayerPrefs.GetInt("UserChurnType", 0);
     }
+
+    /// <summary>
+    /// The stars that the journal's cleared day pays: those kept, or else the day's configured stars.
+    /// </summary>
+    public int GetChefJournalStar()
+    {
+        return PlayerPrefs.HasKey("ChefJournalStar") ? PlayerPrefs.GetInt("ChefJournalStar") : RYJournalConfigManager.SharedInstance().GetDayStars(RYJournalManager.SharedInstance().JOURNAL_DAY);
+    }
+
+    public void SetChefJournalStar(int stars)
+    {
+        PlayerPrefs.SetInt("ChefJournalStar", stars);
+    }
+
+    /// <summary>
+    /// Writes the player's data to disk.
+    /// </summary>
+    public void SaveUpdatedUserData()
+    {
+        PlayerPrefs.Save();
+    }
 }

@@ -21,6 +21,7 @@ public class RYUserInterfaceManager : MonoBehaviour
         { UserInterfaceStates.AchievementsAutoOpen, typeof(RYUIScreenAchievements) },
         { UserInterfaceStates.DailyLogin, typeof(RYUIScreenDailyLogin) },
         { UserInterfaceStates.SpinWheel, typeof(RYUISpinWheel) },
+        { UserInterfaceStates.ChefJournal, typeof(RYUIJournal) },
     };
 
     readonly List<RYUserInterface> mScreens = new List<RYUserInterface>();
@@ -40,6 +41,8 @@ public class RYUserInterfaceManager : MonoBehaviour
     public bool CATALOG_IN_VIEW { get; set; }
 
     public bool IS_MULTIPLAYER_GAME_PAUSED { get; set; }
+
+    public Remy.TouchScreenState touchScreenState { get; set; }
 
     /// <summary>
     /// How many tutorial hands are showing.
@@ -85,6 +88,19 @@ public class RYUserInterfaceManager : MonoBehaviour
         screen.OnDialogueEntryAnimationStarted();
         screen.transform.localScale = Vector3.zero;
         screen.transform.DOScale(Vector3.one, kDialogueAnimationTime).OnComplete(screen.OnDialogueEntryAnimationCompleted);
+    }
+
+    /// <summary>
+    /// Asks whether the player wants to quit the game.
+    /// </summary>
+    public void displayApplicationQuitDialogue()
+    {
+        mSimpleDialogue.DisplaySimpleDialogue(new Dictionary<string, object>
+        {
+            { "alert_type", SimpleAlertTypes.eCommonSlideInPanel },
+            { "title", "quit_title" },
+            { "desc", "quit_desc" },
+        });
     }
 
     /// <summary>

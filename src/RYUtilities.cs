@@ -16,6 +16,18 @@ public static class RYUtilities
     }
 
     /// <summary>
+    /// Puts the parts under the panel, as a screen's prefab nests them (see the screens' Templates
+    /// files: the blank prefab puts every part directly under the screen).
+    /// </summary>
+    public static void PlaceIn(Transform panel, params Component[] parts)
+    {
+        foreach (Component part in parts)
+        {
+            part.transform.SetParent(panel);
+        }
+    }
+
+    /// <summary>
     /// Pairs up an analytics event's parameters given as name, value, name, value...
     /// </summary>
     public static Dictionary<string, object> ToParameters(object[] namesAndValues)

@@ -20,13 +20,15 @@ namespace DG.Tweening
 
     public delegate void TweenCallback<in T>(T value);
 
-    public enum Ease { Linear, OutElastic, OutBack, OutExpo }
+    public enum Ease { Linear, OutElastic, OutBack, OutExpo, InExpo, InSine, InOutSine }
 
     public enum LoopType { Restart, Yoyo }
 
-    public enum RotateMode { Fast, FastBeyond360 }
+    public enum RotateMode { Fast, FastBeyond360, LocalAxisAdd }
 
     public enum PathType { Linear, CatmullRom }
+
+    public enum PathMode { Full3D }
 
     public class Tween
     {
@@ -178,19 +180,50 @@ namespace DG.Tweening
             return DOTween.To(target, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, duration);
         }
 
-        /// <summary>The scale swings out by punch and back to where it was.</summary>
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
         {
             return DOTween.To(target, () => target.localEulerAngles, v => target.localEulerAngles = v, endValue, duration);
         }
 
-        public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato)
+        /// <summary>The scale swings out by punch and back to where it was.</summary>
+        public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato, float elasticity = 1f)
+        {
+            return Punch(target, () => target.localScale, v => target.localScale = v, punch, duration);
+        }
+
+        public static Tweener DOPunchRotation(this Transform target, Vector3 punch, float duration, int vibrato, float elasticity = 1f)
+        {
+            return Punch(target, () => target.localEulerAngles, v => target.localEulerAngles = v, punch, duration);
+        }
+
+        static Tweener Punch(Transform target, Func<Vector3> getter, Action<Vector3> setter, Vector3 punch, float duration)
         {
             return DOTween.Add(target, duration, tween =>
             {
-                Vector3 start = target.localScale;
-                return t => target.localScale = start + punch * (float)Math.Sin(Math.PI * t);
+                Vector3 start = getter();
+                return t => setter(start + punch * (float)Math.Sin(Math.PI * t));
             });
+        }
+
+        /// <summary>Moves through the waypoints in straight segments, in equal time each.</summary>
+        public static Tweener DOPath(this Transform target, Vector3[] path, float duration, PathType pathType, PathMode pathMode, int resolution)
+        {
+            return DOTween.Add(target, duration, tween =>
+            {
+                Vector3 start = target.position;
+                return t =>
+                {
+                    float along = t * path.Length;
+                    int segment = Math.Min((int)along, path.Length - 1);
+                    Vector3 from = segment == 0 ? start : path[segment - 1];
+                    target.position = Vector3.LerpUnclamped(from, path[segment], Math.Min(along - segment, 1f));
+                };
+            });
+        }
+
+        public static Tweener DOFillAmount(this UnityEngine.UI.Image target, float endValue, float duration)
+        {
+            return DOTween.To(target, () => target.fillAmount, v => target.fillAmount = v, endValue, duration);
         }
 
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)

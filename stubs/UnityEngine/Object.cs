@@ -193,7 +193,11 @@ namespace UnityEngine
 
         public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
 
-        public Quaternion localRotation { get { return new Quaternion { eulerAngles = localEulerAngles }; } }
+        public Quaternion localRotation
+        {
+            get { return new Quaternion { eulerAngles = localEulerAngles }; }
+            set { localEulerAngles = value.eulerAngles; }
+        }
 
         public void SetParent(Transform newParent)
         {

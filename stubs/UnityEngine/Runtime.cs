@@ -298,6 +298,12 @@ namespace UnityEngine.StandIn
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false);
+                    if (serialized && f.GetValue(target) is Array slots && Fillable(f.FieldType.GetElementType()))
+                    {
+                        for (int i = 0; i < slots.Length; i++)
+                            if (slots.GetValue(i) == null) slots.SetValue(Blank(f.FieldType.GetElementType(), f.Name + i, owner, path), i);
+                        continue;
+                    }
                     if (!serialized || f.GetValue(target) != null) continue;
                     object value = Blank(f.FieldType, f.Name, owner, path);
                     if (value != null) f.SetValue(target, value);

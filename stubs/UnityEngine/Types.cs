@@ -34,6 +34,10 @@ namespace UnityEngine
         public float x, y;
 
         public Vector2(float x, float y) { this.x = x; this.y = y; }
+
+        public static Vector2 zero { get { return new Vector2(0, 0); } }
+
+        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
     }
 
     public struct Rect
@@ -61,6 +65,16 @@ namespace UnityEngine
     public struct Quaternion
     {
         public Vector3 eulerAngles { get; set; }
+
+        public static Quaternion Euler(float x, float y, float z) { return new Quaternion { eulerAngles = new Vector3(x, y, z) }; }
+    }
+
+    public enum KeyCode { S }
+
+    /// <summary>The player has no keyboard or touch: no key is ever released.</summary>
+    public static class Input
+    {
+        public static bool GetKeyUp(KeyCode key) { return false; }
     }
 
     public static class Mathf

@@ -1,0 +1,22 @@
+/// <summary>
+/// Where the game's asset bundles are. The bundles' art is not in this code: each path names a
+/// folder of Resources, whose assets are blank placeholders.
+/// </summary>
+public class RYAssetBundleManager
+{
+    static RYAssetBundleManager mGlobalRef;
+
+    public static RYAssetBundleManager SharedInstance()
+    {
+        if (mGlobalRef == null)
+        {
+            mGlobalRef = new RYAssetBundleManager();
+        }
+        return mGlobalRef;
+    }
+
+    public string GetPathForAssetBundle(RemyAssetBundleType bundleType)
+    {
+        return "AssetBundles/" + bundleType;
+    }
+}
