@@ -20,6 +20,8 @@ namespace Remy
 public enum RemyAssetBundleType
 {
     eJournalAssetBundle,
+    eSpecialEventAssetBundle,
+    eHalloweenEventAssetBundle,
 }
 
 /// <summary>

@@ -80,6 +80,7 @@ public enum TutorialHandAnimElements
     eNone,
     eLevelMapMeButton,
     eJournalButton,
+    eChefEvolvChangeBtnTeamSelection,
 }
 
 namespace Remy.CandyBlastCore

@@ -15,6 +15,11 @@ public class RYAssetBundleManager
         return mGlobalRef;
     }
 
+    public UnityEngine.Object getAssetFromAssetBundle(RemyAssetBundleType bundleType, string assetName)
+    {
+        return UnityEngine.Resources.Load<UnityEngine.Texture2D>(GetPathForAssetBundle(bundleType) + "/" + assetName);
+    }
+
     public string GetPathForAssetBundle(RemyAssetBundleType bundleType)
     {
         return "AssetBundles/" + bundleType;

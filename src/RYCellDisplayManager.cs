@@ -47,6 +47,26 @@ public class RYCellDisplayManager
         return Resources.Load<Sprite>("JournalTasks/" + taskType);
     }
 
+    public Sprite GetUITitlePanlelSprite(bool isSpecialEvent = false)
+    {
+        return Resources.Load<Sprite>("UI/title_panel");
+    }
+
+    public Sprite GetUIBGPanelSprite(bool isSpecialEvent = false)
+    {
+        return Resources.Load<Sprite>("UI/bg_panel");
+    }
+
+    public Sprite GetDescriptionPanelSprite()
+    {
+        return Resources.Load<Sprite>("UI/description_panel");
+    }
+
+    public Sprite getGoalSprites(GoalType goalType, int subType, int ingredientSet)
+    {
+        return Resources.Load<Sprite>("Goals/" + goalType + "_" + subType + "_" + ingredientSet);
+    }
+
     public Sprite GetSubscriptionItemSprite()
     {
         return Resources.Load<Sprite>("Subscription/item");

@@ -152,6 +152,14 @@ public class RYConfigManager
         return new SpinObjects { mProbability = item["Probability"], mSpinCount = item["SpinCount"], mItemCount = item["ItemCount"] };
     }
 
+    /// <summary>
+    /// Whether the settings show the subscription's icon (and screens its benefits).
+    /// </summary>
+    public bool CanAllowSubscriptionIconInSettings()
+    {
+        return Convert.ToBoolean(GetEntry("Subscription", "ShowIconInSettings"));
+    }
+
     int GetLevel(string name)
     {
         return Convert.ToInt32(GetEntry("Levels", name));

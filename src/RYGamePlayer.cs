@@ -17,6 +17,27 @@ public class RYGamePlayer
 
     public bool IS_CUSTOM_MAX_ATTEMPTS { get; set; }
 
+    public bool isInGridGamePlay { get; set; }
+
+    /// <summary>
+    /// Whether the player made a move in the level, which then costs a life when failed.
+    /// </summary>
+    public bool USER_MADE_MOVE { get; set; }
+
+    public bool IS_NEAR_MISS { get; set; }
+
+    public List<GoalDetail> GOAL_DETAILS { get; set; } = new List<GoalDetail>();
+
+    bool mIsLoadingPercentageShown;
+
+    /// <summary>
+    /// Whether the loading screen shows its percentage.
+    /// </summary>
+    public void SetShowLoadingPrecentage(bool isShown)
+    {
+        mIsLoadingPercentageShown = isShown;
+    }
+
     public static RYGamePlayer SharedInstance()
     {
         if (mGlobalRef == null)

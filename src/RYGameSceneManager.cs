@@ -24,6 +24,17 @@ public class RYGameSceneManager : MonoBehaviour
         mEnvtSystem.AddComponent<RYEffectManager>();
     }
 
+    /// <summary>
+    /// Clears the level in play; with isRestart the same level is played again, else the player
+    /// leaves the gameplay.
+    /// </summary>
+    public void ResetGameScene(bool isRestart)
+    {
+        RYGamePlayer.SharedInstance().USER_MADE_MOVE = false;
+        RYGamePlayer.SharedInstance().isInGridGamePlay = isRestart;
+        RYUtilities.LogText("RYGameSceneManager--ResetGameScene : " + (isRestart ? "restart level " + RYGamePlayer.SharedInstance().CURRENT_LEVEL : "leave gameplay"));
+    }
+
     public void CheckForLevelComplete()
     {
         RYUtilities.LogText("RYGameSceneManager--CheckForLevelComplete");

@@ -25,6 +25,13 @@ public class RYLocalizationManager
     }
 
     /// <summary>
+    /// Gives the label its font material; the stand-in labels have one look, so there is nothing to change.
+    /// </summary>
+    public void SetTextMat(TMPro.TextMeshProUGUI label, FontMatType fontMat, bool isOutline = false)
+    {
+    }
+
+    /// <summary>
     /// The text for the key, or the key itself when the table has none.
     /// </summary>
     public string getLocalizedString(string key)

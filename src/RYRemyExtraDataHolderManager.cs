@@ -15,4 +15,9 @@ public class RYRemyExtraDataHolderManager
     }
 
     public bool CONTINUE_BUTTON_NOT_REQUIRED { get; set; }
+
+    /// <summary>
+    /// The level restarts from the level-failed screen's Try Again.
+    /// </summary>
+    public bool IS_TRY_AGAIN_CLICK { get; set; }
 }

@@ -65,6 +65,14 @@ public class RYSoundManager : MonoBehaviour
         mBGMusicSource.PlayDelayed(delay);
     }
 
+    public void CleareAllSFX()
+    {
+        foreach (AudioSource source in mSFXSources.Values)
+        {
+            source.Stop();
+        }
+    }
+
     public void StopAllBGMusic()
     {
         mBGMusicSource.Stop();

@@ -18,11 +18,11 @@ public class RYTutorialManager
 
     int mLevel;
 
-    public TutorialsClass CURRENT_TUTORIAL { get; private set; }
+    public RYTutorialDetail CURRENT_TUTORIAL { get; private set; }
 
     public bool TUTORIAL_IN_VIEW { get; private set; }
 
-    public List<TutorialsClass> TUTORIALSHOWNINSESSION { get; } = new List<TutorialsClass>();
+    public List<RYTutorialDetail> TUTORIALSHOWNINSESSION { get; } = new List<RYTutorialDetail>();
 
     public static RYTutorialManager SharedInstance()
     {
@@ -99,6 +99,14 @@ public class RYTutorialManager
         RemoveTutorialFromView();
     }
 
+    /// <summary>
+    /// Ends the current tutorial without completing it.
+    /// </summary>
+    public void EndTutorial()
+    {
+        RemoveAllCurrentTutorials();
+    }
+
     public void RemoveAllCurrentTutorials()
     {
         CURRENT_TUTORIAL = null;
@@ -121,10 +129,14 @@ public class RYTutorialManager
         return PlayerPrefs.GetInt("TutorialCompleted_" + tutorialId, 0) == 1;
     }
 
-    TutorialsClass NextTutorial(string afterId)
+    RYTutorialDetail NextTutorial(string afterId)
     {
         string next = mTutorials.Keys.SkipWhile(id => afterId != null && id != afterId).Skip(afterId == null ? 0 : 1)
             .FirstOrDefault(id => !IsCompleted(id) && (string)Tutorial(id)["Screen"] == mScreen && Convert.ToInt32(Tutorial(id)["Level"]) == mLevel);
-        return next == null ? null : new TutorialsClass { TUTORIAL_ID = Convert.ToInt32(next) };
+        return next == null ? null : new RYTutorialDetail
+        {
+            TUTORIAL_ID = Convert.ToInt32(next),
+            TUTORIAL_TYPE = (TutorialType)Enum.Parse(typeof(TutorialType), (string)Tutorial(next)["Type"]),
+        };
     }
 }

@@ -13,6 +13,8 @@ public class RYUITutorials : MonoBehaviour
 
     public GameObject m_Hand;
 
+    public CanvasGroup m_Overlay;
+
     void Awake()
     {
         gameObject.SetActive(false);
@@ -49,6 +51,16 @@ public class RYUITutorials : MonoBehaviour
         {
             m_TutorialText.gameObject.SetActive(false);
         }
+    }
+
+    /// <summary>
+    /// Shows the overlay that blocks the screen under it, at that opacity.
+    /// </summary>
+    public void EnableOverlay(float alpha)
+    {
+        gameObject.SetActive(true);
+        transform.SetAsLastSibling();
+        m_Overlay.alpha = alpha;
     }
 
     public void CloseTutorials()

@@ -37,9 +37,16 @@ public class RYUserConfigManager
         return long.Parse(PlayerPrefs.GetString("UserBalance_" + currencyType, "0"));
     }
 
+    /// <summary>
+    /// Stores the balance; with isUpdateUI, a gold balance is told to the screens.
+    /// </summary>
     public void SetUserBalance(CurrencyType currencyType, long balance, bool isUpdateUI = true)
     {
         PlayerPrefs.SetString("UserBalance_" + currencyType, balance.ToString());
+        if (isUpdateUI && currencyType == CurrencyType.eGoldBars)
+        {
+            GameEventManager.Instance.onEventUpdateGoldCurrency(balance);
+        }
     }
 
     public float GetIAPCostStatus()
@@ -482,5 +489,29 @@ public class RYUserConfigManager
     public void SaveUpdatedUserData()
     {
         PlayerPrefs.Save();
+    }
+
+    public void SetWinStreakCount(int count)
+    {
+        PlayerPrefs.SetInt("WinStreakCount", count);
+    }
+
+    /// <summary>
+    /// Records a step of the player's way through the game, by its code.
+    /// </summary>
+    public void AddGamePlayThrough(string code)
+    {
+        string playThrough = PlayerPrefs.GetString("GamePlayThrough", "");
+        PlayerPrefs.SetString("GamePlayThrough", playThrough.Length == 0 ? code : playThrough + "," + code);
+    }
+
+    public int GetNoMoreLivesPurchasedCount()
+    {
+        return PlayerPrefs.GetInt("NoMoreLivesPurchasedCount", 0);
+    }
+
+    public void SetNoMoreLivesPurchasedCount(int count)
+    {
+        PlayerPrefs.SetInt("NoMoreLivesPurchasedCount", count);
     }
 }

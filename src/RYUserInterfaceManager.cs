@@ -22,6 +22,8 @@ public class RYUserInterfaceManager : MonoBehaviour
         { UserInterfaceStates.DailyLogin, typeof(RYUIScreenDailyLogin) },
         { UserInterfaceStates.SpinWheel, typeof(RYUISpinWheel) },
         { UserInterfaceStates.ChefJournal, typeof(RYUIJournal) },
+        { UserInterfaceStates.LevelFail, typeof(RYUIScreenLevelFailed) },
+        { UserInterfaceStates.GetMoreLivesPopUp, typeof(RYUIScreenNoMoreLives) },
     };
 
     readonly List<RYUserInterface> mScreens = new List<RYUserInterface>();
@@ -33,6 +35,8 @@ public class RYUserInterfaceManager : MonoBehaviour
     public RYUITutorials mTutorials;
 
     public RYSimpleDialogue mSimpleDialogue;
+
+    public GameObject mCommonSplash;
 
     public GameObject FireTestPopUpPanel { get; set; }
 
@@ -77,8 +81,14 @@ public class RYUserInterfaceManager : MonoBehaviour
         {
             screenType = typeof(RYUserInterface);
         }
+        if (screenType == typeof(RYUIScreenNoMoreLives) && RYSpecialEventManager.SharedInstance().IS_SPECIAL_EVENT_SCREEN
+            && (HeartType)Convert.ToInt32(RYSpecialEventDetailManager.SharedInstance().GetDataFromParam(SpecialEventParam.eHeartType)) != HeartType.eNormal)
+        {
+            screenType = typeof(RYUIScreenNoMoreLivesForSpecialEvents);
+        }
 
-        GameObject screenObject = new GameObject(state.ToString());
+        // A screen is a UI panel that fades as a whole.
+        GameObject screenObject = new GameObject(state.ToString(), typeof(RectTransform), typeof(CanvasGroup));
         screenObject.transform.SetParent(transform);
         RYUserInterface screen = (RYUserInterface)screenObject.AddComponent(screenType);
         screen.UI_STATE = state;
@@ -101,6 +111,14 @@ public class RYUserInterfaceManager : MonoBehaviour
             { "title", "quit_title" },
             { "desc", "quit_desc" },
         });
+    }
+
+    /// <summary>
+    /// Shows or hides the splash that covers the screens while the game loads a scene.
+    /// </summary>
+    public void SetCommonSplashActive(bool isActive)
+    {
+        mCommonSplash.SetActive(isActive);
     }
 
     /// <summary>

@@ -10,6 +10,14 @@ public static class RYUtilities
     /// </summary>
     public static bool IS_LOW_END { get; set; }
 
+    /// <summary>
+    /// The class of the device's screen: a screen narrower than 720 pixels is small.
+    /// </summary>
+    public static DeviceResolution DEVICE_RESOLUTION
+    {
+        get { return Screen.width < 720 ? DeviceResolution.eSmallResolution : DeviceResolution.eNormalResolution; }
+    }
+
     public static void LogText(string text)
     {
         Debug.Log(text);

@@ -3,6 +3,7 @@ public enum SpecialEventParam
     eEventName,
     eEventtype,
     eHeartType,
+    eStages,
 }
 
 public enum SpecialEventType

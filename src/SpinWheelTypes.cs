@@ -30,11 +30,13 @@ public enum ContentsOfSpinItems
 public enum GoldSinkLocation
 {
     eExtraSpin,
+    eOutOfLives,
 }
 
 public enum NewInboxItemSourceEnum
 {
     eSpinWheel,
+    eRewardedAds,
 }
 
 public enum RYUserChurnType

@@ -7,6 +7,10 @@ public class SubscriptionInfo
 
     public int SPIN_REWARD_MUL { get; set; } = 1;
 
+    public int HEART_EXTRA_CAPACITY { get; set; }
+
+    public int HEART_REFIL_PERCNT { get; set; }
+
     public int PACK_TYPE { get; set; }
 
     public string PACK_NAME { get; set; }

@@ -169,6 +169,12 @@ namespace DG.Tweening
             return DOTween.To(target, () => target.position, v => target.position = v, endValue, duration);
         }
 
+        public static Tweener DOLocalMoveZ(this Transform target, float endValue, float duration)
+        {
+            return DOTween.To(target, () => target.localPosition, v => target.localPosition = v,
+                new Vector3(target.localPosition.x, target.localPosition.y, endValue), duration);
+        }
+
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
         {
             return DOTween.To(target, () => target.localPosition, v => target.localPosition = v,

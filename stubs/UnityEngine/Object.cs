@@ -218,6 +218,8 @@ namespace UnityEngine
         public Vector2 offsetMin { get; set; }
 
         public Vector2 offsetMax { get; set; }
+
+        public Vector2 sizeDelta { get; set; }
     }
 
     /// <summary>Stand-in for a particle system: nothing is drawn.</summary>

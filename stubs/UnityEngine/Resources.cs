@@ -9,7 +9,18 @@ namespace UnityEngine
         public string text { get; internal set; }
     }
 
-    public class Sprite : Object { }
+    public class Sprite : Object
+    {
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { name = texture.name }; }
+    }
+
+    /// <summary>A blank texture.</summary>
+    public class Texture2D : Object
+    {
+        public int width { get { return 1; } }
+
+        public int height { get { return 1; } }
+    }
 
     public class Material : Object { }
 

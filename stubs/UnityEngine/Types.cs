@@ -42,6 +42,8 @@ namespace UnityEngine
 
     public struct Rect
     {
+        public Rect(float x, float y, float width, float height) { this.height = height; }
+
         public float height { get; set; }
     }
 
