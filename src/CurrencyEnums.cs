@@ -6,10 +6,13 @@ namespace Remy
         eStars,
     }
 
+    /// <summary>
+    /// The chefs that the code names; the value is the chef's id (the Chefs table's key).
+    /// </summary>
     public enum ChefType
     {
-        eLeo,
-        eBob,
+        eLeo = 201,
+        eBob = 202,
     }
 
     /// <summary>

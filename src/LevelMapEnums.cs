@@ -81,6 +81,9 @@ public enum TutorialHandAnimElements
     eLevelMapMeButton,
     eJournalButton,
     eChefEvolvChangeBtnTeamSelection,
+    eChefEvolvChangeBtnChefUpgrade,
+    eChefUpgradeScreenLeo,
+    ChefUpgradeButton,
 }
 
 namespace Remy.CandyBlastCore

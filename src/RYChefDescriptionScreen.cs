@@ -13,7 +13,7 @@ using SampleClassLibrary;
 
 
 
-public class RYChefDescriptionScreen : RYUserInterface
+public partial class RYChefDescriptionScreen : RYUserInterface
 {
 
     /*------------------------ Common Variables -------------------------*/

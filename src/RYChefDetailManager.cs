@@ -50,6 +50,31 @@ public class RYChefDetailManager
         return nextLevel - 1 < levels.Count ? Convert.ToInt32(levels[nextLevel - 1]) : int.MaxValue;
     }
 
+    public object GetChefDataFromParam(int chefId, ChefParam param)
+    {
+        switch (param)
+        {
+            case ChefParam.eIngredientType:
+                return Chef(chefId)["IngredientType"];
+            case ChefParam.eChefSpecialType:
+                return Chef(chefId)["SpecialType"];
+            case ChefParam.eChefUnlockLevel:
+                return Chef(chefId)["UnlockLevel"];
+            case ChefParam.eChefName:
+                return Chef(chefId)["Name"];
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The stars that the chef's upgrade from upgradeLevel costs, multiplied by its evolve level.
+    /// </summary>
+    public object GetChefUpgradeData(int chefId, ChefParam param, int upgradeLevel, int evolveLevel)
+    {
+        List<object> costs = (List<object>)Chef(chefId)["UpgradeCosts"];
+        return Convert.ToInt32(costs[Math.Min(Math.Max(upgradeLevel, 0), costs.Count - 1)]) * Math.Max(evolveLevel, 1);
+    }
+
     int GetChefData(int chefId, string key)
     {
         return Convert.ToInt32(Chef(chefId)[key]);

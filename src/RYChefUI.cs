@@ -13,6 +13,11 @@ public class RYChefUI : MonoBehaviour
         GetComponent<RYSpineAnimationUIModel>().AnimationModel = Resources.Load<SkeletonDataAsset>("Chefs/" + chefId);
     }
 
+    public void PlayChefAnimation(ChefAnimationStatus animation, bool isLoop, float playSpeed = 1f, Action onComplete = null, bool isSetupPose = false)
+    {
+        GetComponent<RYSpineAnimationUIModel>().PlayAnimation(animation.ToString(), onComplete, isLoop, playSpeed, isSetupPose);
+    }
+
     public void PlayIngredientAnimation(string animationName, bool isLoop, float playSpeed = 1f, Action onComplete = null, bool isRepeatEntry = false, bool isSetupPose = false)
     {
         GetComponent<RYSpineAnimationUIModel>().PlayAnimation(animationName, onComplete, isLoop, playSpeed, isSetupPose);

@@ -39,6 +39,16 @@ public class RYEnvtCamController
         return RYUserConfigManager.SharedInstance().LevelProgress.Count > 0 ? JoinCrew.eJoin : JoinCrew.eAlone;
     }
 
+    /// <summary>
+    /// Switches the map's camera off behind a full screen, and on again.
+    /// </summary>
+    public void setCameraActiveState(bool isActive)
+    {
+        mIsCameraActive = isActive;
+    }
+
+    bool mIsCameraActive = true;
+
     public void StopCamPan()
     {
     }

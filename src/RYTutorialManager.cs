@@ -102,8 +102,12 @@ public class RYTutorialManager
     /// <summary>
     /// Ends the current tutorial without completing it.
     /// </summary>
-    public void EndTutorial()
+    public void EndTutorial(bool isCompleted = false)
     {
+        if (isCompleted)
+        {
+            TriggerCurrentTutorialExecuted();
+        }
         RemoveAllCurrentTutorials();
     }
 

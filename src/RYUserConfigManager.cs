@@ -514,4 +514,22 @@ public class RYUserConfigManager
     {
         PlayerPrefs.SetInt("NoMoreLivesPurchasedCount", count);
     }
+
+    public void SetChefDisplayForOneTime(int chefId)
+    {
+        PlayerPrefs.SetInt("ChefDisplayedOnce_" + chefId, 1);
+    }
+
+    /// <summary>
+    /// The step of the chef's skill-card tutorial that the player completed (0 for none).
+    /// </summary>
+    public int GetSkillcardTutorialProgress(ChefType chef)
+    {
+        return PlayerPrefs.GetInt("SkillcardTutorial_" + chef, 0);
+    }
+
+    public void SaveSkillcardTutorialCompleted(ChefType chef, int step)
+    {
+        PlayerPrefs.SetInt("SkillcardTutorial_" + chef, step);
+    }
 }

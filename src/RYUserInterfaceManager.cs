@@ -23,6 +23,7 @@ public class RYUserInterfaceManager : MonoBehaviour
         { UserInterfaceStates.SpinWheel, typeof(RYUISpinWheel) },
         { UserInterfaceStates.ChefJournal, typeof(RYUIJournal) },
         { UserInterfaceStates.LevelFail, typeof(RYUIScreenLevelFailed) },
+        { UserInterfaceStates.ChefDescriptionScreen, typeof(RYChefDescriptionScreen) },
         { UserInterfaceStates.GetMoreLivesPopUp, typeof(RYUIScreenNoMoreLives) },
     };
 

@@ -73,7 +73,10 @@ public class LevelMapTests : GameTest
     {
         Assert.True(Map.mExclamationMark.activeSelf);
 
-        PlayerPrefs.SetInt("ChefDisplayedOnce_0", 1);
+        foreach (int chef in RYChefDetailManager.SharedInstance().GetAllChefIds())
+        {
+            PlayerPrefs.SetInt("ChefDisplayedOnce_" + chef, 1);
+        }
         Map.ResetAnimation();
         Map.OnDialogueEntryAnimationStarted();
         Assert.False(Map.mExclamationMark.activeSelf);

@@ -20,7 +20,7 @@ namespace DG.Tweening
 
     public delegate void TweenCallback<in T>(T value);
 
-    public enum Ease { Linear, OutElastic, OutBack, OutExpo, InExpo, InSine, InOutSine }
+    public enum Ease { Linear, OutElastic, OutBack, OutExpo, InExpo, InSine, InOutSine, InFlash }
 
     public enum LoopType { Restart, Yoyo }
 
@@ -224,6 +224,15 @@ namespace DG.Tweening
                     Vector3 from = segment == 0 ? start : path[segment - 1];
                     target.position = Vector3.LerpUnclamped(from, path[segment], Math.Min(along - segment, 1f));
                 };
+            });
+        }
+
+        public static Tweener DOColor(this UnityEngine.UI.Graphic target, Color endValue, float duration)
+        {
+            return DOTween.Add(target, duration, tween =>
+            {
+                Color start = target.color;
+                return t => target.color = new Color(start.r + (endValue.r - start.r) * t, start.g + (endValue.g - start.g) * t, start.b + (endValue.b - start.b) * t, start.a + (endValue.a - start.a) * t);
             });
         }
 

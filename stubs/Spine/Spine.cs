@@ -71,7 +71,12 @@ namespace Spine
 
 namespace Spine.Unity
 {
-    public class SkeletonDataAsset : UnityEngine.Object { }
+    public class SkeletonData { }
+
+    public class SkeletonDataAsset : UnityEngine.Object
+    {
+        public SkeletonData GetSkeletonData(bool quiet) { return new SkeletonData(); }
+    }
 
     public class SkeletonGraphic : MonoBehaviour
     {

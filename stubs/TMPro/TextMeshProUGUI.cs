@@ -3,6 +3,7 @@ using UnityEngine;
 
 namespace TMPro
 {
+    [RequireComponent(typeof(RectTransform))]
     public class TextMeshProUGUI : MonoBehaviour
     {
         public string text { get; set; }

@@ -2,6 +2,7 @@
 // set on them; nothing is drawn or laid out.
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public class Graphic : MonoBehaviour
     {
         public Material material { get; set; }

@@ -115,6 +115,17 @@ namespace UnityEngine
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+
+        /// <summary>The component on this object or on the nearest parent that has one.</summary>
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                T found = t.gameObject.GetComponent<T>();
+                if (found != null) return found;
+            }
+            return default(T);
+        }
     }
 
     public class Behaviour : Component
@@ -213,7 +224,7 @@ namespace UnityEngine
     /// <summary>The transform of a UI object; adding it to a GameObject replaces its Transform, as in Unity.</summary>
     public class RectTransform : Transform
     {
-        public Rect rect { get; set; } = new Rect { height = 1000f };
+        public Rect rect { get; set; } = new Rect(0f, 0f, 1080f, 1000f);
 
         public Vector2 offsetMin { get; set; }
 

@@ -13,6 +13,10 @@ namespace UnityEngine
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
+        public Vector3(float x, float y) : this(x, y, 0f) { }
+
+        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -42,7 +46,9 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public Rect(float x, float y, float width, float height) { this.height = height; }
+        public Rect(float x, float y, float width, float height) { this.width = width; this.height = height; }
+
+        public float width { get; set; }
 
         public float height { get; set; }
     }
@@ -73,10 +79,18 @@ namespace UnityEngine
 
     public enum KeyCode { S }
 
-    /// <summary>The player has no keyboard or touch: no key is ever released.</summary>
+    /// <summary>The player has no keyboard or touch: no key or button is ever pressed.</summary>
     public static class Input
     {
         public static bool GetKeyUp(KeyCode key) { return false; }
+
+        public static bool GetMouseButtonDown(int button) { return false; }
+
+        public static bool GetMouseButtonUp(int button) { return false; }
+
+        public static bool GetMouseButton(int button) { return false; }
+
+        public static Vector3 mousePosition { get { return Vector3.zero; } }
     }
 
     public static class Mathf
@@ -89,6 +103,8 @@ namespace UnityEngine
         public float r, g, b, a;
 
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+
+        public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
     }
 
     public static class Time
