@@ -23,6 +23,8 @@ public enum ChefParam
     eChefUnlockLevel,
     eChefName,
     eChefCurrencyValue,
+    eChefHitPoint,
+    eChefBooster,
 }
 
 public enum ChefSpecialType
@@ -39,6 +41,7 @@ public enum ChefAnimationStatus
     eIdleAnim,
     eTutHappy,
     eBoosterAnim,
+    eCookingAnim,
 }
 
 namespace SampleClassLibrary

@@ -72,6 +72,24 @@ public class RYCellDisplayManager
         return Resources.Load<Sprite>("Subscription/item");
     }
 
+    public Sprite GetIAPCellPanelSprite()
+    {
+        return Resources.Load<Sprite>("UI/iap_cell_panel");
+    }
+
+    public Sprite getSpriteForReward(RewardTypes reward)
+    {
+        return Resources.Load<Sprite>("Rewards/" + reward);
+    }
+
+    /// <summary>
+    /// The Spine animation of the booster at work on the ingredients.
+    /// </summary>
+    public string getIngredientBoosterAnimationNames(int chefId, IngredientsType ingredient, BoosterItemTypes booster, int index)
+    {
+        return booster + "_" + ingredient;
+    }
+
     /// <summary>
     /// The subscribers' gold, or grey for everybody else.
     /// </summary>

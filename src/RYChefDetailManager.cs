@@ -62,17 +62,28 @@ public class RYChefDetailManager
                 return Chef(chefId)["UnlockLevel"];
             case ChefParam.eChefName:
                 return Chef(chefId)["Name"];
+            case ChefParam.eChefBooster:
+                return Chef(chefId)["Booster"];
         }
         return null;
     }
 
     /// <summary>
-    /// The stars that the chef's upgrade from upgradeLevel costs, multiplied by its evolve level.
+    /// The stars that the chef's upgrade from upgradeLevel costs (or, for eChefHitPoint, its hit
+    /// points at that upgrade), multiplied by its evolve level.
     /// </summary>
     public object GetChefUpgradeData(int chefId, ChefParam param, int upgradeLevel, int evolveLevel)
     {
-        List<object> costs = (List<object>)Chef(chefId)["UpgradeCosts"];
+        List<object> costs = (List<object>)Chef(chefId)[param == ChefParam.eChefHitPoint ? "HitPoints" : "UpgradeCosts"];
         return Convert.ToInt32(costs[Math.Min(Math.Max(upgradeLevel, 0), costs.Count - 1)]) * Math.Max(evolveLevel, 1);
+    }
+
+    /// <summary>
+    /// The booster's localised name, or its description at the range (from 0).
+    /// </summary>
+    public string GetBoosterDetails(BoosterItemTypes booster, BoosterParam param, int rangeIndex)
+    {
+        return string.Format(RYLocalizationManager.SharedInstance().getLocalizedString(booster + "_" + param), rangeIndex + 1);
     }
 
     int GetChefData(int chefId, string key)

@@ -188,4 +188,14 @@ public class RYConfigManager
         Dictionary<string, object> entries = mConfig.TryGetValue(section, out table) ? table as Dictionary<string, object> : null;
         return entries != null && entries.TryGetValue(key, out value) ? value : null;
     }
+
+    /// <summary>
+    /// Keeps the in-app items that are still to be credited (by default the purchase that the
+    /// store has not answered yet), so that they survive a restart.
+    /// </summary>
+    public void InappCreditItemsSaveToFile(Dictionary<string, object> creditItems = null)
+    {
+        PlayerPrefs.SetString("InappCreditItems", System.Text.Json.JsonSerializer.Serialize(creditItems ?? RYInAppManager.SharedInstance().PENDING_CREDIT_ITEMS));
+        PlayerPrefs.Save();
+    }
 }

@@ -27,6 +27,32 @@ public class RYInAppManager : MonoBehaviour
     }
 
     /// <summary>
+    /// What a purchase that has not been answered yet would credit, by store id.
+    /// </summary>
+    public Dictionary<string, object> PENDING_CREDIT_ITEMS { get; private set; } = new Dictionary<string, object>();
+
+    public object GetInAppData(int id, Remy.CurrencyType currencyType, InAppParam param)
+    {
+        return RYInAppDetailManager.SharedInstance().GetInAppData(id, currencyType, param);
+    }
+
+    /// <summary>
+    /// The pack's product id at the store (not its Google store id).
+    /// </summary>
+    public string GetProductIDByKeyID(int id, Remy.CurrencyType currencyType)
+    {
+        return RYInAppDetailManager.SharedInstance().GetProductId(id, currencyType);
+    }
+
+    /// <summary>
+    /// Whether a purchase is waiting for the store's answer.
+    /// </summary>
+    public bool isIAPManagerBusy()
+    {
+        return mPurchaseCallback != null;
+    }
+
+    /// <summary>
     /// The store's localised price for the product, or null while the store has not reported its
     /// prices (the store is not reached here, so it never does).
     /// </summary>
@@ -43,6 +69,7 @@ public class RYInAppManager : MonoBehaviour
         int campaignId, RYSpecialOfferManagerBundle.OfferType offerType, bool isFromSubscription, bool isRestore)
     {
         mPurchaseCallback = onPurchaseDone;
+        PENDING_CREDIT_ITEMS = creditItems ?? new Dictionary<string, object>();
         AndroidJavaClass purchaseHelper = new AndroidJavaClass("org.roid.purchase.PurchaseHelper");
         purchaseHelper.SetStatic<string>("purchaseObject", gameObject.name);
         purchaseHelper.SetStatic<string>("purchaseFunction", "OnPurchaseDone");
@@ -64,6 +91,7 @@ public class RYInAppManager : MonoBehaviour
     {
         Action<bool, string> callback = mPurchaseCallback;
         mPurchaseCallback = null;
+        PENDING_CREDIT_ITEMS = new Dictionary<string, object>();
         if (callback != null)
         {
             callback(isPurchaseDone, message);

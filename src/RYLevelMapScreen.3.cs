@@ -262,6 +262,49 @@ public partial class RYLevelMapScreen : RYUserInterface
 	}
 
 	/// <summary>
+	/// The store's message that a shop pack was paid for (see RYUIScreenIAPCells.OnClickIAP):
+	/// credits the pack, with its first-purchase bonus the first time, and its boosters.
+	/// </summary>
+	void OnPurchaseSuccess(string productId)
+	{
+		CurrencyType currencyType;
+		int id;
+		if (!RYInAppDetailManager.SharedInstance().FindPack(productId, out currencyType, out id))
+		{
+			return;
+		}
+		RYUserConfigManager config = RYUserConfigManager.SharedInstance();
+		string storeId = (string)RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eGoogleStoreId);
+		int count = Convert.ToInt32(RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eProductCount));
+		if (!config.IsIAPIDPresent(storeId))
+		{
+			count += RYInAppDetailManager.SharedInstance().GetExtraCurrencyCount(currencyType, id);
+		}
+		config.SetUserBalance(currencyType, config.GetUserBalance(currencyType) + count, true);
+		int lifeHours = Convert.ToInt32(RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eUnlimitedLivesDurationHours));
+		// Combo booster ids: 1 colour bomb, 2 smasher, 3 swapper, 4 unlimited lives in hours, 5 magic wand.
+		VirtualPurchaseItems[] boosterItems = { VirtualPurchaseItems.eColorBomb, VirtualPurchaseItems.eSmasher, VirtualPurchaseItems.eSwapper, VirtualPurchaseItems.eOneHeart, VirtualPurchaseItems.eMagicWand };
+		foreach (KeyValuePair<string, object> booster in RYInAppDetailManager.SharedInstance().GetComboBoosters(id, currencyType) ?? new Dictionary<string, object>())
+		{
+			int boosterId = Convert.ToInt32(booster.Key), boosterCount = Convert.ToInt32(booster.Value);
+			if (boosterId == 4)
+			{
+				lifeHours += boosterCount;
+				continue;
+			}
+			VirtualPurchaseItems item = boosterItems[boosterId - 1];
+			config.SetUserInGameBoosterCount(item, config.GetUserInGameBoosterCount(item) + boosterCount, true);
+		}
+		if (lifeHours > 0)
+		{
+			RYUnlimitedLivesManager.SharedInstance().AddUnlimitedLives(lifeHours * 60, false, 0);
+		}
+		config.AddIAPID(storeId);
+		config.IN_APP_PURCHASE = true;
+		Debug.Log("OnPurchaseSuccess: " + productId + " credited");
+	}
+
+	/// <summary>
 	/// Starts the spin button's timer: the next free spin is due tomorrow.
 	/// </summary>
 	public void SetTargetTime()

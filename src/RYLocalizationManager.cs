@@ -27,7 +27,7 @@ public class RYLocalizationManager
     /// <summary>
     /// Gives the label its font material; the stand-in labels have one look, so there is nothing to change.
     /// </summary>
-    public void SetTextMat(TMPro.TextMeshProUGUI label, FontMatType fontMat, bool isOutline = false)
+    public void SetTextMat(TMPro.TextMeshProUGUI label, FontMatType fontMat, Material fontMaterial = null)
     {
     }
 

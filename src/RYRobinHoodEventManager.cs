@@ -28,4 +28,22 @@ public class RYRobinHoodEventManager
         string key = "RobinHood_Weight_" + activityType;
         PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key, 0) + weight);
     }
+
+    /// <summary>
+    /// After a purchase the player's next level is marked to be made easier.
+    /// </summary>
+    public void CheckForEasyLevelOnIAP()
+    {
+        PlayerPrefs.SetInt("RobinHood_EasyLevel", RYUserConfigManager.SharedInstance().LevelProgress.Count + 1);
+    }
+
+    public void SendInAppEvent(string analyticsName, string storeId, float price)
+    {
+        GameLearningEvent(analyticsName, RobinHoodGameActivityType.ePayer, 1);
+    }
+
+    public void OfferPurchased(int campaignId)
+    {
+        PlayerPrefs.SetInt("RobinHood_OffersPurchased", PlayerPrefs.GetInt("RobinHood_OffersPurchased", 0) + 1);
+    }
 }

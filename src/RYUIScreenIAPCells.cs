@@ -390,7 +390,7 @@ public class RYUIScreenIAPCells : MonoBehaviour
 				}
 				this.m_normal_fpc_cell.m_noramalCellsDetails.m_iapImage.sprite = iapSprite;
 				this.m_normal_fpc_cell.m_noramalCellsDetails.m_itemCountText.text = this.m_itemCreditCount.ToString();
-				this.m_normal_fpc_cell.m_noramalCellsDetails.m_priceText.text = (string)RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eProductPriceString);
+				this.m_normal_fpc_cell.m_noramalCellsDetails.m_priceText.text = this.Chinesization((string)RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eProductPriceString));
 				this.m_priceTextObject = this.m_normal_fpc_cell.m_noramalCellsDetails.m_priceText.gameObject;
 				this.m_loadingImage = this.m_normal_fpc_cell.m_noramalCellsDetails.m_loadingImage;
 				if (!string.IsNullOrEmpty(this.tagText))

@@ -69,6 +69,48 @@ public class RYUserConfigManager
         PlayerPrefs.SetInt("IAPCount", count);
     }
 
+    /// <summary>
+    /// Whether the store product has been bought before (the first-purchase bonus is then gone).
+    /// </summary>
+    public bool IsIAPIDPresent(string storeId)
+    {
+        return PlayerPrefs.GetString("IAPIDs", "").Split(',').Contains(storeId);
+    }
+
+    public void AddIAPID(string storeId)
+    {
+        string ids = PlayerPrefs.GetString("IAPIDs", "");
+        PlayerPrefs.SetString("IAPIDs", ids.Length == 0 ? storeId : ids + "," + storeId);
+    }
+
+    /// <summary>
+    /// Whether the player has ever paid for something.
+    /// </summary>
+    public bool IN_APP_PURCHASE
+    {
+        get { return PlayerPrefs.GetInt("InAppPurchase", 0) == 1; }
+        set { PlayerPrefs.SetInt("InAppPurchase", value ? 1 : 0); }
+    }
+
+    public float getTotalSpendByUser()
+    {
+        return PlayerPrefs.GetFloat("TotalSpendByUser", 0f);
+    }
+
+    public void setTotalSpendByUser(float totalSpend)
+    {
+        PlayerPrefs.SetFloat("TotalSpendByUser", totalSpend);
+    }
+
+    /// <summary>
+    /// Unlocks a bought chef, from the level at which it was bought.
+    /// </summary>
+    public void SaveChefPurchasedLevel(int chefId, int level, string source, SpecialChefPurchaseLocation location, bool isSave)
+    {
+        PlayerPrefs.SetInt("ChefUnlocked_" + chefId, 1);
+        PlayerPrefs.SetInt("ChefPurchasedLevel_" + chefId, level);
+    }
+
     public void SetPayerStatus(string payerStatus)
     {
         PlayerPrefs.SetString("PayerStatus", payerStatus);

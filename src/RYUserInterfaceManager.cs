@@ -25,6 +25,9 @@ public class RYUserInterfaceManager : MonoBehaviour
         { UserInterfaceStates.LevelFail, typeof(RYUIScreenLevelFailed) },
         { UserInterfaceStates.ChefDescriptionScreen, typeof(RYChefDescriptionScreen) },
         { UserInterfaceStates.GetMoreLivesPopUp, typeof(RYUIScreenNoMoreLives) },
+        { UserInterfaceStates.ShopGoldbarUIScreen, typeof(RYUIScreenShopGoldBars) },
+        { UserInterfaceStates.ShopStarUIScreen, typeof(RYUIScreenShopStars) },
+        { UserInterfaceStates.RobinHoodDialogue, typeof(RYUIScreenRobinHoodOffers) },
     };
 
     readonly List<RYUserInterface> mScreens = new List<RYUserInterface>();

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -59,6 +60,23 @@ public static class RYUtilities
     public static bool IsHighDisplayAndroidDevice()
     {
         return Screen.height >= 2 * Screen.width;
+    }
+
+    /// <summary>
+    /// A countdown as hours:minutes:seconds, e.g. "47:05:09".
+    /// </summary>
+    public static string timeDisplay(TimeSpan time)
+    {
+        return string.Format("{0:00}:{1:00}:{2:00}", (int)time.TotalHours, time.Minutes, time.Seconds);
+    }
+
+    /// <summary>
+    /// A countdown as days, hours, minutes and, with showSeconds, seconds, e.g. "2d 23h 59m 58s".
+    /// </summary>
+    public static string timeDisplayWithDHMS(TimeSpan time, bool showSeconds)
+    {
+        string text = string.Format("{0}d {1}h {2}m", time.Days, time.Hours, time.Minutes);
+        return showSeconds ? text + " " + time.Seconds + "s" : text;
     }
 
     /// <summary>

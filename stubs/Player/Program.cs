@@ -28,7 +28,7 @@ static class Program
             try
             {
                 if (words[0] == "quit") break;
-                else if (words[0] == "wait") Runtime.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+                else if (words[0] == "wait") Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
                 else if (words[0] == "call") Call(words[1], words.Skip(2).ToArray());
                 else if (words[0] == "screen") Screen();
                 else Console.WriteLine("unknown command: " + words[0]);
@@ -40,6 +40,19 @@ static class Program
         }
         PlayerPrefs.Save();
         return 0;
+    }
+
+    /// <summary>Runs the frames at the pace of the machine's clock, as a player does, so that the game's
+    /// clock and DateTime.Now move together.</summary>
+    static void Wait(float seconds)
+    {
+        DateTime start = DateTime.Now;
+        for (int i = 1; i <= (int)Math.Round(seconds / Runtime.FrameSeconds); i++)
+        {
+            Runtime.Step();
+            TimeSpan ahead = start.AddSeconds(i * Runtime.FrameSeconds) - DateTime.Now;
+            if (ahead > TimeSpan.Zero) System.Threading.Thread.Sleep(ahead);
+        }
     }
 
     /// <summary>A tap: invokes a public method on the live component, on SharedInstance()/Instance, or statically.</summary>

@@ -82,6 +82,8 @@ namespace Spine.Unity
     {
         public SkeletonDataAsset SkeletonDataAsset { get; set; }
 
+        public string initialSkinName;
+
         public AnimationState AnimationState { get; } = new AnimationState();
 
         void Update() { AnimationState.Update(Time.deltaTime); }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI's Graphic, Image, Text, Button and GridLayoutGroup: they hold what is
+// Stand-in for UnityEngine.UI's Graphic, Image, Text, Button, GridLayoutGroup and LayoutElement: they hold what is
 // set on them; nothing is drawn or laid out.
 namespace UnityEngine.UI
 {
@@ -25,6 +25,11 @@ namespace UnityEngine.UI
     public class GridLayoutGroup : MonoBehaviour
     {
         public int constraintCount { get; set; }
+    }
+
+    public class LayoutElement : MonoBehaviour
+    {
+        public float preferredHeight { get; set; }
     }
 
     public class Image : Graphic
