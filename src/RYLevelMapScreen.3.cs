@@ -148,13 +148,14 @@ public partial class RYLevelMapScreen : RYUserInterface
 
 	/// <summary>
 	/// A screen that the chain opened and that this code does not hold shows as a plain
-	/// RYUserInterface; its close lets the chain go on, as that screen's own close would.
+	/// RYUserInterface; its close lets the chain go on, as that screen's own close would. So does the
+	/// close of the offers screen, which does not go on with the chain itself.
 	/// </summary>
 	public override void OnPopUpClosed(UserInterfaceCommunicationData inData)
 	{
 		base.OnPopUpClosed(inData);
 		UpdateAchievementCount();
-		if (m_prePointerCheckExecuting && RYUserInterfaceManager.SharedInstance().IsPlainScreen(inData.mSourceState))
+		if (m_prePointerCheckExecuting && (RYUserInterfaceManager.SharedInstance().IsPlainScreen(inData.mSourceState) || inData.mSourceState == UserInterfaceStates.RobinHoodDialogue))
 		{
 			PrePointerChecks();
 		}

@@ -124,4 +124,18 @@ public class ShopTests : GameTest
         Assert.True(RYSpecialOfferManagerBundle.SharedInstance().IS_CHEF_BUNDLE_PURCHASED_LAST);
         Assert.Single(RYSpecialOfferManagerBundle.SharedInstance().GetCurrentOffers());
     }
+
+    [Fact]
+    public void APayersChainShowsTheOffersAndGoesOnWhenTheyClose()
+    {
+        Restart(() => { ClaimedToday(); PlayerPrefs.SetFloat("Analytics_IAPTotalCost", 5f); });
+        Runtime.Run(3f);
+        RYUserInterface offers = RYUserInterfaceManager.SharedInstance().CURRENT_UI;
+        Assert.IsType<RYUIScreenRobinHoodOffers>(offers);
+        Assert.Equal(3, Cells().Count);
+
+        offers.OnBackButtonClick();
+        Runtime.Run(2f);
+        Assert.Contains("PrePointerChecks : eRobinhoodFreeCreditRewards", Log);
+    }
 }
