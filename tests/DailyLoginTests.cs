@@ -25,18 +25,13 @@ public class DailyLoginTests : GameTest
         Runtime.Run(2f);
     }
 
-    static string MissedPanelTexts()
-    {
-        return string.Join("|", Runtime.AllObjects().Where(go => go.activeInHierarchy).Select(go => go.GetComponent<TMPro.TextMeshProUGUI>()?.text ?? go.GetComponent<UnityEngine.UI.Text>()?.text));
-    }
-
     [Fact]
     public void ANewPlayerSeesTheIntroThenClaimsDayOneAndTheChainGoesOn()
     {
         Restart(() => { });
         Runtime.Run(3f);
         Assert.NotNull(Screen);
-        Assert.Contains("Log in every day of the week to fill the cauldron.", MissedPanelTexts());
+        Assert.Contains("Log in every day of the week to fill the cauldron.", Texts());
 
         Screen.OnClickIntroContinue();
         Runtime.Run(12f);
@@ -69,7 +64,7 @@ public class DailyLoginTests : GameTest
     public void AMissedDayShowsTheMissedPanelAndStartingOverGoesBackToDayOne()
     {
         ReturnAfter(3, 1);
-        Assert.Contains("You missed a day! Keep your streak and claim day 3.", MissedPanelTexts());
+        Assert.Contains("You missed a day! Keep your streak and claim day 3.", Texts());
 
         Screen.OnClickContinue();
         Runtime.Run(12f);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -45,6 +46,15 @@ public abstract class GameTest : IDisposable
     protected static void ClaimedToday()
     {
         PlayerPrefs.SetString("DailyLogin_LastClaimDate", DateTime.Now.ToString("yyyy-MM-dd"));
+    }
+
+    /// <summary>
+    /// The text of every active label that has text, in hierarchy order, joined by "|".
+    /// </summary>
+    protected static string Texts()
+    {
+        return string.Join("|", Runtime.AllObjects().Where(go => go.activeInHierarchy)
+            .Select(go => go.GetComponent<TMPro.TextMeshProUGUI>()?.text ?? go.GetComponent<UnityEngine.UI.Text>()?.text).Where(t => !string.IsNullOrEmpty(t)));
     }
 
     protected static void SetLevel(int level)

@@ -9,11 +9,6 @@ public class JournalTests : GameTest
 {
     static RYUIJournal Journal { get { return (RYUIJournal)RYUserInterfaceManager.SharedInstance().GetAnyUSerInterfaceInHierarchy(UserInterfaceStates.ChefJournal); } }
 
-    static string Texts()
-    {
-        return string.Join("|", Runtime.AllObjects().Where(go => go.activeInHierarchy).Select(go => go.GetComponent<TMPro.TextMeshProUGUI>()?.text).Where(t => !string.IsNullOrEmpty(t)));
-    }
-
     /// <summary>A player whose journal is on that day, with that progress on its tasks.</summary>
     static void StartWith(int day, params int[] progress)
     {

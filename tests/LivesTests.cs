@@ -23,11 +23,6 @@ public class LivesTests : GameTest
         return Runtime.AllObjects().Last(go => go.name == name && go.activeInHierarchy).GetComponent<TMPro.TextMeshProUGUI>().text;
     }
 
-    static string Texts()
-    {
-        return string.Join("|", Runtime.AllObjects().Where(go => go.activeInHierarchy).Select(go => go.GetComponent<TMPro.TextMeshProUGUI>()?.text).Where(t => !string.IsNullOrEmpty(t)));
-    }
-
     /// <summary>A named player with that many lives and that much gold, at the level map.</summary>
     static void StartWith(int lives, long gold)
     {

@@ -16,11 +16,6 @@ public class ShopTests : GameTest
         return Runtime.AllObjects().Where(go => go.activeInHierarchy).Select(go => go.GetComponent<RYUIScreenIAPCells>()).Where(c => c != null).ToList();
     }
 
-    static string Texts()
-    {
-        return string.Join("|", Runtime.AllObjects().Where(go => go.activeInHierarchy).Select(go => go.GetComponent<TMPro.TextMeshProUGUI>()?.text ?? go.GetComponent<UnityEngine.UI.Text>()?.text));
-    }
-
     static void Open(UserInterfaceStates state)
     {
         RYUserInterfaceManager.SharedInstance().DisplayUserInterface(state);
@@ -33,8 +28,8 @@ public class ShopTests : GameTest
         Open(UserInterfaceStates.ShopGoldbarUIScreen);
         Assert.Equal(3, Cells().Count);
         Assert.Contains("|50|6 元|", Texts());
-        Assert.Matches(@"\|300\|30 元\|.*\|\+100 gold\|First purchase bonus\|", Texts());
-        Assert.Matches(@"Gold combo\|500\|68 元\|.*Popular.*\|2\|.*\|1H", Texts());
+        Assert.Contains("|300|30 元|+100 gold|First purchase bonus|", Texts());
+        Assert.Contains("Gold combo|500|68 元|Popular|2|2|1H", Texts());
 
         Restart(() => { ClaimedToday(); Config.AddIAPID("gold_pack_2"); });
         Open(UserInterfaceStates.ShopGoldbarUIScreen);

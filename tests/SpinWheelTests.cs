@@ -112,9 +112,4 @@ public class SpinWheelTests : GameTest
 
         Assert.Null(Wheel);
     }
-
-    static string Texts()
-    {
-        return string.Join("|", Runtime.AllObjects().Where(go => go.activeInHierarchy).Select(go => go.GetComponent<TMPro.TextMeshProUGUI>()?.text));
-    }
 }
