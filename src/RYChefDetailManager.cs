@@ -74,8 +74,8 @@ public class RYChefDetailManager
     /// </summary>
     public object GetChefUpgradeData(int chefId, ChefParam param, int upgradeLevel, int evolveLevel)
     {
-        List<object> costs = (List<object>)Chef(chefId)[param == ChefParam.eChefHitPoint ? "HitPoints" : "UpgradeCosts"];
-        return Convert.ToInt32(costs[Math.Min(Math.Max(upgradeLevel, 0), costs.Count - 1)]) * Math.Max(evolveLevel, 1);
+        List<object> values = (List<object>)Chef(chefId)[param == ChefParam.eChefHitPoint ? "HitPoints" : "UpgradeCosts"];
+        return Convert.ToInt32(values[Math.Min(Math.Max(upgradeLevel, 0), values.Count - 1)]) * Math.Max(evolveLevel, 1);
     }
 
     /// <summary>

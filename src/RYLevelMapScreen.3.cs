@@ -284,17 +284,22 @@ public partial class RYLevelMapScreen : RYUserInterface
 		config.SetUserBalance(currencyType, config.GetUserBalance(currencyType) + count, true);
 		int lifeHours = Convert.ToInt32(RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eUnlimitedLivesDurationHours));
 		// Combo booster ids: 1 colour bomb, 2 smasher, 3 swapper, 4 unlimited lives in hours, 5 magic wand.
-		VirtualPurchaseItems[] boosterItems = { VirtualPurchaseItems.eColorBomb, VirtualPurchaseItems.eSmasher, VirtualPurchaseItems.eSwapper, VirtualPurchaseItems.eOneHeart, VirtualPurchaseItems.eMagicWand };
+		Dictionary<string, VirtualPurchaseItems> boosterItems = new Dictionary<string, VirtualPurchaseItems>
+		{
+			{ "1", VirtualPurchaseItems.eColorBomb }, { "2", VirtualPurchaseItems.eSmasher }, { "3", VirtualPurchaseItems.eSwapper }, { "5", VirtualPurchaseItems.eMagicWand },
+		};
 		foreach (KeyValuePair<string, object> booster in RYInAppDetailManager.SharedInstance().GetComboBoosters(id, currencyType) ?? new Dictionary<string, object>())
 		{
-			int boosterId = Convert.ToInt32(booster.Key), boosterCount = Convert.ToInt32(booster.Value);
-			if (boosterId == 4)
+			int boosterCount = Convert.ToInt32(booster.Value);
+			VirtualPurchaseItems item;
+			if (boosterItems.TryGetValue(booster.Key, out item))
+			{
+				config.SetUserInGameBoosterCount(item, config.GetUserInGameBoosterCount(item) + boosterCount, true);
+			}
+			else if (booster.Key == "4")
 			{
 				lifeHours += boosterCount;
-				continue;
 			}
-			VirtualPurchaseItems item = boosterItems[boosterId - 1];
-			config.SetUserInGameBoosterCount(item, config.GetUserInGameBoosterCount(item) + boosterCount, true);
 		}
 		if (lifeHours > 0)
 		{
