@@ -10,7 +10,7 @@ using Remy;
 /// One row of the achievements list. InitializeCell must run before any click, since the claim path
 /// reads the stage and reward data it loads.
 /// </summary>
-public class RYAchievementCell : MonoBehaviour
+public partial class RYAchievementCell : MonoBehaviour
 {
 
 	[SerializeField]

@@ -87,6 +87,7 @@ public class RYAchievementManager
             }
             achieved++;
             PlayerPrefs.SetInt("AchievementAchieved_" + (int)achievementId, achieved);
+            RYAchievementFeatureManager.SharedInstance().TRIGGER_ACHIEVEMENTS_AUTO_OPEN = true;
             RYUserInterfaceManager.SharedInstance().ShowAchievementPanel(new AchievedPanelDataStruct
             {
                 achievementId = achievementId,

@@ -70,7 +70,7 @@ public partial class RYLevelMapScreen : RYUserInterface
 				break;
 
 			case NextDialogueEnums.eRobinhoodFreeCreditRewards:
-				RYUtilities.LogText("RYLevelMapScreeen : PrePointerChecks : eRobinhoodFreeCreditRewards");
+				RYUtilities.LogText("RYLevelMapScreeen : PrePointerChecks : eFreeCreditRewards");
 				this.mNxtDialogue++;
 				StartCoroutine(CheckForRobinhoodFreeCreditRewards());
 				break;

@@ -155,7 +155,7 @@ public partial class RYLevelMapScreen : RYUserInterface
 	{
 		base.OnPopUpClosed(inData);
 		UpdateAchievementCount();
-		if (m_prePointerCheckExecuting && (RYUserInterfaceManager.SharedInstance().IsPlainScreen(inData.mSourceState) || inData.mSourceState == UserInterfaceStates.RobinHoodDialogue))
+		if (m_prePointerCheckExecuting && (RYUserInterfaceManager.SharedInstance().IsPlainScreen(inData.mSourceState) || inData.mSourceState == UserInterfaceStates.RobinHoodDialogue || inData.mSourceState == UserInterfaceStates.AchievementsAutoOpen))
 		{
 			PrePointerChecks();
 		}

@@ -8,6 +8,7 @@ public class RYUIScreenAchievements : RYUserInterface
 {
     public override void UpdateDetails(object data)
     {
+        RYAchievementFeatureManager.SharedInstance().TRIGGER_ACHIEVEMENTS_AUTO_OPEN = false;
         foreach (AchievementId achievementId in RYAchievementDetailManager.SharedInstance().GetAchievementIds())
         {
             GameObject cell = new GameObject("RYAchievementCell", typeof(RectTransform));

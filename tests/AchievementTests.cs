@@ -68,10 +68,34 @@ public class AchievementTests : GameTest
     public void ARowWithEveryStageClaimedShowsItCompleted()
     {
         RYAchievementManager.SharedInstance().AchievementCheckForSpinnerSpinCount(100);
-        RYAchievementManager.SharedInstance().SetClaimStatus(AchievementId.eSpinWheelSpinCount, 2, true);
+        RYAchievementManager.SharedInstance().SetClaimStatus(AchievementId.eSpinWheelSpinCount, 1, true);
         RYAchievementCell cell = OpenAchievements()[0];
+
+        cell.OnClickClaim();
 
         Assert.False(cell.IsReadyForClaim());
         Assert.Equal("Spin Legend|Completed", Texts(cell));
+    }
+
+    [Fact]
+    public void AReachedStageOpensTheListOnceInTheMapsChainAndItsCloseLetsTheChainGoOn()
+    {
+        PlayerPrefs.SetString("UserName", "Remy");
+        Runtime.Run(2f);
+        RYAchievementManager.SharedInstance().AchievementCheckForSpinnerSpinCount(5);
+        int before = Log.Length;
+
+        RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.LevelMap);
+        Runtime.Run(2f);
+        Assert.Equal(UserInterfaceStates.AchievementsAutoOpen, RYUserInterfaceManager.SharedInstance().CURRENT_UI.UI_STATE);
+        Assert.DoesNotContain("eNone", Log.Substring(before));
+
+        RYUserInterfaceManager.SharedInstance().CURRENT_UI.OnBackButtonClick();
+        Runtime.Run(1f);
+        Assert.Contains("PrePointerChecks : eNone", Log.Substring(before));
+
+        RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.LevelMap);
+        Runtime.Run(2f);
+        Assert.Equal(UserInterfaceStates.LevelMap, RYUserInterfaceManager.SharedInstance().CURRENT_UI.UI_STATE);
     }
 }

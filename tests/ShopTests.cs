@@ -131,6 +131,8 @@ public class ShopTests : GameTest
 
         offers.OnBackButtonClick();
         Runtime.Run(2f);
-        Assert.Contains("PrePointerChecks : eRobinhoodFreeCreditRewards", Log);
+        RYUserInterfaceManager.SharedInstance().CURRENT_UI.OnBackButtonClick();
+        Runtime.Run(2f);
+        Assert.Contains("PrePointerChecks : eAchievementsAutoOpen", Log);
     }
 }
