@@ -151,7 +151,6 @@ public class RYDailyLoginCell : MonoBehaviour
     {
         int gold = RYDailyLoginConfig.SharedInstance().GetBonusRewardCountForDay(mDayIndex, DailyLoginRewardType.eGold);
         RYUserConfigManager.SharedInstance().SetUserBalance(CurrencyType.eGoldBars, RYUserConfigManager.SharedInstance().GetUserBalance(CurrencyType.eGoldBars) + gold, true);
-        RYAnalyticsEventManager.SharedInstance().GoldSourceByLevel(gold, "daily_login");
         if (giantCell != this)
         {
             giantCell.CreateReward(mDayIndex, true, DailyLoginRewardType.eGold, rewardSprites[(int)DailyLoginRewardType.eGold], false, null);

@@ -321,7 +321,7 @@ public partial class RYLevelMapScreen : RYUserInterface
 	/// <summary>
 	/// Shows the daily login when today's reward is not yet claimed: a new player starts with the
 	/// intro at day 1, a player back on the next day gets the day after the last claimed one, and a
-	/// player who missed a day gets the missed panel, which can regain the streak at that day.
+	/// player who missed a day in a cycle gets the missed panel, which can regain the streak at that day.
 	/// </summary>
 	IEnumerator CheckForDailyLogin()
 	{
@@ -333,10 +333,12 @@ public partial class RYLevelMapScreen : RYUserInterface
 			PrePointerChecks();
 			yield break;
 		}
-		int savedDayIndex = RYUserConfigManager.SharedInstance().GetCurrentDailyLoginIndex();
+		// The day on offer is written before its claim, so the day claimed last is the previous one,
+		// and none once a cycle is finished.
+		int savedDayIndex = RYUserConfigManager.SharedInstance().GetCurrentDailyLoginIndex() == -1 ? -1 : RYUserConfigManager.SharedInstance().GetPrevDailyLoginIndex();
 		int maxDays = RYDailyLoginConfig.SharedInstance().GetMaxNumberOfDays();
 		int curDayIndex = Math.Min(savedDayIndex + 1, maxDays - 1);
-		bool hasMissed = lastClaim != null && (today - lastClaim.Value).Days > 1;
+		bool hasMissed = savedDayIndex != -1 && lastClaim != null && (today - lastClaim.Value).Days > 1;
 		if (!hasMissed)
 		{
 			// The screen's claim reads the day on offer from here (on the last day, to start a new cycle).

@@ -387,7 +387,7 @@ public class RYUserConfigManager
     }
 
     /// <summary>
-    /// The day of the cycle last claimed, -1 before the cycle's first day.
+    /// The day of the cycle on offer or last claimed, -1 once a cycle is finished and before the first.
     /// </summary>
     public int GetCurrentDailyLoginIndex()
     {
@@ -397,6 +397,14 @@ public class RYUserConfigManager
     public void SetCurrentDailyLoginIndex(int index)
     {
         PlayerPrefs.SetInt("DailyLogin_CurrentIndex", index);
+    }
+
+    /// <summary>
+    /// The day of the cycle last claimed while the cycle goes on, -1 before any claim.
+    /// </summary>
+    public int GetPrevDailyLoginIndex()
+    {
+        return PlayerPrefs.GetInt("DailyLogin_PrevIndex", -1);
     }
 
     public void SetPrevDailyLoginIndex(int index)

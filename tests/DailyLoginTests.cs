@@ -20,9 +20,50 @@ public class DailyLoginTests : GameTest
             PlayerPrefs.SetString("UserName", "Remy");
             PlayerPrefs.SetInt("DailyLogin_IntroDone", 1);
             PlayerPrefs.SetInt("DailyLogin_CurrentIndex", lastClaimedDay);
+            PlayerPrefs.SetInt("DailyLogin_PrevIndex", lastClaimedDay);
             PlayerPrefs.SetString("DailyLogin_LastClaimDate", DateTime.Now.Date.AddDays(-days).ToString("yyyy-MM-dd"));
         });
         Runtime.Run(2f);
+    }
+
+    /// <summary>Quits before the claim and starts again, with the daily login's data kept.</summary>
+    static void Relaunch()
+    {
+        var kept = new[] { "DailyLogin_CurrentIndex", "DailyLogin_PrevIndex", "DailyLogin_IntroDone" }.Where(PlayerPrefs.HasKey).ToDictionary(key => key, key => PlayerPrefs.GetInt(key));
+        string lastClaim = PlayerPrefs.GetString("DailyLogin_LastClaimDate", null);
+        Restart(() =>
+        {
+            PlayerPrefs.SetString("UserName", "Remy");
+            foreach (var pair in kept) PlayerPrefs.SetInt(pair.Key, pair.Value);
+            if (lastClaim != null) PlayerPrefs.SetString("DailyLogin_LastClaimDate", lastClaim);
+        });
+        Runtime.Run(3f);
+    }
+
+    [Fact]
+    public void StartsThatEndBeforeTheClaimOfferTheDayAfterTheLastClaimed()
+    {
+        Restart(() => { });
+        Runtime.Run(3f);
+        Relaunch();
+        Screen.OnClickIntroContinue();
+        Runtime.Run(12f);
+        Assert.Equal(10, Gold);
+
+        ReturnAfter(1, 0);
+        Relaunch();
+        Relaunch();
+        Screen.OnClickSkipCellEffect();
+        Assert.Equal(15, Gold);
+    }
+
+    [Fact]
+    public void AFinishedCycleStartsTheNextAtDayOneWithoutTheMissedPanel()
+    {
+        ReturnAfter(3, -1);
+        Assert.DoesNotContain("You missed a day!", Texts());
+        Screen.OnClickSkipCellEffect();
+        Assert.Equal(10, Gold);
     }
 
     [Fact]
