@@ -1,3 +1,6 @@
+using System;
+using UnityEngine;
+
 /// <summary>
 /// The daily free spin of the spin wheel.
 /// </summary>
@@ -14,8 +17,27 @@ public class RYDailySpinManager
         return mGlobalRef;
     }
 
+    /// <summary>
+    /// The free spin waits until it is used, which sets the target time (RYLevelMapScreen.SetTargetTime),
+    /// and again once that time has passed. Then the wheel's new day starts: its setup runs again
+    /// (timer_Completed) and the day's stop counts, which price the gold spins, start from 0.
+    /// </summary>
     public bool IsSpinAvailableToday()
     {
-        return UnityEngine.PlayerPrefs.GetString("DailySpinDate", "") != System.DateTime.Now.Date.ToBinary().ToString();
+        string targetTime = PlayerPrefs.GetString("SpinWheelTargetTime", "");
+        if (targetTime == "")
+        {
+            return true;
+        }
+        if (DateTime.Now < DateTime.FromBinary(Convert.ToInt64(targetTime)))
+        {
+            return false;
+        }
+        PlayerPrefs.DeleteKey("SpinWheelTargetTime");
+        PlayerPrefs.SetInt("timer_Completed", 0);
+        RYUserConfigManager.SharedInstance().SetStopButtonCount(0);
+        RYUserConfigManager.SharedInstance().SetFreeSpinCount(0);
+        RYUserConfigManager.SharedInstance().SetGoldStopButtonCount(0);
+        return true;
     }
 }

@@ -393,7 +393,7 @@ public partial class RYUISpinWheel : RYUserInterface
 
                     string strStart = RYLocalizationManager.SharedInstance().getLocalizedString("spinner_start");
                     mAdsStartText.text = strStart;
-                    mIsAdvertisementAvailable = false;
+                    mIsAdvertisementAvailable = true;
                     mIsSpinWithGold = false;
                 }
                 else

@@ -112,4 +112,73 @@ public class SpinWheelTests : GameTest
 
         Assert.Null(Wheel);
     }
+
+    [Fact]
+    public void TheChurnRulesForceTheGiftBoxAndItsComboIsCredited()
+    {
+        SetLevel(6);
+        PlayerPrefs.SetInt("SpinnerAutoOpenType", 2);
+        Open(0);
+        Spin();
+
+        Assert.Contains("spinWheelReward {itemName: giftbox", Log);
+        Assert.Equal(20, Gold);
+        Assert.Equal(1, RYUserConfigManager.SharedInstance().GetStopButtonCount());
+    }
+
+    [Fact]
+    public void AGiftBoxWonWithNoLivesLeftGivesUnlimitedLives()
+    {
+        SetLevel(6);
+        PlayerPrefs.SetInt("SpinnerAutoOpenType", 2);
+        PlayerPrefs.SetInt("Energy", 0);
+        Open(0);
+        Spin();
+
+        Assert.True(RYUnlimitedLivesManager.SharedInstance().IsUnlimitedLivesEnabled());
+    }
+
+    [Fact]
+    public void PastTheAdLevelWithTheFreeSpinUsedTheWheelOffersAnAdSpinThatTakesNoGold()
+    {
+        SetLevel(12);
+        RYUserConfigManager.SharedInstance().SetStopButtonCount(1);
+        RYUserConfigManager.SharedInstance().SetFreeSpinCount(1);
+        Open(100);
+        Assert.Contains("Watch an ad for a free spin", Texts());
+
+        Wheel.OnClickSpinButton();
+        Runtime.Run(2f);
+        Assert.Contains("[IronSource] showRewardedVideo", Log);
+        Spin();
+
+        Assert.Contains("spinWheelReward {itemName: giftbox", Log);
+        Assert.Equal(1, RYUserConfigManager.SharedInstance().GetStopButtonCount());
+        Assert.DoesNotContain("goldSink", Log);
+    }
+
+    [Fact]
+    public void OnceTheTargetTimeHasPassedTheNextStartOffersAFreeSpinAtTheFirstPrice()
+    {
+        Restart(() =>
+        {
+            ClaimedToday();
+            PlayerPrefs.SetString("UserName", "Remy");
+            PlayerPrefs.SetInt("timer_Completed", 1);
+            RYUserConfigManager.SharedInstance().SetStopButtonCount(3);
+            RYUserConfigManager.SharedInstance().SetFreeSpinCount(1);
+            RYUserConfigManager.SharedInstance().SetGoldStopButtonCount(2);
+            PlayerPrefs.SetString("SpinWheelTargetTime", System.DateTime.Now.AddMinutes(-1).ToBinary().ToString());
+        });
+        Runtime.Run(2f);
+        Assert.True(RYDailySpinManager.SharedInstance().IsSpinAvailableToday());
+        Open(1000);
+        Spin();
+
+        Assert.DoesNotContain("goldSink", Log);
+        Assert.False(RYDailySpinManager.SharedInstance().IsSpinAvailableToday());
+        Wheel.OnClickEmptyObject();
+        Runtime.Run(1.5f);
+        Assert.Contains("20", Texts());
+    }
 }
