@@ -75,6 +75,9 @@ public class RYUserInterfaceManager : MonoBehaviour
     void Start()
     {
         RYAnalyticsEventManager.SharedInstance().TriggerSessionstartEvent();
+        // The lives' controllers belong to the first scene: they listen for a failed level from the start.
+        RYEnergyController.SharedInstance();
+        RYSpecialEventEnergyController.SharedInstance();
         DisplayUserInterface(UserInterfaceStates.LevelMap);
     }
 
@@ -89,6 +92,16 @@ public class RYUserInterfaceManager : MonoBehaviour
             && (HeartType)Convert.ToInt32(RYSpecialEventDetailManager.SharedInstance().GetDataFromParam(SpecialEventParam.eHeartType)) != HeartType.eNormal)
         {
             screenType = typeof(RYUIScreenNoMoreLivesForSpecialEvents);
+        }
+
+        // The level map and the game are scenes: loading one drops the open screens, with no close callbacks.
+        if (state == UserInterfaceStates.LevelMap || state == UserInterfaceStates.GameScene)
+        {
+            foreach (RYUserInterface open in mScreens)
+            {
+                Destroy(open.gameObject);
+            }
+            mScreens.Clear();
         }
 
         // A screen is a UI panel that fades as a whole.

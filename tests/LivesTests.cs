@@ -78,7 +78,7 @@ public class LivesTests : GameTest
         Assert.NotNull(OpenOutOfLives());
         Assert.Equal("0", Label("m_currentHeartsCountText"));
         string timer = Label("m_timerText");
-        Assert.Matches("^(30:00|29:5[89])$", timer);
+        Assert.Matches("^29:5[5-9]$", timer);
 
         Runtime.Run(5f);
         Assert.NotEqual(timer, Label("m_timerText"));
@@ -135,5 +135,44 @@ public class LivesTests : GameTest
         Assert.Equal(5, RYSpecialEventEnergyController.SharedInstance().GetCurrentEnergy());
         Assert.Equal(0, Lives);
         Assert.Equal(50, Gold);
+    }
+
+    [Fact]
+    public void AFailedEventLevelAfterAMoveTakesAnEventLifeFromTheStart()
+    {
+        Restart(() =>
+        {
+            ClaimedToday();
+            PlayerPrefs.SetString("UserName", "Remy");
+            PlayerPrefs.SetInt("SpecialEventEnergy", 3);
+        });
+        Runtime.Run(2f);
+        RYSpecialEventManager.SharedInstance().IS_SPECIAL_EVENT_SCREEN = true;
+        RYGamePlayer.SharedInstance().USER_MADE_MOVE = true;
+        Manager.DisplayUserInterface(UserInterfaceStates.LevelFail);
+        Runtime.Run(1f);
+
+        Assert.Equal(2, RYSpecialEventEnergyController.SharedInstance().GetCurrentEnergy());
+        Assert.Equal(5, Lives);
+        Assert.Contains("Failing an event level costs one of the event's lives.", Texts());
+    }
+
+    [Fact]
+    public void TheLevelMapAndTheGameReplaceTheOpenScreens()
+    {
+        StartWith(5, 0);
+        Manager.DisplayUserInterface(UserInterfaceStates.LevelFail);
+        Runtime.Run(1f);
+        Screen<RYUIScreenLevelFailed>(UserInterfaceStates.LevelFail).OnClickTryAgain();
+        Runtime.Run(1f);
+        Manager.DisplayUserInterface(UserInterfaceStates.LevelFail);
+        Runtime.Run(1f);
+        int before = Log.Length;
+
+        Screen<RYUIScreenLevelFailed>(UserInterfaceStates.LevelFail).OnBackButtonClick();
+        Runtime.Run(2f);
+
+        Assert.Equal(new[] { UserInterfaceStates.LevelMap }, Runtime.AllObjects().Select(go => go.GetComponent<RYUserInterface>()).Where(ui => ui != null).Select(ui => ui.UI_STATE));
+        Assert.Contains("PrePointerChecks : eNone", Log.Substring(before));
     }
 }

@@ -78,7 +78,7 @@ static class Program
         object target = null;
         if (!method.IsStatic)
         {
-            target = Runtime.AllObjects().SelectMany(Runtime.Components).Where(type.IsInstanceOfType).Skip(index).FirstOrDefault();
+            target = Runtime.AllObjects().SelectMany(Runtime.Components).Where(type.IsInstanceOfType).OrderBy(c => c.GetType() != type).Skip(index).FirstOrDefault();
             if (target == null)
             {
                 MethodInfo shared = type.GetMethod("SharedInstance", BindingFlags.Public | BindingFlags.Static, Type.EmptyTypes);
