@@ -5,7 +5,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// One chef's ring on a page of the chefs screen: the ring, the chef (greyed while locked) and its
-/// name, or "coming soon". Tapping it opens the chef on the screen that holds the ring.
+/// name, or "coming soon". Tapping it opens the chef on the screen that it was set up on, even
+/// while a tutorial holds the ring on its overlay.
 /// </summary>
 public class RYRingController : MonoBehaviour
 {
@@ -14,12 +15,15 @@ public class RYRingController : MonoBehaviour
     public Image mChefImage;
     public TextMeshProUGUI mChefNameText;
 
+    RYChefDescriptionScreen mScreen;
+
     int mChefId = -1;
     bool mIsSpecialChef;
     bool mIsUnlocked;
 
     public void SetRingData(Sprite ringSprite, bool isUnlock, int chefId, bool isSpecialChef, IngredientsType type, Material defaultMat, Material grayScaleMat)
     {
+        mScreen = GetComponentInParent<RYChefDescriptionScreen>();
         mChefId = chefId;
         mIsUnlocked = isUnlock;
         mIsSpecialChef = isSpecialChef;
@@ -54,11 +58,10 @@ public class RYRingController : MonoBehaviour
 
     public void OnClickRing()
     {
-        RYChefDescriptionScreen screen = GetComponentInParent<RYChefDescriptionScreen>();
-        if (mChefId < 0 || !screen.CAN_ALLOW_RING_CLICK)
+        if (mChefId < 0 || !mScreen.CAN_ALLOW_RING_CLICK)
         {
             return;
         }
-        screen.SelectChefButton(transform.GetSiblingIndex(), mChefId, mChefSpineObj, mIsSpecialChef, mIsUnlocked, false);
+        mScreen.SelectChefButton(transform.GetSiblingIndex(), mChefId, mChefSpineObj, mIsSpecialChef, mIsUnlocked, false);
     }
 }

@@ -149,6 +149,11 @@ public class RYUserConfigManager
         return PlayerPrefs.GetInt("ChefUpgradeLevel_" + chef, 1);
     }
 
+    public void SetChefUpgradeLevel(ChefType chef, int level)
+    {
+        PlayerPrefs.SetInt("ChefUpgradeLevel_" + chef, level);
+    }
+
     public int GetChefEvolveLevel(ChefType chef)
     {
         return PlayerPrefs.GetInt("ChefEvolveLevel_" + chef, 1);
