@@ -14,7 +14,7 @@ public static class BillingStandIn
     static BillingStandIn() { Runtime.Resetting += () => { sStatics.Clear(); Paid = false; }; }
 
     /// <summary>Set only by a test's own call: the store then reports each purchase as paid.</summary>
-    public static bool Paid { get; set; }
+    public static bool Paid { get; internal set; }
 
     internal static void SetStatic(string field, string value) { sStatics[field] = value; }
 
