@@ -140,13 +140,8 @@ public class LivesTests : GameTest
     [Fact]
     public void AFailedEventLevelAfterAMoveTakesAnEventLifeFromTheStart()
     {
-        Restart(() =>
-        {
-            ClaimedToday();
-            PlayerPrefs.SetString("UserName", "Remy");
-            PlayerPrefs.SetInt("SpecialEventEnergy", 3);
-        });
-        Runtime.Run(2f);
+        StartWith(5, 0);
+        PlayerPrefs.SetInt("SpecialEventEnergy", 3);
         RYSpecialEventManager.SharedInstance().IS_SPECIAL_EVENT_SCREEN = true;
         RYGamePlayer.SharedInstance().USER_MADE_MOVE = true;
         Manager.DisplayUserInterface(UserInterfaceStates.LevelFail);
