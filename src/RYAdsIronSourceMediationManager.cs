@@ -60,6 +60,7 @@ public class RYAdsIronSourceMediationManager:MonoBehaviour {
 	/// 10-20. The player's level is LevelProgress.Count + 1.
 	/// </summary>
 	bool levelRangeCheck(object levelRange){
+		islevelSet = false;
 		if(levelValues!=null){
 			levelValues.Clear();
 		}
@@ -384,8 +385,8 @@ public class RYAdsIronSourceMediationManager:MonoBehaviour {
 			mGlobalRef = go.AddComponent<RYAdsIronSourceMediationManager>();
 
 			GameObject go1 = new GameObject("IronSourceEvents");
-			go.transform.SetParent(go1.transform);
-			go.AddComponent<IronSourceEvents>();
+			go1.transform.SetParent(go.transform);
+			go1.AddComponent<IronSourceEvents>();
 
 			mGlobalRef.Initialize();
 		}

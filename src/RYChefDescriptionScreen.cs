@@ -294,6 +294,11 @@ public partial class RYChefDescriptionScreen : RYUserInterface
 		scrolLimit = rectWidth * 10f / 100f;
 		if (!mFromAutoUpgrade)
 		{
+			// The auto-upgrade view hides the category buttons, so they are shown again here.
+			for (int i = 0; i < m_IngradientButtons.Length; i++)
+			{
+				m_IngradientButtons[i].SetActive(true);
+			}
 				//Bob is unlocked if tutorial for bob is completed one time atleast
 			int leoLock = RYUserConfigManager.SharedInstance().GetSkillcardTutorialProgress(ChefType.eLeo);
 			int bobUnlock = RYUserConfigManager.SharedInstance().GetSkillcardTutorialProgress(ChefType.eBob);

@@ -90,7 +90,7 @@ public partial class RYLevelMapScreen : RYUserInterface
                 }
                 if (RYUtilities.IsHighDisplayAndroidDevice())
                 {
-                    mExclamationMark.transform.localPosition = new Vector3(65f, -76f, 0f);
+                    mExclamationMark.transform.localPosition = new Vector3(65f, 76f, 0f);
                 }
             }
             if (shouldEnableInbox)

@@ -686,14 +686,14 @@ public partial class RYUIJournal : Remy.UserInterface.RYUserInterface
 					m_TapTpSkip.gameObject.SetActive (false);
 					// On skip, the icon angle is forced back to the layout tilt that alternates
 					// between -16 and +16 degrees. This undoes any punch rotation left half-done.
-					// The angle is keyed by loop position, not by the cleared task's slot.
-					if (i == 0) {
+					// The angle is keyed by the cleared task's slot.
+					if (m_RecentlyClearedTask[i] == 0) {
 						m_Tasks [0].GoalContextObj.localRotation = Quaternion.Euler (0,0,-16);
-					} else if (i == 1) {
+					} else if (m_RecentlyClearedTask[i] == 1) {
 						m_Tasks [1].GoalContextObj.localRotation = Quaternion.Euler (0,0,16);
-					} else if (i == 2) {
+					} else if (m_RecentlyClearedTask[i] == 2) {
 						m_Tasks [2].GoalContextObj.localRotation = Quaternion.Euler (0,0,-16);
-					} else if (i == 3) {
+					} else if (m_RecentlyClearedTask[i] == 3) {
 						m_Tasks [3].GoalContextObj.localRotation = Quaternion.Euler (0,0,16);
 					}
 					m_Tasks[m_RecentlyClearedTask[i]].TickMark.DOKill ();
@@ -819,7 +819,7 @@ public partial class RYUIJournal : Remy.UserInterface.RYUserInterface
 
 	private void Update()
 	{
-		if (Input.GetKeyUp (KeyCode.S)) {
+		if (Input.GetKeyUp (KeyCode.S) && m_NavigateState == NavigateState.eCollect) {
 			OnCollectButtonClick ();
 		}
 	}

@@ -522,9 +522,9 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 
 	private void ShowAdOrIapButton()
 	{
-		// The ad button is shown only when this day's regain type is an ad and a rewarded video is
-		// ready. In every other case the purchase button is shown.
-		DailyLoginStreakRegainType streakRegainTypeForDay = RYDailyLoginConfig.SharedInstance().GetStreakRegainTypeForDay(mCurDayIndex);
+		// The ad button is shown only when the regained day's regain type is an ad and a rewarded
+		// video is ready. In every other case the purchase button is shown.
+		DailyLoginStreakRegainType streakRegainTypeForDay = RYDailyLoginConfig.SharedInstance().GetStreakRegainTypeForDay(mCurDayIndexStreak);
 		bool flag = streakRegainTypeForDay == DailyLoginStreakRegainType.eWatchAd && RYAdsManager.SharedInstance().IsAdsAvailable(AdsType.eRewardedVideo, AdsDisplayArea.eDailyLogin);
 		mWatchAd.gameObject.SetActive(flag);
 		mPerformIAP.gameObject.SetActive(!flag);
@@ -675,7 +675,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 			mLoadingImage.transform.DOKill();
 			if (enable)
 			{
-				mLoadingImage.transform.DORotate(new Vector3(0f, 0f, -360f), 1f, RotateMode.Fast).SetRelative().SetLoops(-1);
+				mLoadingImage.transform.DORotate(new Vector3(0f, 0f, -360f), 1f, RotateMode.FastBeyond360).SetRelative().SetLoops(-1);
 			}
 		}
 	}

@@ -166,6 +166,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		this.m_itemID = id;
 		this.inType = currencyType;
 		this.m_networkCheckInProgress = false;
+		// A reused cell must not keep the boosters of the pack it showed before.
+		this.m_comboBoosters.Clear();
 		this.m_iapIconSprite = iapSprite;
 		this.m_packName = (string)RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eProductName);
 		this.m_extraCreditCount = RYInAppDetailManager.SharedInstance().GetExtraCurrencyCount(currencyType, id);
@@ -206,16 +208,16 @@ public class RYUIScreenIAPCells : MonoBehaviour
 			// Next free slot index. It only advances for nonzero entries, so filled slots stay
 			// packed from index 0 with no gaps.
 			int num = 0;
+			// Hides all four slots. Only the ones collected in gameObjects are turned back on
+			// after positioning, so slots left over from a previous setup do not stay visible.
+			for (int i = 0; i < 4; i++)
+			{
+				this.m_combo_cell.m_BoosterDeatils[i].m_mainObj.gameObject.SetActive(false);
+			}
 			foreach (KeyValuePair<string, object> boosterItem in boosterItems)
 			{
 				int num1 = Convert.ToInt32(boosterItem.Key);
 				int num2 = Convert.ToInt32(boosterItems[boosterItem.Key]);
-				// Hides all four slots. Only the ones collected in gameObjects are turned back on
-				// after positioning, so slots left over from a previous setup do not stay visible.
-				for (int i = 0; i < 4; i++)
-				{
-					this.m_combo_cell.m_BoosterDeatils[i].m_mainObj.gameObject.SetActive(false);
-				}
 				// A zero count is skipped entirely: it gets no slot, is not credited, and is left
 				// out of the animation choice.
 				if (num2 != 0)
@@ -438,6 +440,12 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		// SetUpBoosterPositionForCount for chef offers, so they must be set before that call.
 		this.goldCounts = offerDetail.mGoldCount;
 		this.starCounts = offerDetail.mStarCount;
+		// Only the booster offers set these, so a reused cell must not keep an earlier offer's.
+		this.cbCount = 0;
+		this.pickerCount = 0;
+		this.swaperCount = 0;
+		this.magicWandCount = 0;
+		this.unlimitedDuration = 0;
 		this.m_localfilePrice = offerDetail.mPrice;
 		this.m_storeSpecificID = offerDetail.mStoreSpecificID;
 		this.endDate = offerDetail.m_OfferEndTime;
@@ -748,6 +756,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		string str = "level_{0}{1}";
 		int num = 1;
 		Dictionary<string, object> strs = new Dictionary<string, object>();
+		// An offer without rewards has no dictionary, and keeps the first animation.
+		rewardDetails = rewardDetails ?? new Dictionary<string, object>();
 		foreach (KeyValuePair<string, object> rewardDetail in rewardDetails)
 		{
 			// Entries with zero or a negative count do not affect which animation is chosen.
@@ -1047,6 +1057,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		staticClass.SetStatic<string>("purchaseFunction", "OnPurchaseSuccess");
 		AndroidJavaClass hMSBillingManager = new AndroidJavaClass("org.roid.hms.billing.HMSBillingManager");
 		hMSBillingManager.CallStatic("payNew", new object[] { productIDByKeyID });
+		staticClass.Dispose();
+		hMSBillingManager.Dispose();
 	}
 
 	/// <summary>

@@ -63,6 +63,7 @@ public class RYUIScreenLevelFailed : RYUserInterface
   {
     //Disabling Tutorial Flag
     m_isTutorialRunning = false;
+    m_isUICloseAnimationRunning = false;
     // Cleared on entry so a leftover out-of-lives quit flag can't carry over; OnClickTryAgain sets
     // it again only when lives run out.
     RYEnergyController.SharedInstance().IS_LEVEL_FAIL_QUIT = false;

@@ -633,7 +633,7 @@ public partial class RYUISpinWheel : RYUserInterface
                 // An item with non-zero probability stays locked until the stop count reaches its
                 // configured spin count. Until then it is swapped for a random zero-probability
                 // item.
-                if (spinInfoDetails[randomValue] != 0)
+                if (randomValue != -1 && spinInfoDetails[randomValue] != 0)
                 {
                     spinCount = spinCountDetails[randomValue];
                     if (stopCount < spinCount)
@@ -909,7 +909,9 @@ public partial class RYUISpinWheel : RYUserInterface
     // Rotate the Wheel on Spin Wheel First Enter
     private void RotateWheelOnStart()
     {
-        // An endless idle rotation, one turn per 15 seconds. The id lets the stop tap kill it.
+        // An endless idle rotation, one turn per 15 seconds. The id lets the stop tap kill it, and
+        // a setup that runs again replaces the rotation instead of adding a second one.
+        DOTween.Kill("Stop Rotation");
         mSpinWheel.transform.DORotate(new Vector3(0, 0, -360),
             15f, RotateMode.FastBeyond360).
             SetEase(Ease.Linear, 3f, 3f).SetLoops(-1).
@@ -1474,7 +1476,7 @@ public partial class RYUISpinWheel : RYUserInterface
                             tempItem = 0;
                             break;
                     }
-                    percentArray[i] = tempItem / totalCount;
+                    percentArray[i] = tempItem * 100f / totalCount;
                 }
             }
             int[] items = BresenhamDistribution(percentArray, 100);
@@ -1947,7 +1949,7 @@ public partial class RYUISpinWheel : RYUserInterface
             }
         }
         if (!mIsItemFound && mPickerCount > mEnergyCount &&
-            mPickerCount > mColourBombCount && mPickerCount > mColourBombCount && mPickerCount > mStarsCount && mPickerCount > mGoldBarsCount && comboItems != null && comboItems.Count > 1 && comboItems[2] != null)
+            mPickerCount > mColourBombCount && mPickerCount > swapperCount && mPickerCount > mStarsCount && mPickerCount > mGoldBarsCount && comboItems != null && comboItems.Count > 1 && comboItems[2] != null)
         {
             suitableItems = comboItems[2] as Dictionary<string, System.Object>;
             if (isEnergyLifeFull(new List<string>(suitableItems.Keys)))
@@ -2182,7 +2184,7 @@ public partial class RYUISpinWheel : RYUserInterface
             }
         }
         if (!mIsItemFound && mPickerCount > mEnergyCount &&
-            mPickerCount > mColourBombCount && mPickerCount > mColourBombCount && mPickerCount > mStarsCount && mPickerCount > mGoldBarsCount && comboItems != null && comboItems.Count > 2 && comboItems[3] != null)
+            mPickerCount > mColourBombCount && mPickerCount > swapperCount && mPickerCount > mStarsCount && mPickerCount > mGoldBarsCount && comboItems != null && comboItems.Count > 2 && comboItems[3] != null)
         {
             suitableItems = comboItems[3] as Dictionary<string, System.Object>;
             if (isEnergyLifeFull(new List<string>(suitableItems.Keys)))
@@ -2194,7 +2196,7 @@ public partial class RYUISpinWheel : RYUserInterface
         // block even when an earlier match was found.
         if (!mIsItemFound && mEnergyCount < 5 && mEnergyCount > 0 || RYUserConfigManager.SharedInstance().GetUserChurType(true) != RYUserChurnType.eNone)
         {
-            int randomIndex = UnityEngine.Random.Range(1, 3);
+            int randomIndex = UnityEngine.Random.Range(1, 4);
             if (randomIndex == 1)
             {
                 if (comboItems != null && comboItems.Count > 3 && comboItems[4] != null)
@@ -2233,8 +2235,8 @@ public partial class RYUISpinWheel : RYUserInterface
         {
             if (mEnergyCount == 0 || RYUserConfigManager.SharedInstance().GetUserChurType(true) != RYUserChurnType.eNone)
             {
-                // Random.Range on ints excludes the upper bound, so this picks 1, 2 or 3.
-                int randomIndex = UnityEngine.Random.Range(1, 4);
+                // Random.Range on ints excludes the upper bound, so this picks 1, 2, 3 or 4.
+                int randomIndex = UnityEngine.Random.Range(1, 5);
                 if (randomIndex == 1)
                 {
                     if (comboItems != null && comboItems.Count > 6 && comboItems[7] != null)

@@ -60,6 +60,9 @@ public class AdsTests : GameTest
         Runtime.Run(2f);
 
         Assert.Contains("[IronSource] showRewardedVideo Spin_Wheel", Log);
+        // The SDK's messages reach the object named IronSourceEvents; the manager stays on the kept controller.
+        Assert.NotNull(GameObject.Find("IronSourceEvents").GetComponent<IronSourceEvents>());
+        Assert.Same(RYUtilityManagerController.GetController().transform, RYAdsIronSourceMediationManager.SharedInstance().transform.parent);
         Assert.Equal(1, calls);
         Assert.True(rewarded);
         Assert.False(failed);

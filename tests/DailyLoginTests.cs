@@ -122,6 +122,8 @@ public class DailyLoginTests : GameTest
         Runtime.Run(1f);
 
         Assert.Contains("[IronSource] showRewardedVideo Weekly_Bonus", Log);
+        // The board is built anew for the regained day, in place of the missed day's board.
+        Assert.Equal(7, Runtime.AllObjects().Count(go => go.activeInHierarchy && go.GetComponent<RYDailyLoginCell>() != null));
         Assert.Equal(2, RYUserConfigManager.SharedInstance().GetCurrentDailyLoginIndex());
         Assert.Equal(RewardClaimStatus.eClaimed, RYUserConfigManager.SharedInstance().GetLoginRewardClaimStatusForDay(1));
         Assert.Equal(DailyLoginDayCompleteType.WatchAd, RYUserConfigManager.SharedInstance().GetDayCompleteType());

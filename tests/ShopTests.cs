@@ -121,6 +121,20 @@ public class ShopTests : GameTest
     }
 
     [Fact]
+    public void ABoosterOfferWithoutRewardsShowsItsStars()
+    {
+        var offer = new RYSpecialOfferManagerBundle.OFFER_DETAILS
+        {
+            mOfferType = RYSpecialOfferManagerBundle.OfferType.eStarPackWithBoosters, mOfferName = "offer_stars", mStarCount = 50,
+            m_OfferEndTime = DateTime.Now.AddHours(1),
+        };
+        GameObject cell = new GameObject("RYUIScreenIAPCells", typeof(RectTransform));
+        cell.AddComponent<RYUIScreenIAPCells>().InitializeRobinhoodCells(offer);
+
+        Assert.Contains("50|Star sale", Texts());
+    }
+
+    [Fact]
     public void APayersChainShowsTheOffersAndGoesOnWhenTheyClose()
     {
         Restart(() => { ClaimedToday(); PlayerPrefs.SetFloat("Analytics_IAPTotalCost", 5f); });

@@ -105,6 +105,19 @@ public class SpinWheelTests : GameTest
     }
 
     [Fact]
+    public void TheBoosterPileGivesNoneOfTheOnlyBoosterThePlayerHolds()
+    {
+        RYUserConfigManager.SharedInstance().SetUserInGameBoosterCount(VirtualPurchaseItems.eSmasher, 10, true);
+        RYUISpinWheel wheel = Open(0);
+        var draw = typeof(RYUISpinWheel).GetMethod("GetBoosterToCreditFromBoosterPile", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+        for (int i = 0; i < 40; i++)
+        {
+            Assert.NotEqual(SpinRewards.ePicker, (SpinRewards)draw.Invoke(wheel, null));
+        }
+    }
+
+    [Fact]
     public void BackClosesTheWheel()
     {
         Open(0).OnBackButtonClick();

@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-    public class AndroidJavaClass
+    public class AndroidJavaClass : IDisposable
     {
         readonly string mClassName;
 
@@ -21,5 +21,8 @@ namespace UnityEngine
             if (mClassName == "org.roid.hms.billing.HMSBillingManager" && methodName == "payNew") BillingStandIn.PayNew(Convert.ToString(args[0]));
             else Debug.Log("AndroidJavaClass: no " + mClassName + "." + methodName);
         }
+
+        /// <summary>No Java reference is held, so there is nothing to release.</summary>
+        public void Dispose() { }
     }
 }
