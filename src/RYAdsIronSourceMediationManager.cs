@@ -683,8 +683,12 @@ public class RYAdsIronSourceMediationManager:MonoBehaviour {
 			IronSource.Agent.showRewardedVideo (placementName);
 			return;
 		}
+		// The handlers are cleared as on every other path, so a later interstitial event cannot
+		// report this request as rewarded.
 		CompletionHandler(false, false);
+		CompletionHandler = null;
 		AdDisplayOverHandler(false);
+		AdDisplayOverHandler = null;
 		Debug.Log ("dbg--视频观看失败");
 	}
 
