@@ -1,421 +1,472 @@
-using UnityEngine;
+using System;
+using System.Collections;
 using System.Collections.Generic;
-using UnityEngine.UI;
-using DG.Tweening;
-using TMPro;
 using Remy;
 using Remy.UserInterface;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// Level map screen.
-/// Animation methods for the level map screen buttons and city title.
-/// Method for checking the exclamation mark.
+/// The level map's main body: its HUD, its flags and the steps of the pre-pointer chain that the
+/// other two parts call. Showing the map resets and plays the HUD's animation, plays the current
+/// city's title and starts the chain at its first step.
 /// </summary>
 public partial class RYLevelMapScreen : RYUserInterface
 {
+	/// <summary>
+	/// The pre-pointer chain's steps, in the order of the PrePointerChecks switch; eNone ends it.
+	/// </summary>
+	public enum NextDialogueEnums
+	{
+		eRateUs,
+		eDailyLogin,
+		eVersionUpgrade,
+		eReferralRewards,
+		eFreeCreditNotification,
+		eFreeCreditRewards,
+		eRobinhoodFreeCreditRewards,
+		eAchievementsAutoOpen,
+		ePushNotification,
+		eSpecialoffers,
+		eAutoChefUpgrade,
+		eFacebookLogin,
+		eFriendBeaten,
+		eEnterName,
+		eCrewLetsTeamUp,
+		eJoinAChefCrew,
+		eSpinwheelAutoOpen,
+		eNewGameAlert,
+		eSpecialChefUnlock,
+		eSpecialSingleChefUnlock,
+		eGiftTutorial,
+		eSpecialEvent,
+		eBoosterUnlock,
+		eAfter220Level,
+		eSubscriptionExpire,
+		eSubscriptionDialyLoginGold,
+		eChefTutorialCheck,
+		eNewWorldUnlock,
+		eDeeplinkRewardDialogue,
+		eGameSyncDialogue,
+		ePromotionalInAppCreditItems,
+		eTeamSelectionFromWorldUnlock,
+		eJournalDayComplete,
+		eNone,
+	}
 
-    #region Animate
-    private void StartAnimation()
-    {
-        CustomDataCheck();
-        RYTournamentManagerIntra.SharedInstance().UpdateCurrentTournamentInfo();
-        ZaldaLia.ClanSystem.ClanManager.Instance.GetCurrentClanDetails();
-        ZaldaLia.ClanSystem.ClanManager.Instance.JoinAcknowledgement();
-       
-        // Unsubscribing before subscribing keeps exactly one NetworkConnectionStatus handler
-        // attached however many times StartAnimation runs; removing a handler that is not attached
-        // does nothing.
-        RYServerInterface.SharedInstance().OnNetworkNotifier -= NetworkConnectionStatus;
-        RYServerInterface.SharedInstance().OnNetworkNotifier += NetworkConnectionStatus;
+	static RYLevelMapScreen mGlobalRef;
 
-        canUpdateInterTimer = true;
-        if (RYTournmentManager.Instance != null)
-        {
-            RYTournmentManager.Instance.FetchUpdatedTournamentDetails();
-            // Coroutines started by name can only be stopped by name, so the running check is
-            // stopped first to keep a single InterTournamentCheck loop when the screen is shown
-            // again.
-            StopCoroutine("InterTournamentCheck");
-            StartCoroutine("InterTournamentCheck");
-        }
-        // -1 can never equal a real message count, so the next count comparison always treats the
-        // inbox count as changed.
-        prevMsgCount = -1;
-        RYUserInterfaceManager.SharedInstance().GetClaimMessgesForCrew();
-        // The bottom panel starts hidden at zero scale and is only scaled up when the chef box can
-        // be shown.
-        mBottomBGPanel.transform.localScale = Vector3.zero;
-        mExclamationMark.gameObject.SetActive(false);
-        // The inbox is enabled once the number of completed levels reaches the configured start
-        // level, e.g. start level 10 with 10 entries in LevelProgress gives true.
-        shouldEnableInbox = RYConfigManager.SharedInstance().GetFbLevelMapLoginstartLevel() <= RYUserConfigManager.SharedInstance().LevelProgress.Count;
-        CheckForBadgeChest();
-        CheckForCrewIconNotification();
-        canUpdateIndiviTimer = true;
-        if (RYIndividualTournamentManager.Instance != null)
-        {
-            RYIndividualTournamentManager.Instance.FetchUpdatedTournamentDetails();
-            StopCoroutine("IndividualTournamentCheck");
-            StartCoroutine("IndividualTournamentCheck");
-        }
-        // Low-end devices get every element at its final scale at once with no tweens, so
-        // isAnimating is cleared at the end of this branch instead of in a tween callback.
-        if (RYUtilities.IS_LOW_END)
-        {
-            mProgressButton.SetActive(false);
-            mExtraLevelButton.SetActive(false);
-            if (RYUserConfigManager.SharedInstance().CanShowChefBox())
-            {
-                starButton.gameObject.transform.localScale = Vector3.one;
-                GoldButton.gameObject.transform.localScale = Vector3.one;
-                HeartButton.gameObject.transform.localScale = Vector3.one;
-                mBottomBGPanel.transform.localScale = Vector3.one;
-                MeButton.gameObject.transform.localScale = Vector3.one;
-                playOpenSound();
-                SettingButton.gameObject.transform.localScale = Vector3.one;
-                UpdateAchievementCount();
-                AchivementButton.gameObject.transform.localScale = Vector3.one;
-                UpdateFbMsgCount();
-                FBMsgButton.gameObject.transform.localScale = Vector3.one;
-                FBButton.gameObject.transform.localScale = Vector3.one;
-                SupportButton.gameObject.transform.localScale = Vector3.one;
-            }
-            if (IsShowExclamationMark())
-            {
-                mExclamationMark.gameObject.SetActive(true);
+	// The HUD.
+	public GameObject starButton;
+	public GameObject GoldButton;
+	public GameObject HeartButton;
+	public GameObject MeButton;
+	public GameObject SettingButton;
+	public GameObject AchivementButton;
+	public GameObject FBMsgButton;
+	public GameObject FBButton;
+	public GameObject FBButtonSpine;
+	public GameObject SupportButton;
+	public GameObject SpecialOfferButton;
+	public GameObject mSpecialEventButton;
+	public GameObject m_JournalButton;
+	public GameObject mSpinButton;
+	public GameObject mNativeAdsButton;
+	public GameObject m_subscriptionButton;
+	public GameObject mBadgeChest;
+	public GameObject mBottomPanel;
+	public GameObject mBottomBGPanel;
+	public GameObject mExclamationMark;
+	public GameObject mProgressButton;
+	public GameObject mExtraLevelButton;
+	public TextMeshProUGUI m_CityTitleText;
+	public TextMeshProUGUI mAchievementCountText;
+	public TextMeshProUGUI mFbMsgCountText;
+	public Image mEventBlocker;
 
-                if (RYUtilities.IsDeviceIPhoneX())
-                {
-                    mExclamationMark.transform.localPosition = new Vector3(71f, 76f, 0f);
-                }
-                if (RYUtilities.IsHighDisplayAndroidDevice())
-                {
-                    mExclamationMark.transform.localPosition = new Vector3(65f, 76f, 0f);
-                }
-            }
-            if (shouldEnableInbox)
-            {
+	Vector3 m_CityTitleTextPos;
+	Transform mButtonParent;
+	int mButtonIndex;
+	long lastAdOpendDate;
+	int prevMsgCount;
 
-                FBButtonSpine.gameObject.SetActive(true);
+	bool isAnimating;
+	bool isNameAnimating;
+	bool shouldEnableInbox;
+	bool isSpecialEventIconDisplay;
+	bool isJournalIconDisplay;
+	bool isSpinButtonRequired;
+	bool canUpdateInterTimer;
+	bool canUpdateIndiviTimer;
+	bool m_isHelpUIFromTutorials;
+	bool m_roundRobinShown;
 
-            } else
-                FBButtonSpine.gameObject.SetActive(false);
-            if (CanShowSpecialOfferIcon(false))
-            {
-                SetUpSpecialOfferSpine();
-                GameEventManager.Instance.onEventOfferPackShow();
-                SpecialOfferButton.gameObject.transform.localScale = Vector3.zero;   
-            }
-            if (isSpecialEventIconDisplay)
-            {
+	NextDialogueEnums mNxtDialogue;
+	bool m_prePointerCheckExecuting;
+	bool m_isPrepointerPauseCalled;
+	bool m_isDoneUpdatingLevelPointer;
+	bool m_isMoreLevelsIndication;
+	bool m_fromSpecialEventAutoOpen;
+	bool m_simpleDialogueClosePressed;
+	bool m_isSpecialEventAssetBundleDownloadError;
+	bool m_isSyncDialogueFromPrePoiCheck;
 
-                mSpecialEventButton.transform.localScale = Vector3.one;
-                int currentSpecialEvenTID = System.Convert.ToInt32(RYSpecialEventDetailManager.SharedInstance().GetDataFromParam(SpecialEventParam.eEventtype));
-            }
-            if (isJournalIconDisplay)
-            {
-                m_JournalButton.transform.localScale = Vector3.one;
-            }
-            if (isSpinButtonRequired)
-            {
-                mSpinButton.gameObject.transform.localScale = Vector3.one;
-            }
-            mNativeAdsButton.transform.localScale = Vector3.one;
+	public static RYLevelMapScreen SharedInstance()
+	{
+		return mGlobalRef;
+	}
 
-            m_subscriptionButton.transform.localScale = Vector3.zero;
-            m_isHelpUIFromTutorials = false;
+	void Awake()
+	{
+		mGlobalRef = this;
+		m_CityTitleTextPos = m_CityTitleText.transform.position;
+	}
 
-            // Clears the flag that ResetAnimation set, since no tween completion will clear it on
-            // this path.
-            isAnimating = false;
-        }
-        else
-        {
-            mProgressButton.SetActive(false);
-            mExtraLevelButton.SetActive(false);
-            // Running delay for the staggered pop-ins: 0.2 before MeButton, then 0.1 more for each
-            // later button, so SupportButton starts at 0.6 and the extra icons further down start
-            // at 0.7 when the chef box is shown, or 0.1 when it is not.
-            float time = 0f;
-            if (RYUserConfigManager.SharedInstance().CanShowChefBox())
-            {
-                starButton.gameObject.transform.DOScale(Vector3.one, 1f).SetEase(Ease.OutElastic);
-                GoldButton.gameObject.transform.DOScale(Vector3.one, 1f).SetEase(Ease.OutElastic);
-                HeartButton.gameObject.transform.DOScale(Vector3.one, 1f).SetEase(Ease.OutElastic);
-                mBottomBGPanel.transform.localScale = Vector3.one;
-                time += (float)0.2;
-                // playOpenSound runs when this tween starts, after its delay, not when the tween
-                // is created.
-                MeButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic).OnStart(playOpenSound);
-                time += (float)0.1;
-                SettingButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic);
-                UpdateAchievementCount();
-                time += (float)0.1;
-                AchivementButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic);
-                time += (float)0.1;
-                FBMsgButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic);
-                UpdateFbMsgCount();
+	void OnEnable()
+	{
+		GameEventManager.Instance.EventForcedTutorialClicked += OnForcedtutClicked;
+	}
 
-                time += (float)0.1;
-                // SupportButton is the last tween in the sequence, so its completion marks the end
-                // of the pop-in and clears isAnimating and the tutorial help flag.
-                SupportButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic).OnComplete(() =>
-                {
-                    m_isHelpUIFromTutorials = false;
-                    isAnimating = false;
-                });
-                if (IsShowExclamationMark())
-                {
-                    mExclamationMark.gameObject.SetActive(true);
+	void OnDisable()
+	{
+		GameEventManager.Instance.EventForcedTutorialClicked -= OnForcedtutClicked;
+	}
 
-                    if (RYUtilities.IsDeviceIPhoneX())
-                    {
-                        mExclamationMark.transform.localPosition = new Vector3(71f, 76f, 0f);
-                    }
-                    if (RYUtilities.IsHighDisplayAndroidDevice())
-                    {
-                        mExclamationMark.transform.localPosition = new Vector3(65f, 76f, 0f);
-                    }
-                }
+	/// <summary>
+	/// A new visit of the map starts the chain from its first step.
+	/// </summary>
+	public override void OnDialogueEntryAnimationStarted()
+	{
+		ResetAnimation();
+		StartAnimation();
+		EventPlayCityNameAnim(CurrentCityTitle());
+		mNxtDialogue = NextDialogueEnums.eRateUs;
+		m_isDoneUpdatingLevelPointer = false;
+		PrePointerChecks();
+	}
 
-            }
-            else
-            {
-                // Nothing is tweened here, so the flags are cleared right away instead of waiting
-                // for a completion callback.
-                m_isHelpUIFromTutorials = false;
-                isAnimating = false;
-                if (IsShowExclamationMark())
-                {
-                    mExclamationMark.gameObject.SetActive(true);
+	/// <summary>
+	/// A screen that the chain opened and that this code does not hold shows as a plain
+	/// RYUserInterface; its close lets the chain go on, as that screen's own close would. So does the
+	/// close of the offers screen, which does not go on with the chain itself.
+	/// </summary>
+	public override void OnPopUpClosed(UserInterfaceCommunicationData inData)
+	{
+		base.OnPopUpClosed(inData);
+		UpdateAchievementCount();
+		if (m_prePointerCheckExecuting && (RYUserInterfaceManager.SharedInstance().IsPlainScreen(inData.mSourceState) || inData.mSourceState == UserInterfaceStates.RobinHoodDialogue || inData.mSourceState == UserInterfaceStates.AchievementsAutoOpen))
+		{
+			PrePointerChecks();
+		}
+	}
 
-                    if (RYUtilities.IsDeviceIPhoneX())
-                    {
-                        mExclamationMark.transform.localPosition = new Vector3(71f, 76f, 0f);
-                    }
-                    if (RYUtilities.IsHighDisplayAndroidDevice())
-                    {
-                        mExclamationMark.transform.localPosition = new Vector3(65f, 76f, 0f);
-                    }
-                }
-            }
+	/// <summary>
+	/// The localised title of the world that holds the level to play next.
+	/// </summary>
+	string CurrentCityTitle()
+	{
+		List<object> startLevels = (List<object>)RYConfigManager.SharedInstance().GetEntry("Worlds", "StartLevels");
+		List<object> titles = (List<object>)RYConfigManager.SharedInstance().GetEntry("Worlds", "Titles");
+		int level = RYUserConfigManager.SharedInstance().LevelProgress.Count + 1;
+		int world = startLevels.FindLastIndex(start => Convert.ToInt32(start) <= level);
+		return RYLocalizationManager.SharedInstance().getLocalizedString((string)titles[Math.Max(world, 0)]);
+	}
 
-            time += (float)0.1;
-            if (CanShowSpecialOfferIcon(false))
-            {
-                SetUpSpecialOfferSpine();
-                GameEventManager.Instance.onEventOfferPackShow();
-            }
+	/// <summary>
+	/// Decides which of the map's feature icons show.
+	/// </summary>
+	void CustomDataCheck()
+	{
+		isSpecialEventIconDisplay = RYSpecialEventDetailManager.SharedInstance().GetDataFromParam(SpecialEventParam.eEventName) != null;
+		isJournalIconDisplay = RYJournalConfigManager.SharedInstance().GetNumberOfTasks(RYJournalManager.SharedInstance().JOURNAL_DAY) > 0;
+		isSpinButtonRequired = RYDailySpinManager.SharedInstance().IsSpinAvailableToday();
+	}
 
-            if (shouldEnableInbox)
-            {
-                Debug.Log("dev--主界面显示FBButton消息按钮");
-                FBButtonSpine.gameObject.SetActive(false);
+	/// <summary>
+	/// Back online, the attribution that could not reach the server is sent again.
+	/// </summary>
+	void NetworkConnectionStatus(bool isNetworkAvailable)
+	{
+		if (isNetworkAvailable)
+		{
+			RYAnalyticsEventManager.SharedInstance().SetAttributionDataWhenOnline();
+		}
+	}
 
-                if (RYUserConfigManager.SharedInstance().GetTotalInboxItemCount(NewInboxItemType.eHearts) > 0)
-                {
-                    FBButtonSpine.gameObject.SetActive(false);
-                    FBButton.gameObject.SetActive(false);
-                }
-                else
-                {
-                    FBButtonSpine.gameObject.SetActive(false);
-                    FBButton.gameObject.SetActive(false);
-                }
-            }
-            else
-                FBButtonSpine.gameObject.SetActive(false);
+	IEnumerator InterTournamentCheck()
+	{
+		while (canUpdateInterTimer && RYTournmentManager.Instance != null)
+		{
+			yield return new WaitForSeconds(60f);
+			RYTournmentManager.Instance.FetchUpdatedTournamentDetails();
+		}
+	}
 
-            if (isSpecialEventIconDisplay)
-            {
-                // Dividing by 1f leaves the value as it is; the delay equals the running stagger
-                // time.
-                mSpecialEventButton.transform.DOScale(Vector3.one, 1f).SetDelay((time / 1f)).SetEase(Ease.OutElastic).OnComplete(() =>
-                {
-                });
-            }
+	IEnumerator IndividualTournamentCheck()
+	{
+		while (canUpdateIndiviTimer && RYIndividualTournamentManager.Instance != null)
+		{
+			yield return new WaitForSeconds(60f);
+			RYIndividualTournamentManager.Instance.FetchUpdatedTournamentDetails();
+		}
+	}
 
-            if (isJournalIconDisplay)
-            {
-                m_JournalButton.transform.DOScale(Vector3.one, 1f).SetDelay((time / 1f)).SetEase(Ease.OutElastic);
-            }
+	/// <summary>
+	/// The badge chest and the crew icon's notification belong to a crew; without one they hide.
+	/// </summary>
+	void CheckForBadgeChest()
+	{
+		mBadgeChest.SetActive(Remy.Social.Api.ApiUtility.CrewData != null && Remy.Social.Api.ApiUtility.CrewData.Count > 0);
+	}
 
-            if (isSpinButtonRequired)
-            {
-                mSpinButton.gameObject.transform.DOScale(Vector3.one, 1f).SetDelay((time / 1f)).SetEase(Ease.OutElastic);
-            }
+	void CheckForCrewIconNotification()
+	{
+		FBMsgButton.SetActive(Remy.Social.Api.ApiUtility.CrewData != null && Remy.Social.Api.ApiUtility.CrewData.Count > 0);
+	}
 
-            mNativeAdsButton.transform.DOScale(Vector3.one, 1f).SetDelay((time / 1f)).SetEase(Ease.OutElastic);
-        }
+	/// <summary>
+	/// The achievements button's badge: how many achievement stages wait to be claimed.
+	/// </summary>
+	void UpdateAchievementCount()
+	{
+		int claimable = 0;
+		foreach (AchievementId achievementId in RYAchievementDetailManager.SharedInstance().GetAchievementIds())
+		{
+			AchievedAndClaimedStruct counts = RYAchievementManager.SharedInstance().GetAchievedAndClaimedCount(achievementId);
+			claimable += counts.AchievedCountPerAchievement - counts.ClaimedCountPerAchievement;
+		}
+		mAchievementCountText.text = claimable.ToString();
+	}
 
-        RYChunkManager.SharedInstance().AnimateGiftAndFBpicIcon(false);
-    }
+	/// <summary>
+	/// The inbox badge: the lives that friends sent.
+	/// </summary>
+	void UpdateFbMsgCount()
+	{
+		int count = RYUserConfigManager.SharedInstance().GetTotalInboxItemCount(NewInboxItemType.eHearts);
+		if (count != prevMsgCount)
+		{
+			prevMsgCount = count;
+			mFbMsgCountText.text = count.ToString();
+		}
+	}
 
-    /// <summary>
-    /// Always returns false, so the special offer setup blocks in StartAnimation never run.
-    /// </summary>
-    bool CanShowSpecialOfferIcon(bool LoadNewAd)
-    {
-        return false;
-    }
+	void SetUpSpecialOfferSpine()
+	{
+		SpecialOfferButton.SetActive(true);
+	}
 
-    /// <summary>
-    /// The tap sound plays only when the bottom panel is active and the help UI flag is set.
-    /// </summary>
-    void playOpenSound()
-    {
-        if (mBottomPanel.activeSelf && m_isHelpUIFromTutorials)
-        {
-            RYSoundManager.SharedInstance().PlaySFX(AudioClips.sx_ui_default_tap_01);
-        }
-    }
+	public void HideSpecialOfferIcon()
+	{
+		SpecialOfferButton.SetActive(false);
+	}
 
-    /// <summary>
-    /// Kills running tweens so that a reset scale of zero is not overwritten by a pop-in that is
-    /// still playing. FBMsgButton is killed twice, which has no extra effect.
-    /// </summary>
-    void stopTweenOnUIComponents()
-    {
-        starButton.gameObject.transform.DOKill();
-        GoldButton.gameObject.transform.DOKill();
-        HeartButton.gameObject.transform.DOKill();
-        MeButton.gameObject.transform.DOKill();
-        SettingButton.gameObject.transform.DOKill();
-        AchivementButton.gameObject.transform.DOKill();
-        SupportButton.gameObject.transform.DOKill();
-        FBMsgButton.gameObject.transform.DOKill();
-        SpecialOfferButton.gameObject.transform.DOKill();
-        mSpecialEventButton.transform.DOKill();
-        mSpinButton.gameObject.transform.DOKill();
-        FBButton.gameObject.transform.DOKill();
-        FBMsgButton.gameObject.transform.DOKill();
-        m_JournalButton.gameObject.transform.DOKill();
-        mNativeAdsButton.gameObject.transform.DOKill();
-        m_subscriptionButton.transform.DOKill();
-        m_CityTitleText.gameObject.transform.DOKill();
-    }
+	/// <summary>
+	/// The store's message that a shop pack was paid for (see RYUIScreenIAPCells.OnClickIAP):
+	/// credits the pack, with its first-purchase bonus the first time, and its boosters.
+	/// </summary>
+	void OnPurchaseSuccess(string productId)
+	{
+		CurrencyType currencyType;
+		int id;
+		if (!RYInAppDetailManager.SharedInstance().FindPack(productId, out currencyType, out id))
+		{
+			return;
+		}
+		RYUserConfigManager config = RYUserConfigManager.SharedInstance();
+		string storeId = (string)RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eGoogleStoreId);
+		int count = Convert.ToInt32(RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eProductCount));
+		if (!config.IsIAPIDPresent(storeId))
+		{
+			count += RYInAppDetailManager.SharedInstance().GetExtraCurrencyCount(currencyType, id);
+		}
+		config.SetUserBalance(currencyType, config.GetUserBalance(currencyType) + count, true);
+		int lifeHours = Convert.ToInt32(RYInAppManager.SharedInstance().GetInAppData(id, currencyType, InAppParam.eUnlimitedLivesDurationHours));
+		// Combo booster ids: 1 colour bomb, 2 smasher, 3 swapper, 4 unlimited lives in hours, 5 magic wand.
+		Dictionary<string, VirtualPurchaseItems> boosterItems = new Dictionary<string, VirtualPurchaseItems>
+		{
+			{ "1", VirtualPurchaseItems.eColorBomb }, { "2", VirtualPurchaseItems.eSmasher }, { "3", VirtualPurchaseItems.eSwapper }, { "5", VirtualPurchaseItems.eMagicWand },
+		};
+		foreach (KeyValuePair<string, object> booster in RYInAppDetailManager.SharedInstance().GetComboBoosters(id, currencyType) ?? new Dictionary<string, object>())
+		{
+			int boosterCount = Convert.ToInt32(booster.Value);
+			VirtualPurchaseItems item;
+			if (boosterItems.TryGetValue(booster.Key, out item))
+			{
+				config.SetUserInGameBoosterCount(item, config.GetUserInGameBoosterCount(item) + boosterCount, true);
+			}
+			else if (booster.Key == "4")
+			{
+				lifeHours += boosterCount;
+			}
+		}
+		if (lifeHours > 0)
+		{
+			RYUnlimitedLivesManager.SharedInstance().AddUnlimitedLives(lifeHours * 60, false, 0);
+		}
+		config.AddIAPID(storeId);
+		config.IN_APP_PURCHASE = true;
+		Debug.Log("OnPurchaseSuccess: " + productId + " credited");
+	}
 
-    /// <summary>
-    /// Returns every animated element to its hidden starting state. isAnimating stays true until
-    /// StartAnimation finishes again.
-    /// </summary>
-    public void ResetAnimation()
-    {
-        isAnimating = true;
-        stopTweenOnUIComponents();
-        starButton.transform.localScale = Vector3.zero;
-        GoldButton.transform.localScale = Vector3.zero;
-        HeartButton.transform.localScale = Vector3.zero;
-        mSpecialEventButton.transform.localScale = Vector3.zero;
-        MeButton.transform.localScale = Vector3.zero;
-        SettingButton.transform.localScale = Vector3.zero;
-        AchivementButton.transform.localScale = Vector3.zero;
-        SupportButton.transform.localScale = Vector3.zero;
-        FBMsgButton.transform.localScale = Vector3.zero;
-        GameEventManager.Instance.onEventOfferPackShow();
-        SpecialOfferButton.transform.localScale = Vector3.zero;
-        mSpinButton.transform.localScale = Vector3.zero;
-        FBButton.transform.localScale = Vector3.zero;
-        FBMsgButton.transform.localScale = Vector3.zero;
-        m_JournalButton.transform.localScale = Vector3.zero;
-        mNativeAdsButton.transform.localScale = Vector3.zero;
-        mBottomBGPanel.transform.localScale = Vector3.zero;
-        // The title goes back to its stored base position, fully transparent and inactive, which
-        // is the same state EventPlayCityNameAnim starts from.
-        m_CityTitleText.transform.position = new Vector3(m_CityTitleTextPos.x, m_CityTitleTextPos.y, m_CityTitleTextPos.z);
-        m_CityTitleText.color = new Color(1f, 0.84f, 0f, 0);
-        m_CityTitleText.gameObject.SetActive(false);
-        m_subscriptionButton.transform.localScale = Vector3.zero;
-        mBadgeChest.transform.localScale = Vector3.zero;
-        isNameAnimating = false;
-        if (RYChunkManager.SharedInstance() != null)
-        {
-            RYChunkManager.SharedInstance().AnimateGiftAndFBpicIcon(true);
-        }
-    }
+	/// <summary>
+	/// Starts the spin button's timer: the next free spin is due tomorrow.
+	/// </summary>
+	public void SetTargetTime()
+	{
+		PlayerPrefs.SetString("SpinWheelTargetTime", DateTime.Now.Date.AddDays(1).ToBinary().ToString());
+	}
 
-    /// <summary>
-    /// Works as a toggle: the first call shows and animates the title, and a call made while it is
-    /// still animating cancels it and hides the text.
-    /// </summary>
-    private void EventPlayCityNameAnim(string cityTitleKey)
-    {
-        if (!isNameAnimating)
-        {
-            isNameAnimating = true;
-            // Kills any leftover move tween before the position is reset, so an old tween cannot
-            // drag the title off again.
-            m_CityTitleText.gameObject.transform.DOKill();
-            m_CityTitleText.gameObject.SetActive(true);
-            m_CityTitleText.transform.position = new Vector3(m_CityTitleTextPos.x, m_CityTitleTextPos.y, m_CityTitleTextPos.z);
-            m_CityTitleText.text = cityTitleKey;
-            // Fades alpha from 0 to 1 over 0.5s. This is a separate virtual tween, not tied to the
-            // transform, so the DOKill calls on the transform do not stop it.
-            DOVirtual.Float(0, 1, 0.5f, ColorUpdate).OnComplete(NameAtCenter);
-        }
-        else
-        {
-            m_CityTitleText.gameObject.transform.DOKill();
-            m_CityTitleText.transform.position = new Vector3(m_CityTitleTextPos.x, m_CityTitleTextPos.y, m_CityTitleTextPos.z);
-            m_CityTitleText.gameObject.SetActive(false);
-            isNameAnimating = false;
-        }
-    }
+	/// <summary>
+	/// Shows the daily login when today's reward is not yet claimed: a new player starts with the
+	/// intro at day 1, a player back on the next day gets the day after the last claimed one, and a
+	/// player who missed a day in a cycle gets the missed panel, which can regain the streak at that day.
+	/// </summary>
+	IEnumerator CheckForDailyLogin()
+	{
+		yield return null;
+		DateTime today = DateTime.Now.Date;
+		DateTime? lastClaim = RYUserConfigManager.SharedInstance().GetDailyLoginLastClaimDate();
+		if (lastClaim == today)
+		{
+			PrePointerChecks();
+			yield break;
+		}
+		// The day on offer is written before its claim, so the day claimed last is the previous one,
+		// and none once a cycle is finished.
+		int savedDayIndex = RYUserConfigManager.SharedInstance().GetCurrentDailyLoginIndex() == -1 ? -1 : RYUserConfigManager.SharedInstance().GetPrevDailyLoginIndex();
+		int maxDays = RYDailyLoginConfig.SharedInstance().GetMaxNumberOfDays();
+		int curDayIndex = Math.Min(savedDayIndex + 1, maxDays - 1);
+		bool hasMissed = savedDayIndex != -1 && lastClaim != null && (today - lastClaim.Value).Days > 1;
+		if (!hasMissed)
+		{
+			// The screen's claim reads the day on offer from here (on the last day, to start a new cycle).
+			RYUserConfigManager.SharedInstance().SetPrevDailyLoginIndex(savedDayIndex);
+			RYUserConfigManager.SharedInstance().SetCurrentDailyLoginIndex(curDayIndex);
+		}
+		Dictionary<string, object> dailyLoginData = new Dictionary<string, object>
+		{
+			{ "curDayIndex", curDayIndex },
+			{ "dateTime", today },
+			{ "hasMissed", hasMissed },
+			{ "savedDayIndex", savedDayIndex },
+			{ "regainNextOnly", curDayIndex },
+		};
+		RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.DailyLogin, dailyLoginData);
+	}
 
-    private void ColorUpdate(float val)
-    {
-        // Keeps the gold RGB of (1, 0.84, 0) and changes only the alpha.
-        m_CityTitleText.color = new Color(1f, 0.84f, 0f, val);
-    }
-    private void NameAtCenter()
-    {
-        // After a 1s hold, the title rises 2 world units over 1.5s while it fades from 1 to 0 over
-        // 1s, so it is fully invisible 0.5s before the move ends.
-        Vector3 targetPos = new Vector3(m_CityTitleTextPos.x, m_CityTitleTextPos.y + 2f, m_CityTitleTextPos.z);
-        m_CityTitleText.gameObject.transform.DOMove(targetPos, 1.5f).SetDelay(1.0f).SetEase(Ease.Linear);
-        // When the fade completes, NameAnimnConmpleate hides the title and kills the move that is
-        // still running.
-        DOVirtual.Float(1, 0, 1, ColorUpdate).SetDelay(1.0f).OnComplete(NameAnimnConmpleate);
-    }
+	IEnumerator CheckForOfferPacks()
+	{
+		yield return null;
+		PrePointerChecks();
+	}
 
-    private void NameAnimnConmpleate()
-    {
-        m_CityTitleText.gameObject.transform.DOKill();
-        m_CityTitleText.gameObject.SetActive(false);
-        isNameAnimating = false;
-    }
+	/// <summary>
+	/// The game was not opened from a link that carries a reward, so there is none to show.
+	/// </summary>
+	void CheckForDeeplinkRewardDialogue()
+	{
+		PrePointerChecks();
+	}
 
-    /// <summary>
-    /// True as soon as one displayable chef has never been shown, or has an upgrade available with
-    /// an evolve grade below 5. The loop stops at the first chef that matches.
-    /// </summary>
-    bool IsShowExclamationMark()
-    {
-        bool showExclamationMark = false;
-        List<int> myChefsa = RYChefDetailManager.SharedInstance().GetAllChefIds();
-        for (int i = 0; i < myChefsa.Count; i++)
-        {
-            if (RYChefDetailManager.SharedInstance().CanDisplayChef(myChefsa[i]))
-            {
-                List<int> nextNextLevels = RYUserConfigManager.SharedInstance().GetChefNextUpgradeLevel((ChefType)myChefsa[i]);
-                // The list is assumed to hold at least two entries: index 0 is the next level and
-                // index 1 is the level after it.
-                int nextToFuturePotentialLevel = nextNextLevels[1];
-                int nextLevel = nextNextLevels[0];
-                // Completed level count plus one, so with 12 completed levels this is 13, which
-                // passes an upgrade level of 12 but not 13.
-                int currCompletedLevel = RYUserConfigManager.SharedInstance().LevelProgress.Count + 1;
-                int upgradeLevel = RYChefDetailManager.SharedInstance().GetChefUpgradeAvailableLevel(myChefsa[i], nextToFuturePotentialLevel, nextLevel);
-                int chefGrade = RYUserConfigManager.SharedInstance().GetChefEvolveLevel((ChefType)myChefsa[i]);
-                if (!RYUserConfigManager.SharedInstance().GetChefDisplayForOneTime(myChefsa[i]) || ((currCompletedLevel > upgradeLevel) && chefGrade < 5))
-                {
-                    showExclamationMark = true;
-                    break;
-                }
-            }
-        }
-        return showExclamationMark;
-    }
-    #endregion
+	/// <summary>
+	/// Tells the player when the terms of service changed since they accepted them (a new player
+	/// accepts the current ones). From the chain, the dialogue's close lets the chain go on.
+	/// </summary>
+	bool CanDisplaySyncDialogue(bool isFromPrePointerCheck)
+	{
+		int currentVersion = Convert.ToInt32(RYConfigManager.SharedInstance().GetEntry("Version", "TermsOfServiceVersion"));
+		if (!PlayerPrefs.HasKey("TermsOfServiceAccepted"))
+		{
+			PlayerPrefs.SetInt("TermsOfServiceAccepted", currentVersion);
+		}
+		bool isChanged = PlayerPrefs.GetInt("TermsOfServiceAccepted") < currentVersion;
+		m_isSyncDialogueFromPrePoiCheck = isChanged && isFromPrePointerCheck;
+		if (isChanged)
+		{
+			PlayerPrefs.SetInt("TermsOfServiceAccepted", currentVersion);
+			RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(new Dictionary<string, object>
+			{
+				{ "alert_type", AlertTypes.eTOSChangeAlert },
+				{ "title", "tos_change_title" },
+				{ "desc", "tos_change_desc" },
+				{ "close_callback", (Action<int>)OnSimpleDialogueClosed },
+				{ "close_button_callback", (Action)SimpleDialogueCloseButtonPressed },
+			});
+		}
+		else if (isFromPrePointerCheck)
+		{
+			PrePointerChecks();
+		}
+		return isChanged;
+	}
 
+	IEnumerator DisplayPromotionalIAPDialogue()
+	{
+		yield return null;
+		PrePointerChecks();
+	}
+
+	/// <summary>
+	/// The team is chosen after a world unlock only when a new world opens at the next level.
+	/// </summary>
+	void TeamSelectionFromWorldUnlock()
+	{
+		if (RYWorldUnlocker.SharedInstance().Get_New_WorldUnlock_Status() && RYTutorialManager.SharedInstance().IsAllTutorialsCompleted)
+		{
+			RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.TeamSelectionInGameplay);
+		}
+		else
+		{
+			PrePointerChecks();
+		}
+	}
+
+	/// <summary>
+	/// Opens the journal by itself when its day is completed and not yet collected.
+	/// </summary>
+	IEnumerator JournalAutoOpenCheck()
+	{
+		yield return null;
+		if (RYJournalManager.SharedInstance().IsDayCleared())
+		{
+			RYJournalManager.SharedInstance().JOURNAL_AUTO_OPENED = true;
+			RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.ChefJournal);
+		}
+		else
+		{
+			PrePointerChecks();
+		}
+	}
+
+	/// <summary>
+	/// The pointer rests on the level to play: the map takes taps again.
+	/// </summary>
+	void PointerMoveCompleted()
+	{
+		mEventBlocker.raycastTarget = false;
+		RYUtilities.LogText("RYLevelMapScreeen : PointerMoveCompleted");
+	}
+
+	void ExecuteTutorial(float delay)
+	{
+		StartCoroutine(DisplayTutorialAfter(delay));
+	}
+
+	IEnumerator DisplayTutorialAfter(float delay)
+	{
+		yield return new WaitForSeconds(delay);
+		RYTutorialManager.SharedInstance().DisplayTheCurrentTutorial();
+	}
+
+	void OnInternetConnected()
+	{
+		RYUtilities.LogText("RYLevelMapScreeen : OnInternetConnected : no invitation to send");
+	}
+
+	public void OnClickSpecialEventButton()
+	{
+		RYUserInterfaceManager.SharedInstance().DisplayUserInterface(UserInterfaceStates.SpecialEventScreen);
+	}
 }
