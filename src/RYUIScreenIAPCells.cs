@@ -207,7 +207,7 @@ public class RYUIScreenIAPCells : MonoBehaviour
 			List<GameObject> gameObjects = new List<GameObject>();
 			// Next free slot index. It only advances for nonzero entries, so filled slots stay
 			// packed from index 0 with no gaps.
-			int num = 0;
+			int slotIndex = 0;
 			// Hides all four slots. Only the ones collected in gameObjects are turned back on
 			// after positioning, so slots left over from a previous setup do not stay visible.
 			for (int i = 0; i < 4; i++)
@@ -216,54 +216,54 @@ public class RYUIScreenIAPCells : MonoBehaviour
 			}
 			foreach (KeyValuePair<string, object> boosterItem in boosterItems)
 			{
-				int num1 = Convert.ToInt32(boosterItem.Key);
-				int num2 = Convert.ToInt32(boosterItems[boosterItem.Key]);
+				int boosterId = Convert.ToInt32(boosterItem.Key);
+				int boosterCount = Convert.ToInt32(boosterItems[boosterItem.Key]);
 				// A zero count is skipped entirely: it gets no slot, is not credited, and is left
 				// out of the animation choice.
-				if (num2 != 0)
+				if (boosterCount != 0)
 				{
 					this.m_comboBoosters.Add(boosterItem.Key, boosterItem.Value);
 					// Booster ids 1 to 5 map to sprite indices 0 to 4. Id 4 is the unlimited-lives
 					// duration, which is shown in hours with an "H" suffix.
-					switch (num1)
+					switch (boosterId)
 					{
 						case 1:
 							{
-								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[num].m_mainObj.gameObject);
-								this.m_combo_cell.m_BoosterDeatils[num].m_boosterCount.text = num2.ToString();
-								this.m_combo_cell.m_BoosterDeatils[num].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[0];
+								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainObj.gameObject);
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_boosterCount.text = boosterCount.ToString();
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[0];
 								break;
 							}
 						case 2:
 							{
-								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[num].m_mainObj.gameObject);
-								this.m_combo_cell.m_BoosterDeatils[num].m_boosterCount.text = num2.ToString();
-								this.m_combo_cell.m_BoosterDeatils[num].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[1];
+								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainObj.gameObject);
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_boosterCount.text = boosterCount.ToString();
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[1];
 								break;
 							}
 						case 3:
 							{
-								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[num].m_mainObj.gameObject);
-								this.m_combo_cell.m_BoosterDeatils[num].m_boosterCount.text = num2.ToString();
-								this.m_combo_cell.m_BoosterDeatils[num].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[2];
+								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainObj.gameObject);
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_boosterCount.text = boosterCount.ToString();
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[2];
 								break;
 							}
 						case 4:
 							{
-								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[num].m_mainObj.gameObject);
-								this.m_combo_cell.m_BoosterDeatils[num].m_boosterCount.text = string.Concat(num2.ToString(), "H");
-								this.m_combo_cell.m_BoosterDeatils[num].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[3];
+								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainObj.gameObject);
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_boosterCount.text = boosterCount + "H";
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[3];
 								break;
 							}
 						case 5:
 							{
-								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[num].m_mainObj.gameObject);
-								this.m_combo_cell.m_BoosterDeatils[num].m_boosterCount.text = num2.ToString();
-								this.m_combo_cell.m_BoosterDeatils[num].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[4];
+								gameObjects.Add(this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainObj.gameObject);
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_boosterCount.text = boosterCount.ToString();
+								this.m_combo_cell.m_BoosterDeatils[slotIndex].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[4];
 								break;
 							}
 					}
-					num++;
+					slotIndex++;
 				}
 			}
 			int count = gameObjects.Count;
@@ -305,8 +305,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 			}
 			// The Spine skin follows the currency: stars use "star" and everything else uses
 			// "gold".
-			string str = (currencyType != CurrencyType.eStars ? "gold" : "star");
-			this.m_combo_cell.m_mainImageSpine.AssignUISpineProperties(this.utilitie_data.m_itemDataAsset, str);
+			string currencySkin = (currencyType != CurrencyType.eStars ? "gold" : "star");
+			this.m_combo_cell.m_mainImageSpine.AssignUISpineProperties(this.utilitie_data.m_itemDataAsset, currencySkin);
 			// The animation variant depends on which boosters are in the pack (see
 			// GetAnimationNameForCurrencyBundle).
 			this.m_combo_cell.m_mainImageSpine.PlayAnimation(this.GetAnimationNameForCurrencyBundle(this.m_comboBoosters), null);
@@ -344,7 +344,7 @@ public class RYUIScreenIAPCells : MonoBehaviour
 				{
 					this.m_normal_cell.m_unlimitedLivesText.text = RYLocalizationManager.SharedInstance().getLocalizedString("unlimited_lives");
 					this.m_unlimitedLivesText = this.m_normal_cell.m_unlimitedLivesText;
-					this.m_normal_cell.m_unlimitedLivesDurationText.text = string.Concat(this.m_unlimitedHeartDuration.ToString(), "H");
+					this.m_normal_cell.m_unlimitedLivesDurationText.text = this.m_unlimitedHeartDuration + "H";
 				}
 				this.m_normal_cell.m_iapImage.sprite = iapSprite;
 				this.m_normal_cell.m_itemCountText.text = this.m_itemCreditCount.ToString();
@@ -369,26 +369,26 @@ public class RYUIScreenIAPCells : MonoBehaviour
 				this.m_iapBgPanel = this.m_normal_fpc_cell.m_noramalCellsDetails.m_iapBgPanel;
 				// Fallback format used when the currency is neither stars nor gold. The localized
 				// strings take the bonus count as {0}.
-				string str1 = "+{0} gold";
+				string bonusFormat = "+{0} gold";
 				this.m_normal_fpc_cell.m_firstPurchaseBonusText.text = RYLocalizationManager.SharedInstance().getLocalizedString("first_purchase_bonus");
 				if (currencyType == CurrencyType.eStars)
 				{
 					this.m_normal_fpc_cell.m_bonusCurencyImage.sprite = RYCellDisplayManager.SharedInstance().getSpriteForReward(RewardTypes.eStars);
-					str1 = RYLocalizationManager.SharedInstance().getLocalizedString("extra_count_star");
+					bonusFormat = RYLocalizationManager.SharedInstance().getLocalizedString("extra_count_star");
 				}
 				else if (currencyType == CurrencyType.eGoldBars)
 				{
 					this.m_normal_fpc_cell.m_bonusCurencyImage.sprite = RYCellDisplayManager.SharedInstance().getSpriteForReward(RewardTypes.eGoldBars);
-					str1 = RYLocalizationManager.SharedInstance().getLocalizedString("extra_count_gold");
+					bonusFormat = RYLocalizationManager.SharedInstance().getLocalizedString("extra_count_gold");
 				}
 				// For example, an extra count of 50 with the gold string gives "+50 gold".
-				this.m_normal_fpc_cell.m_bonusCurencyCountText.text = string.Format(str1, this.m_extraCreditCount);
+				this.m_normal_fpc_cell.m_bonusCurencyCountText.text = string.Format(bonusFormat, this.m_extraCreditCount);
 				this.m_normal_fpc_cell.m_noramalCellsDetails.m_unlimitedLivesPanel.SetActive(this.enableUnlimitedLives);
 				if (this.enableUnlimitedLives)
 				{
 					this.m_normal_fpc_cell.m_noramalCellsDetails.m_unlimitedLivesText.text = RYLocalizationManager.SharedInstance().getLocalizedString("unlimited_lives");
 					this.m_unlimitedLivesText = this.m_normal_fpc_cell.m_noramalCellsDetails.m_unlimitedLivesText;
-					this.m_normal_fpc_cell.m_noramalCellsDetails.m_unlimitedLivesDurationText.text = string.Concat(this.m_unlimitedHeartDuration.ToString(), "H");
+					this.m_normal_fpc_cell.m_noramalCellsDetails.m_unlimitedLivesDurationText.text = this.m_unlimitedHeartDuration + "H";
 				}
 				this.m_normal_fpc_cell.m_noramalCellsDetails.m_iapImage.sprite = iapSprite;
 				this.m_normal_fpc_cell.m_noramalCellsDetails.m_itemCountText.text = this.m_itemCreditCount.ToString();
@@ -532,8 +532,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					this.robinhood_curency_combo_cell.m_GoldImageSpine.PlayAnimation("level_32", null);
 					this.robinhood_curency_combo_cell.m_StarImageSpine.AssignUISpineProperties(this.utilitie_data.m_itemDataAsset, "star");
 					this.robinhood_curency_combo_cell.m_StarImageSpine.PlayAnimation("level_32", null);
-					object specialOfferCurrencyDataShopScreen1 = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
-					if (specialOfferCurrencyDataShopScreen1 == null)
+					object localPrice = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
+					if (localPrice == null)
 					{
 						this.m_price = this.m_localfilePrice;
 						this.robinhood_curency_combo_cell.m_robinhoodComonData.m_priceText.text = this.m_price.ToString("c2");
@@ -541,8 +541,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					else
 					{
 						this.m_price = (float)Convert.ToDecimal(RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(false, this.m_storeSpecificID));
-						specialOfferCurrencyDataShopScreen1.ToString().ToCharArray()[0].ToString();
-						this.robinhood_curency_combo_cell.m_robinhoodComonData.m_priceText.text = specialOfferCurrencyDataShopScreen1.ToString();
+						localPrice.ToString().ToCharArray()[0].ToString();
+						this.robinhood_curency_combo_cell.m_robinhoodComonData.m_priceText.text = localPrice.ToString();
 					}
 					this.robinhood_curency_combo_cell.m_starCreditCount.text = this.starCounts.ToString();
 					this.robinhood_curency_combo_cell.m_goldCreditCount.text = this.goldCounts.ToString();
@@ -566,8 +566,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					this.robinhood_curency_booster_cell.m_mainImageSpine.PlayAnimation(this.GetAnimationNameForCurrencyBundle(offerDetail.mRewards), null);
 					this.robinhood_curency_booster_cell.m_itemImage.sprite = this.utilitie_data.m_boosterPannelStarImage;
 					this.robinhood_curency_booster_cell.m_itemCreditCount.text = this.starCounts.ToString();
-					object specialOfferCurrencyDataShopScreen2 = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
-					if (specialOfferCurrencyDataShopScreen2 == null)
+					object localPrice = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
+					if (localPrice == null)
 					{
 						this.m_price = this.m_localfilePrice;
 						this.robinhood_curency_booster_cell.m_robinhoodComonData.m_priceText.text = this.m_price.ToString("c2");
@@ -575,8 +575,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					else
 					{
 						this.m_price = (float)Convert.ToDecimal(RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(false, this.m_storeSpecificID));
-						specialOfferCurrencyDataShopScreen2.ToString().ToCharArray()[0].ToString();
-						this.robinhood_curency_booster_cell.m_robinhoodComonData.m_priceText.text = specialOfferCurrencyDataShopScreen2.ToString();
+						localPrice.ToString().ToCharArray()[0].ToString();
+						this.robinhood_curency_booster_cell.m_robinhoodComonData.m_priceText.text = localPrice.ToString();
 					}
 					// With no rewards dictionary, the booster slots keep whatever state the prefab
 					// or an earlier setup left them in.
@@ -605,8 +605,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					this.robinhood_curency_booster_cell.m_mainImageSpine.PlayAnimation(this.GetAnimationNameForCurrencyBundle(offerDetail.mRewards), null);
 					this.robinhood_curency_booster_cell.m_itemImage.sprite = this.utilitie_data.m_boosterPannelGoldImage;
 					this.robinhood_curency_booster_cell.m_itemCreditCount.text = this.goldCounts.ToString();
-					object specialOfferCurrencyDataShopScreen3 = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
-					if (specialOfferCurrencyDataShopScreen3 == null)
+					object localPrice = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
+					if (localPrice == null)
 					{
 						this.m_price = this.m_localfilePrice;
 						this.robinhood_curency_booster_cell.m_robinhoodComonData.m_priceText.text = this.m_price.ToString("c2");
@@ -614,8 +614,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					else
 					{
 						this.m_price = (float)Convert.ToDecimal(RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(false, this.m_storeSpecificID));
-						specialOfferCurrencyDataShopScreen3.ToString().ToCharArray()[0].ToString();
-						this.robinhood_curency_booster_cell.m_robinhoodComonData.m_priceText.text = specialOfferCurrencyDataShopScreen3.ToString();
+						localPrice.ToString().ToCharArray()[0].ToString();
+						this.robinhood_curency_booster_cell.m_robinhoodComonData.m_priceText.text = localPrice.ToString();
 					}
 					if (offerDetail.mRewards != null)
 					{
@@ -649,19 +649,19 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					RYCellDisplayManager.SharedInstance().getIngredientBoosterAnimationNames(offerDetail.mChef_id, ingredientsType, this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, -1);
 					// BOOSTER_RANGE is 1-based and the detail lookup is 0-based. Values of 0 or
 					// below clamp to 0, so 3 becomes 2 and 0 becomes 0.
-					int bOOSTERRANGE = this.robinhood_chef_cell.m_ChefSpine.BOOSTER_RANGE;
-					bOOSTERRANGE--;
-					bOOSTERRANGE = (bOOSTERRANGE <= -1 ? 0 : bOOSTERRANGE);
-					this.robinhood_chef_cell.m_powerNameText.text = RYChefDetailManager.SharedInstance().GetBoosterDetails(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, BoosterParam.eName, bOOSTERRANGE);
+					int boosterRange = this.robinhood_chef_cell.m_ChefSpine.BOOSTER_RANGE;
+					boosterRange--;
+					boosterRange = (boosterRange <= -1 ? 0 : boosterRange);
+					this.robinhood_chef_cell.m_powerNameText.text = RYChefDetailManager.SharedInstance().GetBoosterDetails(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, BoosterParam.eName, boosterRange);
 					int chefEvolveLevel = RYUserConfigManager.SharedInstance().GetChefEvolveLevel((ChefType)offerDetail.mChef_id);
 					int chefUpgradeLevel = RYUserConfigManager.SharedInstance().GetChefUpgradeLevel((ChefType)offerDetail.mChef_id);
 					// The shown value is based on the player's current upgrade and evolve levels
 					// for this chef, not on a fixed base stat.
-					int num = Convert.ToInt16(RYChefDetailManager.SharedInstance().GetChefUpgradeData(offerDetail.mChef_id, ChefParam.eChefHitPoint, chefUpgradeLevel, chefEvolveLevel));
-					this.robinhood_chef_cell.m_cookingSpeedValueText.text = num.ToString();
-					this.robinhood_chef_cell.m_descriptionText.text = RYChefDetailManager.SharedInstance().GetBoosterDetails(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, BoosterParam.eDescription, bOOSTERRANGE);
-					object obj1 = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
-					if (obj1 == null)
+					int cookingSpeed = Convert.ToInt16(RYChefDetailManager.SharedInstance().GetChefUpgradeData(offerDetail.mChef_id, ChefParam.eChefHitPoint, chefUpgradeLevel, chefEvolveLevel));
+					this.robinhood_chef_cell.m_cookingSpeedValueText.text = cookingSpeed.ToString();
+					this.robinhood_chef_cell.m_descriptionText.text = RYChefDetailManager.SharedInstance().GetBoosterDetails(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, BoosterParam.eDescription, boosterRange);
+					object localPrice = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
+					if (localPrice == null)
 					{
 						this.m_price = this.m_localfilePrice;
 						this.robinhood_chef_cell.m_robinhoodComonData.m_priceText.text = this.m_price.ToString("c2");
@@ -669,8 +669,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					else
 					{
 						this.m_price = (float)Convert.ToDecimal(RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(false, this.m_storeSpecificID));
-						obj1.ToString().ToCharArray()[0].ToString();
-						this.robinhood_chef_cell.m_robinhoodComonData.m_priceText.text = obj1.ToString();
+						localPrice.ToString().ToCharArray()[0].ToString();
+						this.robinhood_chef_cell.m_robinhoodComonData.m_priceText.text = localPrice.ToString();
 					}
 					if (offerDetail.mRewards != null)
 					{
@@ -694,22 +694,22 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					this.robinhood_chef_cell.m_cookingSpeedText.text = RYLocalizationManager.SharedInstance().getLocalizedString("cooking_speed");
 					this.robinhood_chef_cell.m_powerText.text = RYLocalizationManager.SharedInstance().getLocalizedString("power");
 					this.robinhood_chef_cell.m_robinhoodComonData.m_offerTitleText.text = RYLocalizationManager.SharedInstance().getLocalizedString(RYChefDetailManager.SharedInstance().GetChefDataFromParam(offerDetail.mChef_id, ChefParam.eChefName).ToString());
-					IngredientsType ingredientsType1 = (IngredientsType)Convert.ToInt16(RYChefDetailManager.SharedInstance().GetChefDataFromParam(offerDetail.mChef_id, ChefParam.eIngredientType));
+					IngredientsType ingredientsType = (IngredientsType)Convert.ToInt16(RYChefDetailManager.SharedInstance().GetChefDataFromParam(offerDetail.mChef_id, ChefParam.eIngredientType));
 					this.robinhood_chef_cell.m_ChefSpine.AssignChefProperties(offerDetail.mChef_id);
 					this.robinhood_chef_cell.m_ChefSpine.PlayChefAnimation(ChefAnimationStatus.eCookingAnim, false, 1f, (bool resp) => this.robinhood_chef_cell.m_ChefSpine.PlayChefAnimation(ChefAnimationStatus.eIdleAnim, true, 1f, null, true), true);
-					this.robinhood_chef_cell.m_GridAnim.PlayBoosterAnimation(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, ingredientsType1);
-					RYCellDisplayManager.SharedInstance().getIngredientBoosterAnimationNames(offerDetail.mChef_id, ingredientsType1, this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, -1);
-					int bOOSTERRANGE1 = this.robinhood_chef_cell.m_ChefSpine.BOOSTER_RANGE;
-					bOOSTERRANGE1--;
-					bOOSTERRANGE1 = (bOOSTERRANGE1 <= -1 ? 0 : bOOSTERRANGE1);
-					this.robinhood_chef_cell.m_powerNameText.text = RYChefDetailManager.SharedInstance().GetBoosterDetails(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, BoosterParam.eName, bOOSTERRANGE1);
-					int chefEvolveLevel1 = RYUserConfigManager.SharedInstance().GetChefEvolveLevel((ChefType)offerDetail.mChef_id);
-					int chefUpgradeLevel1 = RYUserConfigManager.SharedInstance().GetChefUpgradeLevel((ChefType)offerDetail.mChef_id);
-					int num1 = Convert.ToInt16(RYChefDetailManager.SharedInstance().GetChefUpgradeData(offerDetail.mChef_id, ChefParam.eChefHitPoint, chefUpgradeLevel1, chefEvolveLevel1));
-					this.robinhood_chef_cell.m_cookingSpeedValueText.text = num1.ToString();
-					this.robinhood_chef_cell.m_descriptionText.text = RYChefDetailManager.SharedInstance().GetBoosterDetails(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, BoosterParam.eDescription, bOOSTERRANGE1);
-					object obj2 = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
-					if (obj2 == null)
+					this.robinhood_chef_cell.m_GridAnim.PlayBoosterAnimation(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, ingredientsType);
+					RYCellDisplayManager.SharedInstance().getIngredientBoosterAnimationNames(offerDetail.mChef_id, ingredientsType, this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, -1);
+					int boosterRange = this.robinhood_chef_cell.m_ChefSpine.BOOSTER_RANGE;
+					boosterRange--;
+					boosterRange = (boosterRange <= -1 ? 0 : boosterRange);
+					this.robinhood_chef_cell.m_powerNameText.text = RYChefDetailManager.SharedInstance().GetBoosterDetails(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, BoosterParam.eName, boosterRange);
+					int chefEvolveLevel = RYUserConfigManager.SharedInstance().GetChefEvolveLevel((ChefType)offerDetail.mChef_id);
+					int chefUpgradeLevel = RYUserConfigManager.SharedInstance().GetChefUpgradeLevel((ChefType)offerDetail.mChef_id);
+					int cookingSpeed = Convert.ToInt16(RYChefDetailManager.SharedInstance().GetChefUpgradeData(offerDetail.mChef_id, ChefParam.eChefHitPoint, chefUpgradeLevel, chefEvolveLevel));
+					this.robinhood_chef_cell.m_cookingSpeedValueText.text = cookingSpeed.ToString();
+					this.robinhood_chef_cell.m_descriptionText.text = RYChefDetailManager.SharedInstance().GetBoosterDetails(this.robinhood_chef_cell.m_ChefSpine.CHEF_BOOSTER, BoosterParam.eDescription, boosterRange);
+					object localPrice = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
+					if (localPrice == null)
 					{
 						this.m_price = this.m_localfilePrice;
 						this.robinhood_chef_cell.m_robinhoodComonData.m_priceText.text = this.m_price.ToString("c2");
@@ -717,8 +717,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					else
 					{
 						this.m_price = (float)Convert.ToDecimal(RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(false, this.m_storeSpecificID));
-						obj2.ToString().ToCharArray()[0].ToString();
-						this.robinhood_chef_cell.m_robinhoodComonData.m_priceText.text = obj2.ToString();
+						localPrice.ToString().ToCharArray()[0].ToString();
+						this.robinhood_chef_cell.m_robinhoodComonData.m_priceText.text = localPrice.ToString();
 					}
 					// Seasonal chef offers list no boosters, so all four slots are hidden and the
 					// info text takes their place.
@@ -753,9 +753,9 @@ public class RYUIScreenIAPCells : MonoBehaviour
 	/// </summary>
 	private string GetAnimationNameForCurrencyBundle(Dictionary<string, object> rewardDetails)
 	{
-		string str = "level_{0}{1}";
-		int num = 1;
-		Dictionary<string, object> strs = new Dictionary<string, object>();
+		string nameFormat = "level_{0}{1}";
+		int animationIndex = 1;
+		Dictionary<string, object> positiveRewards = new Dictionary<string, object>();
 		// An offer without rewards has no dictionary, and keeps the first animation.
 		rewardDetails = rewardDetails ?? new Dictionary<string, object>();
 		foreach (KeyValuePair<string, object> rewardDetail in rewardDetails)
@@ -765,59 +765,59 @@ public class RYUIScreenIAPCells : MonoBehaviour
 			{
 				continue;
 			}
-			strs.Add(rewardDetail.Key, rewardDetail.Value);
+			positiveRewards.Add(rewardDetail.Key, rewardDetail.Value);
 		}
-		if (strs != null && strs.Count > 0)
+		if (positiveRewards != null && positiveRewards.Count > 0)
 		{
-			if (strs.Count >= 4)
+			if (positiveRewards.Count >= 4)
 			{
-				num = 7;
+				animationIndex = 7;
 			}
 			else
 			{
-				bool[] flagArray = new bool[4];
-				foreach (KeyValuePair<string, object> keyValuePair in strs)
+				bool[] hasBooster = new bool[4];
+				foreach (KeyValuePair<string, object> keyValuePair in positiveRewards)
 				{
-					int num1 = Convert.ToInt16(keyValuePair.Key);
+					int boosterId = Convert.ToInt16(keyValuePair.Key);
 					// Ids above 4 share the last flag, so id 5 is treated the same as id 4 when
 					// picking a pair.
-					if (num1 > 4)
+					if (boosterId > 4)
 					{
-						num1 = 4;
+						boosterId = 4;
 					}
-					flagArray[num1 - 1] = true;
+					hasBooster[boosterId - 1] = true;
 				}
 				// The pairs are tested in this order and the first match wins. With three ids, the
 				// earliest listed pair decides the result.
-				if (flagArray[1] && flagArray[0])
+				if (hasBooster[1] && hasBooster[0])
 				{
-					num = 1;
+					animationIndex = 1;
 				}
-				else if (flagArray[1] && flagArray[2])
+				else if (hasBooster[1] && hasBooster[2])
 				{
-					num = 2;
+					animationIndex = 2;
 				}
-				else if (flagArray[1] && flagArray[3])
+				else if (hasBooster[1] && hasBooster[3])
 				{
-					num = 3;
+					animationIndex = 3;
 				}
-				else if (flagArray[0] && flagArray[2])
+				else if (hasBooster[0] && hasBooster[2])
 				{
-					num = 4;
+					animationIndex = 4;
 				}
-				else if (flagArray[0] && flagArray[3])
+				else if (hasBooster[0] && hasBooster[3])
 				{
-					num = 5;
+					animationIndex = 5;
 				}
-				else if (flagArray[2] && flagArray[3])
+				else if (hasBooster[2] && hasBooster[3])
 				{
-					num = 6;
+					animationIndex = 6;
 				}
 			}
 		}
 		// The first placeholder is always 0, which produces the leading zero in names like
 		// "level_03".
-		return string.Format(str, 0, (object)num);
+		return string.Format(nameFormat, 0, animationIndex);
 	}
 
 	/// <summary>
@@ -827,16 +827,16 @@ public class RYUIScreenIAPCells : MonoBehaviour
 	/// </summary>
 	private void SetUpBoosterPositionForCount(Dictionary<string, object> mRewardDectn)
 	{
-		Dictionary<string, object> nums = new Dictionary<string, object>();
+		Dictionary<string, object> positiveRewards = new Dictionary<string, object>();
 		foreach (KeyValuePair<string, object> keyValuePair in mRewardDectn)
 		{
 			if (Convert.ToInt32(keyValuePair.Value) <= 0)
 			{
 				continue;
 			}
-			nums.Add(keyValuePair.Key, keyValuePair.Value);
+			positiveRewards.Add(keyValuePair.Key, keyValuePair.Value);
 		}
-		int count = nums.Count;
+		int count = positiveRewards.Count;
 		// Chef offers show currency as slots too, so those take up part of the four-slot budget.
 		if (this.m_currentOfferDetail.mOfferType == RYSpecialOfferManagerBundle.OfferType.eChefWithBoosters)
 		{
@@ -926,20 +926,20 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					}
 			}
 		}
-		int num = 0;
+		int slotIndex = 0;
 		if (this.m_currentOfferDetail.mOfferType == RYSpecialOfferManagerBundle.OfferType.eChefWithBoosters)
 		{
 			if (this.goldCounts > 0)
 			{
-				this.robinhoodBoosterDetails[num].m_mainImage.sprite = this.utilitie_data.m_boosterPannelGoldImage;
-				this.robinhoodBoosterDetails[num].m_boosterCount.text = this.goldCounts.ToString();
-				num++;
+				this.robinhoodBoosterDetails[slotIndex].m_mainImage.sprite = this.utilitie_data.m_boosterPannelGoldImage;
+				this.robinhoodBoosterDetails[slotIndex].m_boosterCount.text = this.goldCounts.ToString();
+				slotIndex++;
 			}
 			if (this.starCounts > 0)
 			{
-				this.robinhoodBoosterDetails[num].m_mainImage.sprite = this.utilitie_data.m_boosterPannelStarImage;
-				this.robinhoodBoosterDetails[num].m_boosterCount.text = this.starCounts.ToString();
-				num++;
+				this.robinhoodBoosterDetails[slotIndex].m_mainImage.sprite = this.utilitie_data.m_boosterPannelStarImage;
+				this.robinhoodBoosterDetails[slotIndex].m_boosterCount.text = this.starCounts.ToString();
+				slotIndex++;
 			}
 		}
 		// Counts are reset first so that a booster missing from this offer is credited as 0, not
@@ -949,57 +949,57 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		this.swaperCount = 0;
 		this.magicWandCount = 0;
 		this.unlimitedDuration = 0;
-		foreach (KeyValuePair<string, object> num1 in nums)
+		foreach (KeyValuePair<string, object> reward in positiveRewards)
 		{
 			// Once all four slots are used, the remaining rewards are skipped and their counts
 			// stay 0.
-			if (num >= 4)
+			if (slotIndex >= 4)
 			{
 				continue;
 			}
-			int num2 = Convert.ToInt16(num1.Key);
-			int num3 = Convert.ToInt16(num1.Value);
-			if (num2 != 4)
+			int boosterId = Convert.ToInt16(reward.Key);
+			int boosterCount = Convert.ToInt16(reward.Value);
+			if (boosterId != 4)
 			{
-				this.robinhoodBoosterDetails[num].m_boosterCount.text = num3.ToString();
+				this.robinhoodBoosterDetails[slotIndex].m_boosterCount.text = boosterCount.ToString();
 			}
 			else
 			{
-				this.robinhoodBoosterDetails[num].m_boosterCount.text = string.Concat(num3.ToString(), "H");
+				this.robinhoodBoosterDetails[slotIndex].m_boosterCount.text = boosterCount + "H";
 			}
 			// Booster id N uses sprite N-1, the same mapping as the combo cell.
-			this.robinhoodBoosterDetails[num].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[num2 - 1];
-			switch (num2)
+			this.robinhoodBoosterDetails[slotIndex].m_mainImage.sprite = this.utilitie_data.m_boosterImageSprite[boosterId - 1];
+			switch (boosterId)
 			{
 				case 1:
 					{
-						this.cbCount = num3;
+						this.cbCount = boosterCount;
 						break;
 					}
 				case 2:
 					{
-						this.pickerCount = num3;
+						this.pickerCount = boosterCount;
 						break;
 					}
 				case 3:
 					{
-						this.swaperCount = num3;
+						this.swaperCount = boosterCount;
 						break;
 					}
 				case 4:
 					{
 						// The hour count is stored multiplied by 60, so 3 becomes 180. This is the
 						// value passed to AddUnlimitedLives and put in the "ul" payload.
-						this.unlimitedDuration = num3 * 60;
+						this.unlimitedDuration = boosterCount * 60;
 						break;
 					}
 				case 5:
 					{
-						this.magicWandCount = num3;
+						this.magicWandCount = boosterCount;
 						break;
 					}
 			}
-			num++;
+			slotIndex++;
 		}
 	}
 
@@ -1031,7 +1031,7 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		}
 		this.m_networkCheckInProgress = true;
 		this.m_networkCheckInProgress = false;
-		Dictionary<string, object> strs = new Dictionary<string, object>();
+		Dictionary<string, object> purchaseDetails = new Dictionary<string, object>();
 		Dictionary<string, object> boosterItemsToBeCredited = this.GetBoosterItemsToBeCredited(false);
 		if (this.inType == CurrencyType.eGoldBars)
 		{
@@ -1047,18 +1047,18 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		{
 			boosterItemsToBeCredited["ul"] = this.m_unlimitedHeartDuration * 60;
 		}
-		strs.Add(this.storeID, boosterItemsToBeCredited);
+		purchaseDetails.Add(this.storeID, boosterItemsToBeCredited);
 		string productIDByKeyID = RYInAppManager.SharedInstance().GetProductIDByKeyID(this.m_itemID, this.inType);
 		Debug.Log("lordetec--购买产品的ID是：" + productIDByKeyID);
 		// The purchase result is delivered through these static fields: the helper is told which
 		// object and method receive the success message.
-		AndroidJavaClass staticClass = new AndroidJavaClass("org.roid.purchase.PurchaseHelper");
-		staticClass.SetStatic<string>("purchaseObject", "LevelMap");
-		staticClass.SetStatic<string>("purchaseFunction", "OnPurchaseSuccess");
-		AndroidJavaClass hMSBillingManager = new AndroidJavaClass("org.roid.hms.billing.HMSBillingManager");
-		hMSBillingManager.CallStatic("payNew", new object[] { productIDByKeyID });
-		staticClass.Dispose();
-		hMSBillingManager.Dispose();
+		AndroidJavaClass purchaseHelper = new AndroidJavaClass("org.roid.purchase.PurchaseHelper");
+		purchaseHelper.SetStatic<string>("purchaseObject", "LevelMap");
+		purchaseHelper.SetStatic<string>("purchaseFunction", "OnPurchaseSuccess");
+		AndroidJavaClass billingManager = new AndroidJavaClass("org.roid.hms.billing.HMSBillingManager");
+		billingManager.CallStatic("payNew", new object[] { productIDByKeyID });
+		purchaseHelper.Dispose();
+		billingManager.Dispose();
 	}
 
 	/// <summary>
@@ -1075,41 +1075,41 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		Dictionary<VirtualPurchaseItems, int> virtualPurchaseItems = new Dictionary<VirtualPurchaseItems, int>();
 		foreach (KeyValuePair<string, object> mComboBooster in this.m_comboBoosters)
 		{
-			int num = Convert.ToInt32(mComboBooster.Key);
-			int num1 = Convert.ToInt32(this.m_comboBoosters[mComboBooster.Key]);
-			switch (num)
+			int boosterId = Convert.ToInt32(mComboBooster.Key);
+			int boosterCount = Convert.ToInt32(this.m_comboBoosters[mComboBooster.Key]);
+			switch (boosterId)
 			{
 				case 1:
 					{
 						int userInGameBoosterCount = RYUserConfigManager.SharedInstance().GetUserInGameBoosterCount(VirtualPurchaseItems.eColorBomb);
-						RYUserConfigManager.SharedInstance().SetUserInGameBoosterCount(VirtualPurchaseItems.eColorBomb, userInGameBoosterCount + num1, true);
-						virtualPurchaseItems.Add(VirtualPurchaseItems.eColorBomb, num1);
+						RYUserConfigManager.SharedInstance().SetUserInGameBoosterCount(VirtualPurchaseItems.eColorBomb, userInGameBoosterCount + boosterCount, true);
+						virtualPurchaseItems.Add(VirtualPurchaseItems.eColorBomb, boosterCount);
 						break;
 					}
 				case 2:
 					{
-						int num2 = RYUserConfigManager.SharedInstance().GetUserInGameBoosterCount(VirtualPurchaseItems.eSmasher);
-						RYUserConfigManager.SharedInstance().SetUserInGameBoosterCount(VirtualPurchaseItems.eSmasher, num2 + num1, true);
-						virtualPurchaseItems.Add(VirtualPurchaseItems.eSmasher, num1);
+						int userInGameBoosterCount = RYUserConfigManager.SharedInstance().GetUserInGameBoosterCount(VirtualPurchaseItems.eSmasher);
+						RYUserConfigManager.SharedInstance().SetUserInGameBoosterCount(VirtualPurchaseItems.eSmasher, userInGameBoosterCount + boosterCount, true);
+						virtualPurchaseItems.Add(VirtualPurchaseItems.eSmasher, boosterCount);
 						break;
 					}
 				case 3:
 					{
-						int userInGameBoosterCount1 = RYUserConfigManager.SharedInstance().GetUserInGameBoosterCount(VirtualPurchaseItems.eSwapper);
-						RYUserConfigManager.SharedInstance().SetUserInGameBoosterCount(VirtualPurchaseItems.eSwapper, userInGameBoosterCount1 + num1, true);
-						virtualPurchaseItems.Add(VirtualPurchaseItems.eSwapper, num1);
+						int userInGameBoosterCount = RYUserConfigManager.SharedInstance().GetUserInGameBoosterCount(VirtualPurchaseItems.eSwapper);
+						RYUserConfigManager.SharedInstance().SetUserInGameBoosterCount(VirtualPurchaseItems.eSwapper, userInGameBoosterCount + boosterCount, true);
+						virtualPurchaseItems.Add(VirtualPurchaseItems.eSwapper, boosterCount);
 						break;
 					}
 				case 4:
 					{
-						RYUnlimitedLivesManager.SharedInstance().AddUnlimitedLives(num1 * 60, false, 0);
+						RYUnlimitedLivesManager.SharedInstance().AddUnlimitedLives(boosterCount * 60, false, 0);
 						break;
 					}
 				case 5:
 					{
-						int userInGameBoosterCount2 = RYUserConfigManager.SharedInstance().GetUserInGameBoosterCount(VirtualPurchaseItems.eMagicWand);
-						RYUserConfigManager.SharedInstance().SetUserInGameBoosterCount(VirtualPurchaseItems.eMagicWand, userInGameBoosterCount2 + num1, true);
-						virtualPurchaseItems.Add(VirtualPurchaseItems.eMagicWand, num1);
+						int userInGameBoosterCount = RYUserConfigManager.SharedInstance().GetUserInGameBoosterCount(VirtualPurchaseItems.eMagicWand);
+						RYUserConfigManager.SharedInstance().SetUserInGameBoosterCount(VirtualPurchaseItems.eMagicWand, userInGameBoosterCount + boosterCount, true);
+						virtualPurchaseItems.Add(VirtualPurchaseItems.eMagicWand, boosterCount);
 						break;
 					}
 			}
@@ -1127,70 +1127,69 @@ public class RYUIScreenIAPCells : MonoBehaviour
 	/// </summary>
 	private Dictionary<string, object> GetBoosterItemsToBeCredited(bool forOfferPack)
 	{
-		Dictionary<string, object> strs = new Dictionary<string, object>();
+		Dictionary<string, object> boosterItems = new Dictionary<string, object>();
 		if (forOfferPack)
 		{
 			if (this.swaperCount > 0)
 			{
-				strs.Add("sw", this.swaperCount);
+				boosterItems.Add("sw", this.swaperCount);
 			}
 			if (this.pickerCount > 0)
 			{
-				strs.Add("pi", this.pickerCount);
+				boosterItems.Add("pi", this.pickerCount);
 			}
 			if (this.cbCount > 0)
 			{
-				strs.Add("cb", this.cbCount);
+				boosterItems.Add("cb", this.cbCount);
 			}
 			if (this.magicWandCount > 0)
 			{
-				strs.Add("mw", this.magicWandCount);
+				boosterItems.Add("mw", this.magicWandCount);
 			}
 			if (this.unlimitedDuration > 0)
 			{
-				strs.Add("ul", this.unlimitedDuration);
+				boosterItems.Add("ul", this.unlimitedDuration);
 			}
 		}
 		else if (this.m_comboBoosters != null && this.m_comboBoosters.Count != 0)
 		{
-			new Dictionary<VirtualPurchaseItems, int>();
 			foreach (KeyValuePair<string, object> mComboBooster in this.m_comboBoosters)
 			{
-				int num = Convert.ToInt32(mComboBooster.Key);
-				int num1 = Convert.ToInt32(this.m_comboBoosters[mComboBooster.Key]);
-				switch (num)
+				int boosterId = Convert.ToInt32(mComboBooster.Key);
+				int boosterCount = Convert.ToInt32(this.m_comboBoosters[mComboBooster.Key]);
+				switch (boosterId)
 				{
 					case 1:
 						{
-							strs.Add("cb", num1);
+							boosterItems.Add("cb", boosterCount);
 							break;
 						}
 					case 2:
 						{
-							strs.Add("pi", num1);
+							boosterItems.Add("pi", boosterCount);
 							break;
 						}
 					case 3:
 						{
-							strs.Add("sw", num1);
+							boosterItems.Add("sw", boosterCount);
 							break;
 						}
 					case 4:
 						{
 							// Unlimited lives go into the payload as hours times 60, which is the
 							// same unit used for offer packs.
-							strs.Add("ul", num1 * 60);
+							boosterItems.Add("ul", boosterCount * 60);
 							break;
 						}
 					case 5:
 						{
-							strs.Add("mw", num1);
+							boosterItems.Add("mw", boosterCount);
 							break;
 						}
 				}
 			}
 		}
-		return strs;
+		return boosterItems;
 	}
 
 	/// <summary>
@@ -1235,14 +1234,14 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		catch
 		{
 		}
-		Dictionary<string, object> strs = new Dictionary<string, object>()
+		Dictionary<string, object> dialogueData = new Dictionary<string, object>()
 		{
 			{ "alert_type", SimpleAlertTypes.eCommonSlideInPanel },
 			{ "title", "purchase_failed" },
 			{ "desc", "purchase_failed_desc" },
 			{ "bob_animation_name", "sad" }
 		};
-		RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(strs);
+		RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(dialogueData);
 	}
 
 	private void displayNoNetworkDialogue()
@@ -1264,13 +1263,13 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		catch
 		{
 		}
-		Dictionary<string, object> strs = new Dictionary<string, object>()
+		Dictionary<string, object> dialogueData = new Dictionary<string, object>()
 		{
 			{ "alert_type", SimpleAlertTypes.eNoNetwork },
 			{ "title", "no_network_title" },
 			{ "desc", "no_network_desc" }
 		};
-		RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(strs);
+		RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(dialogueData);
 	}
 
 	/// <summary>
@@ -1279,36 +1278,36 @@ public class RYUIScreenIAPCells : MonoBehaviour
 	/// </summary>
 	private void displayPurchaseSuccessDialogue()
 	{
-		Dictionary<string, object> strs = new Dictionary<string, object>();
-		strs["alert_type"] = SimpleAlertTypes.eCommonIAPSuccessDialogue;
-		strs["title"] = "purchase_success";
+		Dictionary<string, object> dialogueData = new Dictionary<string, object>();
+		dialogueData["alert_type"] = SimpleAlertTypes.eCommonIAPSuccessDialogue;
+		dialogueData["title"] = "purchase_success";
 		if (this.inType == CurrencyType.eGoldBars)
 		{
-			strs["desc"] = "purchase_success_gold_desc";
+			dialogueData["desc"] = "purchase_success_gold_desc";
 		}
 		else
 		{
-			strs["desc"] = "purchase_success_stars_desc";
+			dialogueData["desc"] = "purchase_success_stars_desc";
 		}
-		strs["bob_animation_name"] = "encouraging";
-		strs["combo_items_decn"] = this.m_comboBoosters;
+		dialogueData["bob_animation_name"] = "encouraging";
+		dialogueData["combo_items_decn"] = this.m_comboBoosters;
 		if (this.inType == CurrencyType.eGoldBars)
 		{
-			strs["iapItemCount_gold"] = this.m_itemCreditCount;
-			strs["purchased_item_gold"] = this.m_iapIconSprite;
+			dialogueData["iapItemCount_gold"] = this.m_itemCreditCount;
+			dialogueData["purchased_item_gold"] = this.m_iapIconSprite;
 		}
 		else if (this.inType == CurrencyType.eStars)
 		{
-			strs["iapItemCount_star"] = this.m_itemCreditCount;
-			strs["purchased_item_star"] = this.m_iapIconSprite;
+			dialogueData["iapItemCount_star"] = this.m_itemCreditCount;
+			dialogueData["purchased_item_star"] = this.m_iapIconSprite;
 		}
-		strs["extra_credit_count"] = this.m_extraCreditCount;
+		dialogueData["extra_credit_count"] = this.m_extraCreditCount;
 		if (this.m_cellType == IAPCellType.eSingle)
 		{
-			strs["single_item_purchase"] = true;
+			dialogueData["single_item_purchase"] = true;
 		}
-		strs["unlimited_heart_duration"] = this.m_unlimitedHeartDuration;
-		RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(strs);
+		dialogueData["unlimited_heart_duration"] = this.m_unlimitedHeartDuration;
+		RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(dialogueData);
 	}
 
 	private void EnableBobLoadingAnimation(bool val)
@@ -1366,7 +1365,7 @@ public class RYUIScreenIAPCells : MonoBehaviour
 				this.displayPurchaseFailedDialogue();
 				return;
 			}
-			Dictionary<string, object> strs = new Dictionary<string, object>();
+			Dictionary<string, object> purchaseDetails = new Dictionary<string, object>();
 			Dictionary<string, object> boosterItemsToBeCredited = this.GetBoosterItemsToBeCredited(true);
 			if (this.goldCounts > 0)
 			{
@@ -1380,8 +1379,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 			{
 				boosterItemsToBeCredited.Add("chef", this.m_currentOfferDetail.mChef_id);
 			}
-			strs.Add(this.m_storeSpecificID, boosterItemsToBeCredited);
-			RYInAppManager.SharedInstance().BuyOfferPack(this.m_storeSpecificID, this.m_currentOfferDetail.mAnalyticsName, this.m_localfilePrice, strs, (bool isPurchaseDone, string msg) => {
+			purchaseDetails.Add(this.m_storeSpecificID, boosterItemsToBeCredited);
+			RYInAppManager.SharedInstance().BuyOfferPack(this.m_storeSpecificID, this.m_currentOfferDetail.mAnalyticsName, this.m_localfilePrice, purchaseDetails, (bool isPurchaseDone, string msg) => {
 				// Credit data is saved on both outcomes, before any branch.
 				RYConfigManager.SharedInstance().InappCreditItemsSaveToFile(null);
 				this.EnableLoading(false);
@@ -1390,7 +1389,7 @@ public class RYUIScreenIAPCells : MonoBehaviour
 				if (isPurchaseDone)
 				{
 					RYRobinHoodEventManager.SharedInstance().CheckForEasyLevelOnIAP();
-					RYUtilities.LogText(string.Concat("RemyReciept : ", msg));
+					RYUtilities.LogText("RemyReciept : " + msg);
 					try
 					{
 						RYUserInterfaceManager.SharedInstance().GetAnyUSerInterfaceInHierarchy(Remy.UserInterface.UserInterfaceStates.LevelMap).gameObject.GetComponent<RYLevelMapScreen>().HideSpecialOfferIcon();
@@ -1421,12 +1420,12 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					// same offer again.
 					this.m_purchased = true;
 					this.DisplayPurchaseSuccessDialogueRobinhood();
-					int num = PlayerPrefs.GetInt("Apsalar_IAP_Count", 0);
-					num++;
-					PlayerPrefs.SetInt("Apsalar_IAP_Count", num);
-					float mLocalfilePrice = this.m_localfilePrice;
-					mLocalfilePrice += PlayerPrefs.GetFloat("Apsalar_IAP_Total_Cost", 0f);
-					PlayerPrefs.SetFloat("Apsalar_IAP_Total_Cost", mLocalfilePrice);
+					int iapCount = PlayerPrefs.GetInt("Apsalar_IAP_Count", 0);
+					iapCount++;
+					PlayerPrefs.SetInt("Apsalar_IAP_Count", iapCount);
+					float totalCost = this.m_localfilePrice;
+					totalCost += PlayerPrefs.GetFloat("Apsalar_IAP_Total_Cost", 0f);
+					PlayerPrefs.SetFloat("Apsalar_IAP_Total_Cost", totalCost);
 					this.updateSpend(this.m_localfilePrice);
 					RYRobinHoodEventManager.SharedInstance().SendInAppEvent(this.m_currentOfferDetail.mAnalyticsName, this.m_storeSpecificID, this.m_localfilePrice);
 					RYRobinHoodEventManager.SharedInstance().OfferPurchased(this.m_currentOfferDetail.mCompaignID);
@@ -1453,26 +1452,26 @@ public class RYUIScreenIAPCells : MonoBehaviour
 	/// </summary>
 	private void DisplayPurchaseSuccessDialogueRobinhood()
 	{
-		Dictionary<string, object> strs = new Dictionary<string, object>();
-		strs["alert_type"] = SimpleAlertTypes.eCommonIAPSuccessDialogue;
-		strs["title"] = "purchase_success";
-		strs["desc"] = this.utilitie_data.m_robinhoodPurchaseSucessDesc;
-		strs["bob_animation_name"] = "encouraging";
+		Dictionary<string, object> dialogueData = new Dictionary<string, object>();
+		dialogueData["alert_type"] = SimpleAlertTypes.eCommonIAPSuccessDialogue;
+		dialogueData["title"] = "purchase_success";
+		dialogueData["desc"] = this.utilitie_data.m_robinhoodPurchaseSucessDesc;
+		dialogueData["bob_animation_name"] = "encouraging";
 		RYSpecialOfferManagerBundle.OfferType mOfferType = this.m_currentOfferDetail.mOfferType;
 		if (mOfferType == RYSpecialOfferManagerBundle.OfferType.eChefWithBoosters)
 		{
-			strs["combo_items_decn"] = this.m_currentOfferDetail.mRewards;
-			strs["chefIdOfPurchase"] = this.m_currentOfferDetail.mChef_id;
+			dialogueData["combo_items_decn"] = this.m_currentOfferDetail.mRewards;
+			dialogueData["chefIdOfPurchase"] = this.m_currentOfferDetail.mChef_id;
 		}
 		else if (mOfferType == RYSpecialOfferManagerBundle.OfferType.eGoldPackWithBoosters || mOfferType == RYSpecialOfferManagerBundle.OfferType.eStarPackWithBoosters)
 		{
-			strs["combo_items_decn"] = this.m_currentOfferDetail.mRewards;
+			dialogueData["combo_items_decn"] = this.m_currentOfferDetail.mRewards;
 		}
-		strs["purchased_item_star"] = this.utilitie_data.m_boosterPannelStarImage;
-		strs["purchased_item_gold"] = this.utilitie_data.m_boosterPannelGoldImage;
-		strs["iapItemCount_star"] = this.starCounts;
-		strs["iapItemCount_gold"] = this.goldCounts;
-		RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(strs);
+		dialogueData["purchased_item_star"] = this.utilitie_data.m_boosterPannelStarImage;
+		dialogueData["purchased_item_gold"] = this.utilitie_data.m_boosterPannelGoldImage;
+		dialogueData["iapItemCount_star"] = this.starCounts;
+		dialogueData["iapItemCount_gold"] = this.goldCounts;
+		RYUserInterfaceManager.SharedInstance().mSimpleDialogue.DisplaySimpleDialogue(dialogueData);
 	}
 
 	/// <summary>
@@ -1511,7 +1510,7 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		if (result.Contains("¥"))
 		{
 			result = result.Replace("¥ ", "");
-			result = string.Concat(result, " 元");
+			result += " 元";
 		}
 		return result;
 	}
