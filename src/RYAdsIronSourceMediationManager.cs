@@ -384,9 +384,9 @@ public class RYAdsIronSourceMediationManager:MonoBehaviour {
 			go.transform.SetParent(controller.transform);
 			mGlobalRef = go.AddComponent<RYAdsIronSourceMediationManager>();
 
-			GameObject go1 = new GameObject("IronSourceEvents");
-			go1.transform.SetParent(go.transform);
-			go1.AddComponent<IronSourceEvents>();
+			GameObject eventsObject = new GameObject("IronSourceEvents");
+			eventsObject.transform.SetParent(go.transform);
+			eventsObject.AddComponent<IronSourceEvents>();
 
 			mGlobalRef.Initialize();
 		}

@@ -1303,22 +1303,22 @@ public class RYAnalyticsEventManager : MonoBehaviour
 
     public void InitialCutSceneVideoStatus(int status)
     {
-        string str = "cutscene_not_defined";
+        string statusName = "cutscene_not_defined";
 
         switch (status)
         {
             case (int)LevelMapScreenController.CutSceneStatus.eWatched:
-                str = "watched";
+                statusName = "watched";
                 break;
             case (int)LevelMapScreenController.CutSceneStatus.eNotInitialized:
-                str = "launched";
+                statusName = "launched";
                 break;
             case (int)LevelMapScreenController.CutSceneStatus.eSkipped:
-                str = "skipped";
+                statusName = "skipped";
                 break;
         }
-        RYLocalyticsManager.SharedInstance().InitialCutSceneVideoStatus(str);
-        RYdeltaDNAManager.SharedInstance().InitialCutSceneVideoStatus(str);
+        RYLocalyticsManager.SharedInstance().InitialCutSceneVideoStatus(statusName);
+        RYdeltaDNAManager.SharedInstance().InitialCutSceneVideoStatus(statusName);
     }
     #endregion INITIAL_CUTSCENE_VIDEO_EVENT
 

@@ -1762,8 +1762,7 @@ public partial class RYChefDescriptionScreen : RYUserInterface
 	{
 		if (RYTutorialManager.SharedInstance().CURRENT_TUTORIAL != null)
 		{
-			int val = RYTutorialManager.SharedInstance().CURRENT_TUTORIAL.TUTORIAL_ID;
-			switch (val)
+			switch (RYTutorialManager.SharedInstance().CURRENT_TUTORIAL.TUTORIAL_ID)
 			{
 				// 201:Leo unlock tut SEQ-2
 				case 201:

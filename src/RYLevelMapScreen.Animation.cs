@@ -143,20 +143,20 @@ public partial class RYLevelMapScreen : RYUserInterface
                 GoldButton.gameObject.transform.DOScale(Vector3.one, 1f).SetEase(Ease.OutElastic);
                 HeartButton.gameObject.transform.DOScale(Vector3.one, 1f).SetEase(Ease.OutElastic);
                 mBottomBGPanel.transform.localScale = Vector3.one;
-                time += (float)0.2;
+                time += 0.2f;
                 // playOpenSound runs when this tween starts, after its delay, not when the tween
                 // is created.
                 MeButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic).OnStart(playOpenSound);
-                time += (float)0.1;
+                time += 0.1f;
                 SettingButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic);
                 UpdateAchievementCount();
-                time += (float)0.1;
+                time += 0.1f;
                 AchivementButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic);
-                time += (float)0.1;
+                time += 0.1f;
                 FBMsgButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic);
                 UpdateFbMsgCount();
 
-                time += (float)0.1;
+                time += 0.1f;
                 // SupportButton is the last tween in the sequence, so its completion marks the end
                 // of the pop-in and clears isAnimating and the tutorial help flag.
                 SupportButton.gameObject.transform.DOScale(Vector3.one, 0.4f).SetDelay(time).SetEase(Ease.OutElastic).OnComplete(() =>
@@ -200,7 +200,7 @@ public partial class RYLevelMapScreen : RYUserInterface
                 }
             }
 
-            time += (float)0.1;
+            time += 0.1f;
             if (CanShowSpecialOfferIcon(false))
             {
                 SetUpSpecialOfferSpine();

@@ -221,7 +221,7 @@ public partial class RYLevelMapScreen : RYUserInterface
 				CanDisplaySyncDialogue(true);
 				break;
 						// Keep near the bottom, but before eNone - end
-			case NextDialogueEnums.ePromotionalInAppCreditItems:		//Keep at bottom but before eNone2
+			case NextDialogueEnums.ePromotionalInAppCreditItems:		//Keep at bottom but before eNone
 				RYUtilities.LogText("RYLevelMapScreeen : PrePointerChecks : eInAppCreditItems");
 				this.mNxtDialogue++;
 				StartCoroutine(DisplayPromotionalIAPDialogue());

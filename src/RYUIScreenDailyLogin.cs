@@ -287,7 +287,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 				// The counter is pre-incremented, so the first cell to start plays chain_02, the
 				// second chain_03, and so on, rising in pitch.
 				playSoundForCellEffect(++soundCount, 0.5f);
-			}).SetDelay((float)i * 0.2f)
+			}).SetDelay(i * 0.2f)
 				.OnComplete(delegate
 			{
 				if (!mSkipCellEffect)
@@ -525,9 +525,9 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 		// The ad button is shown only when the regained day's regain type is an ad and a rewarded
 		// video is ready. In every other case the purchase button is shown.
 		DailyLoginStreakRegainType streakRegainTypeForDay = RYDailyLoginConfig.SharedInstance().GetStreakRegainTypeForDay(mCurDayIndexStreak);
-		bool flag = streakRegainTypeForDay == DailyLoginStreakRegainType.eWatchAd && RYAdsManager.SharedInstance().IsAdsAvailable(AdsType.eRewardedVideo, AdsDisplayArea.eDailyLogin);
-		mWatchAd.gameObject.SetActive(flag);
-		mPerformIAP.gameObject.SetActive(!flag);
+		bool showWatchAd = streakRegainTypeForDay == DailyLoginStreakRegainType.eWatchAd && RYAdsManager.SharedInstance().IsAdsAvailable(AdsType.eRewardedVideo, AdsDisplayArea.eDailyLogin);
+		mWatchAd.gameObject.SetActive(showWatchAd);
+		mPerformIAP.gameObject.SetActive(!showWatchAd);
 	}
 
 	private void ShowMissedPanel(Action callback = null)
@@ -696,8 +696,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 					EnableLoading(enable: false);
 					// After the ad, background music is restarted only if the player has it
 					// enabled.
-					bool flag = PlayerPrefs.GetInt("music_enabled", 1) != 0;
-					if (flag)
+					if (PlayerPrefs.GetInt("music_enabled", 1) != 0)
 					{
 						PlayerPrefs.SetInt("music_enabled", 1);
 						RYSoundManager.SharedInstance().PlayBGMusic(AudioClips.level_map, isLooping: false, 0f, 0.6f);
@@ -1140,7 +1139,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 			// otherwise as normal.
 			for (int j = mSavedDayIndex + 1; j < mCurDayIndex; j++)
 			{
-				int bonusRewardCountForDay2 = RYDailyLoginConfig.SharedInstance().GetBonusRewardCountForDay(j, DailyLoginRewardType.eGold);
+				int skippedDayRewardCount = RYDailyLoginConfig.SharedInstance().GetBonusRewardCountForDay(j, DailyLoginRewardType.eGold);
 				DailyLoginDayCompleteType inDayCompleteType = DailyLoginDayCompleteType.Normal;
 				if (dayCompleteType == DailyLoginDayCompleteType.InApp)
 				{
@@ -1150,7 +1149,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 				{
 					inDayCompleteType = DailyLoginDayCompleteType.AutoWatchAd;
 				}
-				RYAnalyticsEventManager.SharedInstance().DailyLoginDayCompleted(j + 1, bonusRewardCountForDay2, dailyLoginCycle, inDayCompleteType);
+				RYAnalyticsEventManager.SharedInstance().DailyLoginDayCompleted(j + 1, skippedDayRewardCount, dailyLoginCycle, inDayCompleteType);
 			}
 			RYAnalyticsEventManager.SharedInstance().DailyLoginDayCompleted(mCurDayIndex + 1, bonusRewardCountForDay, dailyLoginCycle, dayCompleteType);
 			RYUserConfigManager.SharedInstance().ClearDayCompleteType();
@@ -1179,7 +1178,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 		{
 			mCatSpine.PlayAnimation("idle", null, inIsLoop: true, 1f);
 		}, inIsLoop: false, 1f);
-		Action callback = delegate
+		Action finishClaim = delegate
 		{
 			if (rewardBoxtype == DailyLoginRewardCategory.eNormal)
 			{
@@ -1260,7 +1259,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 				int delayIndex = 0;
 				// Runs when the first flying image lands. It persists the giant claim, sends
 				// analytics, then tweens the gold bar count from the old balance to the new one.
-				Action callback2 = delegate
+				Action commitGiantClaim = delegate
 				{
 					RYUserConfigManager.SharedInstance().SetDailyLoginClaimedForToday(inIsClaimed: true);
 					RYUserConfigManager.SharedInstance().SetLoginRewardClaimStatusForDay(mCurDayIndex, RewardClaimStatus.eClaimed);
@@ -1269,7 +1268,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 					DailyLoginDayCompleteType dayCompleteType = RYUserConfigManager.SharedInstance().GetDayCompleteType();
 					for (int j = mSavedDayIndex + 1; j < mCurDayIndex; j++)
 					{
-						int bonusRewardCountForDay2 = RYDailyLoginConfig.SharedInstance().GetBonusRewardCountForDay(j, DailyLoginRewardType.eGold);
+						int skippedDayRewardCount = RYDailyLoginConfig.SharedInstance().GetBonusRewardCountForDay(j, DailyLoginRewardType.eGold);
 						DailyLoginDayCompleteType inDayCompleteType = DailyLoginDayCompleteType.Normal;
 						if (dayCompleteType == DailyLoginDayCompleteType.InApp)
 						{
@@ -1279,7 +1278,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 						{
 							inDayCompleteType = DailyLoginDayCompleteType.AutoWatchAd;
 						}
-						RYAnalyticsEventManager.SharedInstance().DailyLoginDayCompleted(j + 1, bonusRewardCountForDay2, dailyLoginCycle, inDayCompleteType);
+						RYAnalyticsEventManager.SharedInstance().DailyLoginDayCompleted(j + 1, skippedDayRewardCount, dailyLoginCycle, inDayCompleteType);
 					}
 					RYAnalyticsEventManager.SharedInstance().DailyLoginDayCompleted(mCurDayIndex + 1, bonusRewardCountForDay, dailyLoginCycle, dayCompleteType);
 					RYUserConfigManager.SharedInstance().ClearDayCompleteType();
@@ -1299,10 +1298,10 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 						RYUserConfigManager.SharedInstance().SetPrevDailyLoginIndex(mCurDayIndex);
 						RYUserConfigManager.SharedInstance().SetCurrentDailyLoginIndex(mCurDayIndex);
 					}
-					long userBalance = RYUserConfigManager.SharedInstance().GetUserBalance(CurrencyType.eGoldBars);
+					long oldBalance = RYUserConfigManager.SharedInstance().GetUserBalance(CurrencyType.eGoldBars);
 					inCell.OnClickClaim(mGiantCell, REWARD_SPRITES_BASKET);
-					long userBalance2 = RYUserConfigManager.SharedInstance().GetUserBalance(CurrencyType.eGoldBars);
-					DOVirtual.Float((float)userBalance, userBalance2, 1.5f, delegate(float count)
+					long newBalance = RYUserConfigManager.SharedInstance().GetUserBalance(CurrencyType.eGoldBars);
+					DOVirtual.Float(oldBalance, newBalance, 1.5f, delegate(float count)
 					{
 						mTopRewardBarCount.text = ((int)count).ToString("n0");
 					});
@@ -1315,11 +1314,11 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 					// it is not already playing.
 					if (k == mImageToAnimate.Count - 1)
 					{
-						onMoveComplete = callback;
+						onMoveComplete = finishClaim;
 					}
 					else if (k == 0)
 					{
-						onMoveComplete = callback2;
+						onMoveComplete = commitGiantClaim;
 					}
 					else
 					{
@@ -1336,7 +1335,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 						};
 					}
 					// Each image leaves 0.05 s after the previous one, e.g. the 4th at 0.2 s.
-					mImageToAnimate[k].MoveComponent(mImageToAnimate[k].transform.position, mTopRewardBarImage.transform.position, (float)(delayIndex + 1) * 0.05f, onMoveComplete, 1f, true, PathType.CatmullRom, true);
+					mImageToAnimate[k].MoveComponent(mImageToAnimate[k].transform.position, mTopRewardBarImage.transform.position, (delayIndex + 1) * 0.05f, onMoveComplete, 1f, true, PathType.CatmullRom, true);
 					delayIndex++;
 				}
 				mGiantCell.AnimateAndResetCumilitiveRewards();
@@ -1351,7 +1350,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 			RYSoundManager.SharedInstance().PlaySFX(AudioClips.sx_level_complete_stars_01);
 			for (int i = 0; i < mImageToAnimate.Count; i++)
 			{
-				mImageToAnimate[i].MoveComponent(mImageToAnimate[i].transform.position, mGiantCell.transform.position + new Vector3(0f, 0.3f, 0f), (float)i * 0.05f, delegate
+				mImageToAnimate[i].MoveComponent(mImageToAnimate[i].transform.position, mGiantCell.transform.position + new Vector3(0f, 0.3f, 0f), i * 0.05f, delegate
 				{
 					mGiantCell.AnimateCollectionEffect(ref mSkipAnimation);
 				}, 0.5f, true, PathType.CatmullRom, false);
@@ -1359,7 +1358,7 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 				// after the images land.
 				if (i == mImageToAnimate.Count - 1)
 				{
-					callback();
+					finishClaim();
 				}
 			}
 		}
@@ -1420,23 +1419,23 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 	private void DistributeAndSetAnimSprites()
 	{
 		List<DailyLoginRewardType> typesOfCumilitiveRewards = mGiantCell.GetTypesOfCumilitiveRewards();
-		int count = mImageToAnimate.Count;
-		int count2 = typesOfCumilitiveRewards.Count;
-		if (count2 <= 0 || count <= 0)
+		int imageCount = mImageToAnimate.Count;
+		int typeCount = typesOfCumilitiveRewards.Count;
+		if (typeCount <= 0 || imageCount <= 0)
 		{
 			return;
 		}
 		int imageIndex = 0;
 		int typeIndex = 0;
-		for (; typeIndex < count2; typeIndex++)
+		for (; typeIndex < typeCount; typeIndex++)
 		{
 			Sprite inSprite = REWARD_SPRITES_INDIVIDUAL[(int)typesOfCumilitiveRewards[typeIndex]];
-			for (imageIndex = typeIndex * (count / count2); imageIndex < (typeIndex + 1) * (count / count2); imageIndex++)
+			for (imageIndex = typeIndex * (imageCount / typeCount); imageIndex < (typeIndex + 1) * (imageCount / typeCount); imageIndex++)
 			{
 				mImageToAnimate[imageIndex].SetImageSprite(inSprite);
 			}
 		}
-		for (; imageIndex < count; imageIndex++)
+		for (; imageIndex < imageCount; imageIndex++)
 		{
 			mImageToAnimate[imageIndex].SetImageSprite(REWARD_SPRITES_INDIVIDUAL[imageIndex % REWARD_SPRITES_INDIVIDUAL.Count]);
 		}

@@ -600,12 +600,12 @@ public partial class RYUISpinWheel : RYUserInterface
             for (int i = 0; i < 10; i++)
             {
                 SpinList spinList = GroupBySpinValue(mToBeAdded);
-                SpinList spinList2 = GroupBySpinValue(0);
+                SpinList alwaysAvailableSpins = GroupBySpinValue(0);
                 // Items with spin count 0 are always added to the pool. A pool chosen by a
                 // non-zero count therefore also contains the always-available items.
                 if (mToBeAdded != 0)
                 {
-                    spinList.mSpinCounts.AddRange(spinList2.mSpinCounts);
+                    spinList.mSpinCounts.AddRange(alwaysAvailableSpins.mSpinCounts);
                 }
                 List<RandomSelection> ProbabilityOfSpinItems = GetRandomNumberByProbability(spinList);
                 RandomSelection[] arrayOfProbabilityItems = ProbabilityOfSpinItems.ToArray();
