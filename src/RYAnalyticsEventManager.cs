@@ -1610,27 +1610,27 @@ public class RYAnalyticsEventManager : MonoBehaviour
             int i_adjustedCount = Convert.ToInt32(item.Value);
             switch (i_enum)
             {
-                case 84:
+                case (int)SpinRewards.eLifeIndicator:
                     strComboLI = i_adjustedCount.ToString("D4");
                     break;
-                case 82:
+                case (int)SpinRewards.eGold:
                     strComboGD = i_adjustedCount.ToString("D4");
                     GoldSourceByLevel(i_adjustedCount, "spin_wheel");
                     break;
-                case 81:
+                case (int)SpinRewards.eUnlimitedLivesTime:
                     strComboUL = i_adjustedCount.ToString("D4");
                     break;
-                case 85:
+                case (int)SpinRewards.eStar:
                     strComboST = i_adjustedCount.ToString("D4");
                     StarsSourceByLevel(i_adjustedCount, "spin_wheel", "Level_" + (RYUserConfigManager.SharedInstance().LevelProgress.Count + 1).ToString("D3"));
                     break;
-                case 86:
+                case (int)SpinRewards.ePicker:
                     strComboPI = i_adjustedCount.ToString("D4");
                     break;
-                case 87:
+                case (int)SpinRewards.eSwapper:
                     strComboSW = i_adjustedCount.ToString("D4");
                     break;
-                case 88:
+                case (int)SpinRewards.eColorBlaster:
                     strComboCB = i_adjustedCount.ToString("D4");
                     break;
             }

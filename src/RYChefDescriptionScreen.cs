@@ -1653,7 +1653,7 @@ public partial class RYChefDescriptionScreen : RYUserInterface
 
 							// The star balance is raised to the cost of chef 202's upgrade, so the
 							// guided unlock can be afforded. A higher balance is left alone.
-							long spcValueForLeo = Convert.ToInt32(RYChefDetailManager.SharedInstance().GetChefUpgradeData(202, ChefParam.eChefCurrencyValue, 0, 2));
+							long spcValueForLeo = Convert.ToInt32(RYChefDetailManager.SharedInstance().GetChefUpgradeData((int)ChefType.eBob, ChefParam.eChefCurrencyValue, 0, 2));
 							long userCurrentSPC = RYUserConfigManager.SharedInstance().GetUserBalance(CurrencyType.eStars);
 							if (spcValueForLeo > userCurrentSPC)
 							{
@@ -1685,7 +1685,7 @@ public partial class RYChefDescriptionScreen : RYUserInterface
 
 							// The Bob tutorial tops stars up in the same way, but to the cost of
 							// chef 201's upgrade.
-							long spcValueForLeo = Convert.ToInt32(RYChefDetailManager.SharedInstance().GetChefUpgradeData(201, ChefParam.eChefCurrencyValue, 0, 2));
+							long spcValueForLeo = Convert.ToInt32(RYChefDetailManager.SharedInstance().GetChefUpgradeData((int)ChefType.eLeo, ChefParam.eChefCurrencyValue, 0, 2));
 							long userCurrentSPC = RYUserConfigManager.SharedInstance().GetUserBalance(CurrencyType.eStars);
 							if (spcValueForLeo > userCurrentSPC)
 							{
@@ -1954,7 +1954,7 @@ public partial class RYChefDescriptionScreen : RYUserInterface
 					mChefUpgradeUI.GetChefForTut().transform.SetSiblingIndex(mChefIndex);
 					// These PlayerPrefs keys store the tutorial chef's upgrade cost once the
 					// promote step is done.
-					PlayerPrefs.SetInt("tutorial_bob", Convert.ToInt32(RYChefDetailManager.SharedInstance().GetChefUpgradeData(202, ChefParam.eChefCurrencyValue, 0, 2)));
+					PlayerPrefs.SetInt("tutorial_bob", Convert.ToInt32(RYChefDetailManager.SharedInstance().GetChefUpgradeData((int)ChefType.eBob, ChefParam.eChefCurrencyValue, 0, 2)));
 
 					break;
 
@@ -1965,7 +1965,7 @@ public partial class RYChefDescriptionScreen : RYUserInterface
 					mChefUpgradeUI.GetUpgradeButton().transform.SetSiblingIndex(mButtonIndex);
 					mChefUpgradeUI.GetChefForTut().transform.SetParent(mChefForTutParent);
 					mChefUpgradeUI.GetChefForTut().transform.SetSiblingIndex(mChefIndex);
-					PlayerPrefs.SetInt("tutorial_leo", Convert.ToInt32(RYChefDetailManager.SharedInstance().GetChefUpgradeData(201, ChefParam.eChefCurrencyValue, 0, 2)));
+					PlayerPrefs.SetInt("tutorial_leo", Convert.ToInt32(RYChefDetailManager.SharedInstance().GetChefUpgradeData((int)ChefType.eLeo, ChefParam.eChefCurrencyValue, 0, 2)));
 
 					break;
 

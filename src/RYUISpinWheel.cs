@@ -714,7 +714,7 @@ public partial class RYUISpinWheel : RYUserInterface
                     .getSpriteForSpinReward((SpinRewards)Convert.ToInt32(mSpinRewards[i]));
 
                 // Item number 92 is drawn at two thirds scale.
-                if (mSpinRewards[i] == 92)
+                if (mSpinRewards[i] == (int)SpinRewards.eCommonGold)
                 {
                     mSpinRewardItems[i].gameObject.transform.localScale = Vector3.one * 0.667f;
                 }
@@ -1348,7 +1348,7 @@ public partial class RYUISpinWheel : RYUserInterface
                         // Item 91 credits the booster drawn from the pile rather than itself. The
                         // wheel still lands on slot 91, and only the credit and the final sprite
                         // use the drawn booster.
-                        if (spinItemNumber == 91)
+                        if (spinItemNumber == (int)SpinRewards.eBoosterPile)
                         {
                             getItemCountToBeAdded((SpinRewards)spinBoosterePileItem);
                         }
@@ -1408,7 +1408,7 @@ public partial class RYUISpinWheel : RYUserInterface
                                 }
                                 // Swaps in the drawn booster so the reveal animation shows the
                                 // booster actually credited, not the pile.
-                                if (spinItemNumber == 91)
+                                if (spinItemNumber == (int)SpinRewards.eBoosterPile)
                                 {
                                     spinItemNumber = spinBoosterePileItem;
                                 }
