@@ -348,41 +348,41 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 		int i;
 		for (i = 0; i < maxNumberOfDays; i++)
 		{
-			RYDailyLoginCell rYDailyLoginCell = null;
+			RYDailyLoginCell cell = null;
 			DailyLoginRewardCategory rewardBoxTypeForDay = RYDailyLoginConfig.SharedInstance().GetRewardBoxTypeForDay(i);
 			if (rewardBoxTypeForDay == DailyLoginRewardCategory.eGiant)
 			{
-				rYDailyLoginCell = UnityEngine.Object.Instantiate(mGiantCellPrefab).GetComponent<RYDailyLoginCell>();
-				rYDailyLoginCell.transform.SetParent(mGiantCellHolder, worldPositionStays: false);
-				rYDailyLoginCell.AdjustRectTransformForGiantCell();
+				cell = UnityEngine.Object.Instantiate(mGiantCellPrefab).GetComponent<RYDailyLoginCell>();
+				cell.transform.SetParent(mGiantCellHolder, worldPositionStays: false);
+				cell.AdjustRectTransformForGiantCell();
 			}
 			else
 			{
-				rYDailyLoginCell = UnityEngine.Object.Instantiate(mCellPrefab).GetComponent<RYDailyLoginCell>();
-				rYDailyLoginCell.transform.SetParent(mCommonCellGrid.transform, worldPositionStays: false);
+				cell = UnityEngine.Object.Instantiate(mCellPrefab).GetComponent<RYDailyLoginCell>();
+				cell.transform.SetParent(mCommonCellGrid.transform, worldPositionStays: false);
 			}
-			rYDailyLoginCell.Init(i, REWARD_SPRITES_BASKET, REWARD_SPRITES_INDIVIDUAL);
-			rYDailyLoginCell.SetDayNumberText(RYLocalizationManager.SharedInstance().getLocalizedString("journal_day") + " " + (i + 1));
+			cell.Init(i, REWARD_SPRITES_BASKET, REWARD_SPRITES_INDIVIDUAL);
+			cell.SetDayNumberText(RYLocalizationManager.SharedInstance().getLocalizedString("journal_day") + " " + (i + 1));
 			// Only today's cell can be tapped.
 			bool inIsInteractable = i == mCurDayIndex;
-			rYDailyLoginCell.SetInteractable(inIsInteractable);
-			rYDailyLoginCell.SetClaimBGVisibility(inVisiblity: false);
+			cell.SetInteractable(inIsInteractable);
+			cell.SetClaimBGVisibility(inVisiblity: false);
 			if (inIsInteractable)
 			{
-				rYDailyLoginCell.AnimateRays();
-				rYDailyLoginCell.AnimateStarParticles();
+				cell.AnimateRays();
+				cell.AnimateStarParticles();
 				if (rewardBoxTypeForDay != DailyLoginRewardCategory.eGiant)
 				{
 					// Today's normal cell is drawn slightly taller than wide. The giant cell keeps
 					// its own layout.
-					rYDailyLoginCell.transform.localScale = new Vector3(1.1f, 1.15f, 1f);
+					cell.transform.localScale = new Vector3(1.1f, 1.15f, 1f);
 				}
 			}
 			else
 			{
-				rYDailyLoginCell.transform.localScale = Vector3.one;
+				cell.transform.localScale = Vector3.one;
 			}
-			mCellList.Add(rYDailyLoginCell);
+			mCellList.Add(cell);
 		}
 		mClaimCountTillCurDay = 0;
 		// Only days before today are inspected. Missed days are greyed out and not counted, so
@@ -577,12 +577,12 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 		mIntroPanel.transform.DOScale(Vector3.one, 0.66f).SetEase(Ease.OutBack).OnComplete(delegate
 		{
 			float height = mIntroMask.rect.height;
-			RectTransform mMask = mIntroMask;
+			RectTransform introMask = mIntroMask;
 			// Moves the mask's top edge down from 0 to the full height over 3 s, revealing the
 			// intro content.
 			DOVirtual.Float(0f, height, 3f, delegate(float value)
 			{
-				mMask.offsetMax = new Vector2(mMask.offsetMax.x, -1f * value);
+				introMask.offsetMax = new Vector2(introMask.offsetMax.x, -1f * value);
 			}).OnComplete(delegate
 			{
 				if (callback != null)
@@ -1026,17 +1026,17 @@ public partial class RYUIScreenDailyLogin : RYUserInterface
 	/// </summary>
 	private void OnBackButtonActions()
 	{
-		RYLevelMapScreen rYLevelMapScreen = null;
+		RYLevelMapScreen levelMapScreen = null;
 		try
 		{
-			rYLevelMapScreen = RYUserInterfaceManager.SharedInstance().GetAnyUSerInterfaceInHierarchy(UserInterfaceStates.LevelMap).gameObject.GetComponent<RYLevelMapScreen>();
+			levelMapScreen = RYUserInterfaceManager.SharedInstance().GetAnyUSerInterfaceInHierarchy(UserInterfaceStates.LevelMap).gameObject.GetComponent<RYLevelMapScreen>();
 		}
 		catch
 		{
 		}
-		if (rYLevelMapScreen != null)
+		if (levelMapScreen != null)
 		{
-			rYLevelMapScreen.PrePointerChecks();
+			levelMapScreen.PrePointerChecks();
 		}
 		base.OnBackButtonClick();
 	}

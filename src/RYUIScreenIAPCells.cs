@@ -470,8 +470,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					// string is shown as-is, and the numeric form from the second call goes into
 					// m_price. A null result falls back to the offer's own price, formatted as
 					// currency in the current culture.
-					object specialOfferCurrencyDataShopScreen = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
-					if (specialOfferCurrencyDataShopScreen == null)
+					object localPrice = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
+					if (localPrice == null)
 					{
 						this.m_price = this.m_localfilePrice;
 						this.robinhood_single_curency_cell.m_robinhoodComonData.m_priceText.text = this.m_price.ToString("c2");
@@ -479,8 +479,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					else
 					{
 						this.m_price = (float)Convert.ToDecimal(RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(false, this.m_storeSpecificID));
-						specialOfferCurrencyDataShopScreen.ToString().ToCharArray()[0].ToString();
-						this.robinhood_single_curency_cell.m_robinhoodComonData.m_priceText.text = specialOfferCurrencyDataShopScreen.ToString();
+						localPrice.ToString().ToCharArray()[0].ToString();
+						this.robinhood_single_curency_cell.m_robinhoodComonData.m_priceText.text = localPrice.ToString();
 					}
 					this.robinhood_single_curency_cell.m_itemCreditCount.text = this.starCounts.ToString();
 					this.robinhood_single_curency_cell.m_robinhoodComonData.m_mainObject.SetActive(true);
@@ -500,8 +500,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					this.m_priceTextObject = this.robinhood_single_curency_cell.m_robinhoodComonData.m_priceText.gameObject;
 					this.robinhood_single_curency_cell.m_mainImageSpine.AssignUISpineProperties(this.utilitie_data.m_itemDataAsset, "gold");
 					this.robinhood_single_curency_cell.m_mainImageSpine.PlayAnimation("level_31", null);
-					object obj = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
-					if (obj == null)
+					object localPrice = RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(true, this.m_storeSpecificID);
+					if (localPrice == null)
 					{
 						this.m_price = this.m_localfilePrice;
 						this.robinhood_single_curency_cell.m_robinhoodComonData.m_priceText.text = this.m_price.ToString("c2");
@@ -509,8 +509,8 @@ public class RYUIScreenIAPCells : MonoBehaviour
 					else
 					{
 						this.m_price = (float)Convert.ToDecimal(RYInAppManager.SharedInstance().GetSpecialOfferCurrencyDataShopScreen(false, this.m_storeSpecificID));
-						obj.ToString().ToCharArray()[0].ToString();
-						this.robinhood_single_curency_cell.m_robinhoodComonData.m_priceText.text = obj.ToString();
+						localPrice.ToString().ToCharArray()[0].ToString();
+						this.robinhood_single_curency_cell.m_robinhoodComonData.m_priceText.text = localPrice.ToString();
 					}
 					this.robinhood_single_curency_cell.m_itemCreditCount.text = this.goldCounts.ToString();
 					this.robinhood_single_curency_cell.m_robinhoodComonData.m_mainObject.SetActive(true);
@@ -1010,7 +1010,7 @@ public class RYUIScreenIAPCells : MonoBehaviour
 	/// </summary>
 	public void OnClickIAP()
 	{
-		float single;
+		float price;
 		Debug.Log("lordetec-RYUIScreenIAPCells-OnClickIAP");
 		if (RYInAppManager.SharedInstance().isIAPManagerBusy() || this.m_networkCheckInProgress)
 		{
@@ -1019,7 +1019,7 @@ public class RYUIScreenIAPCells : MonoBehaviour
 		RYSoundManager.SharedInstance().PlaySFX(AudioClips.sx_ui_default_tap_01, false, 0f, 1f, 1f);
 		this.EnableLoading(true);
 		this.EnableBobLoadingAnimation(true);
-		single = Convert.ToSingle(RYInAppDetailManager.SharedInstance().GetInAppData(this.m_itemID, this.inType, InAppParam.eProductPrice));
+		price = Convert.ToSingle(RYInAppDetailManager.SharedInstance().GetInAppData(this.m_itemID, this.inType, InAppParam.eProductPrice));
 		CurrencyType currencyType = this.inType;
 		if (currencyType == CurrencyType.eGoldBars)
 		{
@@ -1197,9 +1197,9 @@ public class RYUIScreenIAPCells : MonoBehaviour
 	/// </summary>
 	private void updateSpend(float val)
 	{
-		float single = RYUserConfigManager.SharedInstance().getTotalSpendByUser();
-		single += val;
-		RYUserConfigManager.SharedInstance().setTotalSpendByUser(single);
+		float totalSpend = RYUserConfigManager.SharedInstance().getTotalSpendByUser();
+		totalSpend += val;
+		RYUserConfigManager.SharedInstance().setTotalSpendByUser(totalSpend);
 	}
 
 	private void EnableLoading(bool enable)
