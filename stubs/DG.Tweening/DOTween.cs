@@ -132,7 +132,12 @@ namespace DG.Tweening
         /// <summary>Kills the tweens with this id or target; with complete, they jump to their end first.</summary>
         public static int Kill(object targetOrId, bool complete = false)
         {
-            List<Tween> tweens = sTweens.Where(t => Equals(t.mId, targetOrId) || t.mTarget == targetOrId).ToList();
+            return KillWhere(t => Equals(t.mId, targetOrId) || t.mTarget == targetOrId, complete);
+        }
+
+        internal static int KillWhere(Func<Tween, bool> match, bool complete)
+        {
+            List<Tween> tweens = sTweens.Where(match).ToList();
             foreach (Tween t in tweens)
             {
                 sTweens.Remove(t);
@@ -254,13 +259,7 @@ namespace DG.Tweening
         /// <summary>Kills the tweens of this target; with complete, they jump to their end first.</summary>
         public static int DOKill(this Component target, bool complete = false)
         {
-            List<Tween> tweens = DOTween.sTweens.Where(t => t.mTarget == (object)target).ToList();
-            foreach (Tween t in tweens)
-            {
-                DOTween.sTweens.Remove(t);
-                if (complete) t.Finish();
-            }
-            return tweens.Count;
+            return DOTween.KillWhere(t => t.mTarget == (object)target, complete);
         }
     }
 
